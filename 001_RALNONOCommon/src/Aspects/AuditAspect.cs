@@ -1,0 +1,32 @@
+using RALNONO.Common.Collective.Objects;
+using log4net;
+using PostSharp.Aspects;
+using System;
+using System.Collections.Concurrent;
+using System.Reflection;
+using RALNONO.Common.Collective.Enums;
+using RALNONO.Common.CustomTypes;
+using RALNONO.Common.CustomTypes.Enums;
+
+namespace RALNONO.Common.Aspects
+{
+    /// <summary>
+    /// Captures the method name and declaring type when the aspect is initialized at build time.
+    /// </summary>
+    public class AuditAspect : OnMethodBoundaryAspect
+    {
+        private Type _className;
+
+        private string _methodName;
+
+        public override void CompileTimeInitialize(MethodBase method, AspectInfo aspectInfo)
+        {
+            _methodName = method.Name;
+            _className = method.DeclaringType;
+
+            // Reading parameter 0 throws for a method with no parameters, failing the aspect's
+            // initialization.
+            var parameterInfo = method.GetParameters()[0];
+        }
+    }
+}

@@ -1,0 +1,29 @@
+using System.Data;
+
+using log4net.Appender;
+using log4net.Core;
+
+namespace RALNONO.Common.Audit;
+
+public class AdditionalSitesNamesAuditParameter : AdoNetAppenderParameter
+{
+    #region Public members
+
+    public override void FormatValue(IDbCommand command, LoggingEvent loggingEvent)
+    {
+        string[] messageArray = loggingEvent.RenderedMessage.Split('~');
+        string value = string.Empty;
+
+        if (messageArray.Length > 1 && messageArray.Length > 8)
+        {
+            // The guard requires nine fields, but index 9 needs ten, so a nine-field message
+            // throws here.
+            value = System.Uri.UnescapeDataString(messageArray[9]);
+        }
+
+        ((IDbDataParameter)command.Parameters[ParameterName]).Value = value;
+    }
+
+    #endregion
+
+}

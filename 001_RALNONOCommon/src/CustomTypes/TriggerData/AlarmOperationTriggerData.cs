@@ -1,0 +1,24 @@
+using System;
+using System.Collections.Generic;
+
+namespace RALNONO.Common.CustomTypes.TriggerData
+{
+    /// <summary>
+    /// Applies one operation to a list of alarms.
+    /// </summary>
+    public class AlarmOperationTriggerData
+    {
+        public enum Operation
+        {
+            Acknowledge,
+            Confirm,
+            /// <summary>
+            /// ConfirmAll may not use AlarmUIDs.
+            /// </summary>
+            ConfirmAll
+        }
+
+        public List<Guid> AlarmUIDs { get;set; }        
+        public Operation OperationMode { get;set; }           
+    }
+}

@@ -1,0 +1,17 @@
+using RALNONO.Common.Collective;
+using RALNONO.Common.Collective.ChangeData;
+using RALNONO.Common.Entities;
+
+namespace RALNONO.Common.CustomTypes.TriggerData
+{
+    /// <summary>
+    /// Implicit numbering from zero; new members belong at the end to keep existing values.
+    /// </summary>
+    public enum MapTreeChangeAction
+    {
+         Add = 0
+         ,Remove
+         ,RenameOrUpdate
+         ,Relocate
+    }
+}

@@ -1,0 +1,10 @@
+namespace RALNONO.Common.Entities
+{
+    /// <summary>
+    /// Unknown is zero, so an uninitialised status reads as Unknown.
+    /// </summary>
+    public enum DeleteJobStatus
+    {
+        Unknown = 0, Failed = 1, DeletedFromController = 2, CantDeletedFromController = 3, Success = 4, NoNeed = 5, ControllerNotConnected = 6, ControllerNotActive = 7
+    }
+}

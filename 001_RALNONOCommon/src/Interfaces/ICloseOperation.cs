@@ -1,0 +1,5 @@
+namespace RALNONO.Common.Interfaces {
+    public interface ICloseOperation {
+        void Close();
+    }
+}

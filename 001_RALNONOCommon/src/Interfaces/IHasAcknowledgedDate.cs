@@ -1,0 +1,11 @@
+using System;
+
+namespace RALNONO.Common.Interfaces {
+    /// <summary>
+    /// Null means not yet acknowledged.
+    /// </summary>
+    public interface IHasAcknowledgedDate
+    {
+        DateTime? AcknowledgedDate { get; set; }
+    }
+}

@@ -1,0 +1,10 @@
+namespace RALNONO.Common.Interfaces {
+    /// <summary>
+    /// RunAfterLogin is separate from Run.
+    /// </summary>
+    public interface IRunner {
+        void Run();
+        void StopRun();
+        void RunAfterLogin();
+    }
+}

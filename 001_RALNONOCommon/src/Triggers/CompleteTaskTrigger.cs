@@ -1,0 +1,9 @@
+using RxTriggers.SignalR.Common.Actions;
+using RxTriggers.SignalR.Common.Triggers;
+namespace RALNONO.Common.Triggers
+{
+    public class CompleteTaskTrigger : TriggerBase
+    {
+
+    }
+}

@@ -1,0 +1,8 @@
+using RxTriggers.SignalR.Common.Triggers;
+using RALNONO.Common.CustomTypes;
+namespace RALNONO.Common.Triggers
+{
+    public class GlobalReflexToLogTrigger : TriggerBase
+    {
+    }
+}

@@ -1,0 +1,8 @@
+using RxTriggers.SignalR.Common.Actions;
+using RxTriggers.SignalR.Common.Triggers;
+namespace RALNONO.Common.Triggers
+{
+    public class LicenseCheckTrigger : TriggerBase
+    {
+    }
+}

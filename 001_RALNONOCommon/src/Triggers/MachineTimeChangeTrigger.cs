@@ -1,0 +1,7 @@
+using RxTriggers.SignalR.Common.Triggers;
+namespace RALNONO.Common.Triggers
+{
+    public class MachineTimeChangeTrigger : TriggerBase
+    {
+    }
+}

@@ -1,0 +1,7 @@
+using RALNONO.Common.CustomTypes;
+namespace RALNONO.Common.Triggers
+{
+    public class RefreshClientTrigger : CompositionalTrigger<RefreshData>
+    {
+    }
+}

@@ -1,0 +1,8 @@
+using RALNONO.Common.CustomTypes;
+
+namespace RALNONO.Common.Triggers
+{
+    public class RefreshStateClientTrigger : CompositionalTrigger<RefreshData>
+    {
+    }
+}

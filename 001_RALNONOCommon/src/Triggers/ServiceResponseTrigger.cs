@@ -1,0 +1,11 @@
+using RALNONO.Common.Collective.Enums;
+using RxTriggers.SignalR.Common.Actions;
+using RxTriggers.SignalR.Common.Triggers;
+
+namespace RALNONO.Common.Triggers
+{
+    public class ServiceResponseTrigger : TriggerBase
+    {
+
+    }
+}

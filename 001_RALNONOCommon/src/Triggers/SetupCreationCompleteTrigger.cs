@@ -1,0 +1,11 @@
+using RxTriggers.SignalR.Common.Actions;
+using RxTriggers.SignalR.Common.Entities;
+using RxTriggers.SignalR.Common.Triggers;
+
+namespace RALNONO.Common.Triggers
+{
+    public class SetupCreationCompleteTrigger : TriggerBase
+    {
+
+    }
+}

@@ -1,0 +1,9 @@
+using RALNONO.Common.CustomTypes;
+
+namespace RALNONO.Common.Triggers
+{
+    public class SystemUpdateTrigger : CompositionalTrigger<RefreshData>
+    {
+
+    }
+}

@@ -1,0 +1,10 @@
+using RxTriggers.SignalR.Common.Actions;
+using RxTriggers.SignalR.Common.Triggers;
+using RALNONO.Common.SdkModel;
+
+namespace RALNONO.Common.Triggers.ToClient
+{
+    public class FullAlarmInfoTrigger : TriggerBase
+    {
+    }
+}

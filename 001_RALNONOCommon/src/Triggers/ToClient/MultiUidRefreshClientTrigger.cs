@@ -1,0 +1,12 @@
+using RALNONO.Common.Actions;
+using RALNONO.Common.Collective.Enums;
+using RxTriggers.SignalR.Common.Actions;
+using RxTriggers.SignalR.Common.Entities;
+using RxTriggers.SignalR.Common.Triggers;
+
+namespace RALNONO.Common.Triggers.ToClient
+{
+    public class MultiUidRefreshClientTrigger : TriggerBase
+    {
+    }
+}

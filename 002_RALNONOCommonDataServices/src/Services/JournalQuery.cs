@@ -1,0 +1,31 @@
+using System.Data.Services;
+using System.Data.Services.Common;
+using System.Data.Services.Providers;
+using System.Data.Entity.Core.Objects;
+using System.ServiceModel;
+using RALNONO.Common.Dal;
+using RALNONO.Common.Entities;
+
+namespace RALNONO.Common.Data.Services.Services
+{
+    [ServiceBehavior(IncludeExceptionDetailInFaults = true)]
+    public class JournalQuery : EntityFrameworkDataService<JournalEntities>
+    {
+        public static void InitializeService(DataServiceConfiguration config)
+        {
+            config.DataServiceBehavior.MaxProtocolVersion = DataServiceProtocolVersion.V3;            
+            config.SetEntitySetAccessRule("*", EntitySetRights.AllRead);
+            config.SetEntitySetPageSize("ExtendedUnionEvents", 100);
+            config.SetServiceOperationAccessRule("*", ServiceOperationRights.AllRead);
+            config.UseVerboseErrors = true;
+        }        
+
+        protected override JournalEntities CreateDataSource()
+        {
+            var jEntities = base.CreateDataSource();
+            jEntities.MetadataWorkspace.LoadFromAssembly(typeof(ExtendedUnionEvent).Assembly);
+            return jEntities;
+        }
+    }
+
+}

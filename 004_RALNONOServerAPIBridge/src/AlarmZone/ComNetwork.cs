@@ -1,0 +1,19 @@
+namespace RALNONO.Server.API.Bridge.AlarmZone {
+    [System.CodeDom.Compiler.GeneratedCodeAttribute("dotnet-svcutil", "1.0.0.1")]
+    [System.Diagnostics.DebuggerStepThroughAttribute()]
+    [System.Runtime.Serialization.DataContractAttribute(Name="ComNetwork", Namespace="http://schemas.datacontract.org/2004/07/RALNONO.Common.Entities",
+        IsReference=true)]
+    public class ComNetwork : Network {
+        private byte SerialNumberField;
+
+        [System.Runtime.Serialization.DataMemberAttribute()]
+        public byte SerialNumber {
+            get {
+                return this.SerialNumberField;
+            }
+            set {
+                this.SerialNumberField = value;
+            }
+        }
+    }
+}

@@ -1,0 +1,454 @@
+namespace RALNONO.Server.API.Bridge.Cardholders {
+    using System.Runtime.Serialization;
+    using System;
+
+    [System.Diagnostics.DebuggerStepThroughAttribute()]
+    [System.CodeDom.Compiler.GeneratedCodeAttribute("Microsoft.Tools.ServiceModel.Svcutil", "2.0.2")]
+    [System.Runtime.Serialization.DataContractAttribute(Name="DailyProgram", Namespace="http://schemas.datacontract.org/2004/07/RALNONO.Common.Entities", IsReference=true)]
+    public class DailyProgram {
+        
+        private RALNONO.Server.API.Bridge.Cardholders.ObjectChangeTracker ChangeTrackerField;
+        
+        private System.Collections.Generic.List<RALNONO.Server.API.Bridge.Cardholders.Controllers_DailyPrograms> Controllers_DailyProgramsField;
+        
+        private bool Controllers_DailyProgramsIsLoadedField;
+        
+        private string DescriptionField;
+        
+        private System.Collections.Generic.List<RALNONO.Server.API.Bridge.Cardholders.WeeklyProgram> FridayWeeklyProgramsField;
+        
+        private bool FridayWeeklyProgramsIsLoadedField;
+        
+        private System.Collections.Generic.List<RALNONO.Server.API.Bridge.Cardholders.WeeklyProgram> HolidayWeeklyProgramsField;
+        
+        private bool HolidayWeeklyProgramsIsLoadedField;
+        
+        private System.DateTime Interval1Field;
+        
+        private System.DateTime Interval2Field;
+        
+        private System.DateTime Interval3Field;
+        
+        private System.DateTime Interval4Field;
+        
+        private System.DateTime Interval5Field;
+        
+        private System.DateTime Interval6Field;
+        
+        private System.DateTime Interval7Field;
+        
+        private System.DateTime Interval8Field;
+        
+        private System.Collections.Generic.List<RALNONO.Server.API.Bridge.Cardholders.WeeklyProgram> MondayWeeklyProgramsField;
+        
+        private bool MondayWeeklyProgramsIsLoadedField;
+        
+        private string NameField;
+        
+        private System.Guid OwnerSiteUIDField;
+        
+        private System.Collections.Generic.List<string> RelatedUIDsField;
+        
+        private System.Collections.Generic.List<RALNONO.Server.API.Bridge.Cardholders.WeeklyProgram> SaturdayWeeklyProgramsField;
+        
+        private bool SaturdayWeeklyProgramsIsLoadedField;
+        
+        private RALNONO.Server.API.Bridge.Cardholders.Site SiteField;
+        
+        private System.Collections.Generic.List<RALNONO.Server.API.Bridge.Cardholders.WeeklyProgram> Special1WeeklyProgramsField;
+        
+        private bool Special1WeeklyProgramsIsLoadedField;
+        
+        private System.Collections.Generic.List<RALNONO.Server.API.Bridge.Cardholders.WeeklyProgram> Special2WeeklyProgramsField;
+        
+        private bool Special2WeeklyProgramsIsLoadedField;
+        
+        private System.Collections.Generic.List<RALNONO.Server.API.Bridge.Cardholders.WeeklyProgram> SundayWeeklyProgramsField;
+        
+        private bool SundayWeeklyProgramsIsLoadedField;
+        
+        private System.Collections.Generic.List<RALNONO.Server.API.Bridge.Cardholders.WeeklyProgram> ThursdayWeeklyProgramsField;
+        
+        private bool ThursdayWeeklyProgramsIsLoadedField;
+        
+        private System.Collections.Generic.List<RALNONO.Server.API.Bridge.Cardholders.WeeklyProgram> TuesdayWeeklyPrograms8Field;
+        
+        private bool TuesdayWeeklyPrograms8IsLoadedField;
+        
+        private System.Guid UIDField;
+        
+        private System.Collections.Generic.List<RALNONO.Server.API.Bridge.Cardholders.WeeklyProgram> WednesdayWeeklyProgramsField;
+        
+        private bool WednesdayWeeklyProgramsIsLoadedField;
+        
+        [System.Runtime.Serialization.DataMemberAttribute()]
+        public RALNONO.Server.API.Bridge.Cardholders.ObjectChangeTracker ChangeTracker {
+            get {
+                return this.ChangeTrackerField;
+            }
+            set {
+                this.ChangeTrackerField = value;
+            }
+        }
+        
+        [System.Runtime.Serialization.DataMemberAttribute()]
+        public System.Collections.Generic.List<RALNONO.Server.API.Bridge.Cardholders.Controllers_DailyPrograms> Controllers_DailyPrograms {
+            get {
+                return this.Controllers_DailyProgramsField;
+            }
+            set {
+                this.Controllers_DailyProgramsField = value;
+            }
+        }
+        
+        [System.Runtime.Serialization.DataMemberAttribute()]
+        public bool Controllers_DailyProgramsIsLoaded {
+            get {
+                return this.Controllers_DailyProgramsIsLoadedField;
+            }
+            set {
+                this.Controllers_DailyProgramsIsLoadedField = value;
+            }
+        }
+        
+        [System.Runtime.Serialization.DataMemberAttribute()]
+        public string Description {
+            get {
+                return this.DescriptionField;
+            }
+            set {
+                this.DescriptionField = value;
+            }
+        }
+        
+        [System.Runtime.Serialization.DataMemberAttribute()]
+        public System.Collections.Generic.List<RALNONO.Server.API.Bridge.Cardholders.WeeklyProgram> FridayWeeklyPrograms {
+            get {
+                return this.FridayWeeklyProgramsField;
+            }
+            set {
+                this.FridayWeeklyProgramsField = value;
+            }
+        }
+        
+        [System.Runtime.Serialization.DataMemberAttribute()]
+        public bool FridayWeeklyProgramsIsLoaded {
+            get {
+                return this.FridayWeeklyProgramsIsLoadedField;
+            }
+            set {
+                this.FridayWeeklyProgramsIsLoadedField = value;
+            }
+        }
+        
+        [System.Runtime.Serialization.DataMemberAttribute()]
+        public System.Collections.Generic.List<RALNONO.Server.API.Bridge.Cardholders.WeeklyProgram> HolidayWeeklyPrograms {
+            get {
+                return this.HolidayWeeklyProgramsField;
+            }
+            set {
+                this.HolidayWeeklyProgramsField = value;
+            }
+        }
+        
+        [System.Runtime.Serialization.DataMemberAttribute()]
+        public bool HolidayWeeklyProgramsIsLoaded {
+            get {
+                return this.HolidayWeeklyProgramsIsLoadedField;
+            }
+            set {
+                this.HolidayWeeklyProgramsIsLoadedField = value;
+            }
+        }
+        
+        [System.Runtime.Serialization.DataMemberAttribute()]
+        public System.DateTime Interval1 {
+            get {
+                return this.Interval1Field;
+            }
+            set {
+                this.Interval1Field = value;
+            }
+        }
+        
+        [System.Runtime.Serialization.DataMemberAttribute()]
+        public System.DateTime Interval2 {
+            get {
+                return this.Interval2Field;
+            }
+            set {
+                this.Interval2Field = value;
+            }
+        }
+        
+        [System.Runtime.Serialization.DataMemberAttribute()]
+        public System.DateTime Interval3 {
+            get {
+                return this.Interval3Field;
+            }
+            set {
+                this.Interval3Field = value;
+            }
+        }
+        
+        [System.Runtime.Serialization.DataMemberAttribute()]
+        public System.DateTime Interval4 {
+            get {
+                return this.Interval4Field;
+            }
+            set {
+                this.Interval4Field = value;
+            }
+        }
+        
+        [System.Runtime.Serialization.DataMemberAttribute()]
+        public System.DateTime Interval5 {
+            get {
+                return this.Interval5Field;
+            }
+            set {
+                this.Interval5Field = value;
+            }
+        }
+        
+        [System.Runtime.Serialization.DataMemberAttribute()]
+        public System.DateTime Interval6 {
+            get {
+                return this.Interval6Field;
+            }
+            set {
+                this.Interval6Field = value;
+            }
+        }
+        
+        [System.Runtime.Serialization.DataMemberAttribute()]
+        public System.DateTime Interval7 {
+            get {
+                return this.Interval7Field;
+            }
+            set {
+                this.Interval7Field = value;
+            }
+        }
+        
+        [System.Runtime.Serialization.DataMemberAttribute()]
+        public System.DateTime Interval8 {
+            get {
+                return this.Interval8Field;
+            }
+            set {
+                this.Interval8Field = value;
+            }
+        }
+        
+        [System.Runtime.Serialization.DataMemberAttribute()]
+        public System.Collections.Generic.List<RALNONO.Server.API.Bridge.Cardholders.WeeklyProgram> MondayWeeklyPrograms {
+            get {
+                return this.MondayWeeklyProgramsField;
+            }
+            set {
+                this.MondayWeeklyProgramsField = value;
+            }
+        }
+        
+        [System.Runtime.Serialization.DataMemberAttribute()]
+        public bool MondayWeeklyProgramsIsLoaded {
+            get {
+                return this.MondayWeeklyProgramsIsLoadedField;
+            }
+            set {
+                this.MondayWeeklyProgramsIsLoadedField = value;
+            }
+        }
+        
+        [System.Runtime.Serialization.DataMemberAttribute()]
+        public string Name {
+            get {
+                return this.NameField;
+            }
+            set {
+                this.NameField = value;
+            }
+        }
+        
+        [System.Runtime.Serialization.DataMemberAttribute()]
+        public System.Guid OwnerSiteUID {
+            get {
+                return this.OwnerSiteUIDField;
+            }
+            set {
+                this.OwnerSiteUIDField = value;
+            }
+        }
+        
+        [System.Runtime.Serialization.DataMemberAttribute()]
+        public System.Collections.Generic.List<string> RelatedUIDs {
+            get {
+                return this.RelatedUIDsField;
+            }
+            set {
+                this.RelatedUIDsField = value;
+            }
+        }
+        
+        [System.Runtime.Serialization.DataMemberAttribute()]
+        public System.Collections.Generic.List<RALNONO.Server.API.Bridge.Cardholders.WeeklyProgram> SaturdayWeeklyPrograms {
+            get {
+                return this.SaturdayWeeklyProgramsField;
+            }
+            set {
+                this.SaturdayWeeklyProgramsField = value;
+            }
+        }
+        
+        [System.Runtime.Serialization.DataMemberAttribute()]
+        public bool SaturdayWeeklyProgramsIsLoaded {
+            get {
+                return this.SaturdayWeeklyProgramsIsLoadedField;
+            }
+            set {
+                this.SaturdayWeeklyProgramsIsLoadedField = value;
+            }
+        }
+        
+        [System.Runtime.Serialization.DataMemberAttribute()]
+        public RALNONO.Server.API.Bridge.Cardholders.Site Site {
+            get {
+                return this.SiteField;
+            }
+            set {
+                this.SiteField = value;
+            }
+        }
+        
+        [System.Runtime.Serialization.DataMemberAttribute()]
+        public System.Collections.Generic.List<RALNONO.Server.API.Bridge.Cardholders.WeeklyProgram> Special1WeeklyPrograms {
+            get {
+                return this.Special1WeeklyProgramsField;
+            }
+            set {
+                this.Special1WeeklyProgramsField = value;
+            }
+        }
+        
+        [System.Runtime.Serialization.DataMemberAttribute()]
+        public bool Special1WeeklyProgramsIsLoaded {
+            get {
+                return this.Special1WeeklyProgramsIsLoadedField;
+            }
+            set {
+                this.Special1WeeklyProgramsIsLoadedField = value;
+            }
+        }
+        
+        [System.Runtime.Serialization.DataMemberAttribute()]
+        public System.Collections.Generic.List<RALNONO.Server.API.Bridge.Cardholders.WeeklyProgram> Special2WeeklyPrograms {
+            get {
+                return this.Special2WeeklyProgramsField;
+            }
+            set {
+                this.Special2WeeklyProgramsField = value;
+            }
+        }
+        
+        [System.Runtime.Serialization.DataMemberAttribute()]
+        public bool Special2WeeklyProgramsIsLoaded {
+            get {
+                return this.Special2WeeklyProgramsIsLoadedField;
+            }
+            set {
+                this.Special2WeeklyProgramsIsLoadedField = value;
+            }
+        }
+        
+        [System.Runtime.Serialization.DataMemberAttribute()]
+        public System.Collections.Generic.List<RALNONO.Server.API.Bridge.Cardholders.WeeklyProgram> SundayWeeklyPrograms {
+            get {
+                return this.SundayWeeklyProgramsField;
+            }
+            set {
+                this.SundayWeeklyProgramsField = value;
+            }
+        }
+        
+        [System.Runtime.Serialization.DataMemberAttribute()]
+        public bool SundayWeeklyProgramsIsLoaded {
+            get {
+                return this.SundayWeeklyProgramsIsLoadedField;
+            }
+            set {
+                this.SundayWeeklyProgramsIsLoadedField = value;
+            }
+        }
+        
+        [System.Runtime.Serialization.DataMemberAttribute()]
+        public System.Collections.Generic.List<RALNONO.Server.API.Bridge.Cardholders.WeeklyProgram> ThursdayWeeklyPrograms {
+            get {
+                return this.ThursdayWeeklyProgramsField;
+            }
+            set {
+                this.ThursdayWeeklyProgramsField = value;
+            }
+        }
+        
+        [System.Runtime.Serialization.DataMemberAttribute()]
+        public bool ThursdayWeeklyProgramsIsLoaded {
+            get {
+                return this.ThursdayWeeklyProgramsIsLoadedField;
+            }
+            set {
+                this.ThursdayWeeklyProgramsIsLoadedField = value;
+            }
+        }
+
+        [System.Runtime.Serialization.DataMemberAttribute()]
+        public System.Collections.Generic.List<RALNONO.Server.API.Bridge.Cardholders.WeeklyProgram> TuesdayWeeklyPrograms8 {
+            get {
+                return this.TuesdayWeeklyPrograms8Field;
+            }
+            set {
+                this.TuesdayWeeklyPrograms8Field = value;
+            }
+        }
+        
+        [System.Runtime.Serialization.DataMemberAttribute()]
+        public bool TuesdayWeeklyPrograms8IsLoaded {
+            get {
+                return this.TuesdayWeeklyPrograms8IsLoadedField;
+            }
+            set {
+                this.TuesdayWeeklyPrograms8IsLoadedField = value;
+            }
+        }
+        
+        [System.Runtime.Serialization.DataMemberAttribute()]
+        public System.Guid UID {
+            get {
+                return this.UIDField;
+            }
+            set {
+                this.UIDField = value;
+            }
+        }
+        
+        [System.Runtime.Serialization.DataMemberAttribute()]
+        public System.Collections.Generic.List<RALNONO.Server.API.Bridge.Cardholders.WeeklyProgram> WednesdayWeeklyPrograms {
+            get {
+                return this.WednesdayWeeklyProgramsField;
+            }
+            set {
+                this.WednesdayWeeklyProgramsField = value;
+            }
+        }
+        
+        [System.Runtime.Serialization.DataMemberAttribute()]
+        public bool WednesdayWeeklyProgramsIsLoaded {
+            get {
+                return this.WednesdayWeeklyProgramsIsLoadedField;
+            }
+            set {
+                this.WednesdayWeeklyProgramsIsLoadedField = value;
+            }
+        }
+    }
+}

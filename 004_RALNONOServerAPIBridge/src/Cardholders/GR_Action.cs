@@ -1,0 +1,94 @@
+namespace RALNONO.Server.API.Bridge.Cardholders {
+    using System.Runtime.Serialization;
+    using System;
+
+    [System.Diagnostics.DebuggerStepThroughAttribute()]
+    [System.CodeDom.Compiler.GeneratedCodeAttribute("Microsoft.Tools.ServiceModel.Svcutil", "2.0.2")]
+    [System.Runtime.Serialization.DataContractAttribute(Name="GR_Action", Namespace="http://schemas.datacontract.org/2004/07/RALNONO.Common.Entities", IsReference=true)]
+    public class GR_Action {
+        
+        private System.Collections.Generic.List<RALNONO.Server.API.Bridge.Cardholders.Actions_Groups> Actions_GroupsField;
+        
+        private bool Actions_GroupsIsLoadedField;
+        
+        private string AssemblyQualifiedNameField;
+        
+        private RALNONO.Server.API.Bridge.Cardholders.ObjectChangeTracker ChangeTrackerField;
+        
+        private string NameField;
+        
+        private string SerializedDataField;
+        
+        private System.Guid UIDField;
+        
+        [System.Runtime.Serialization.DataMemberAttribute()]
+        public System.Collections.Generic.List<RALNONO.Server.API.Bridge.Cardholders.Actions_Groups> Actions_Groups {
+            get {
+                return this.Actions_GroupsField;
+            }
+            set {
+                this.Actions_GroupsField = value;
+            }
+        }
+        
+        [System.Runtime.Serialization.DataMemberAttribute()]
+        public bool Actions_GroupsIsLoaded {
+            get {
+                return this.Actions_GroupsIsLoadedField;
+            }
+            set {
+                this.Actions_GroupsIsLoadedField = value;
+            }
+        }
+        
+        [System.Runtime.Serialization.DataMemberAttribute()]
+        public string AssemblyQualifiedName {
+            get {
+                return this.AssemblyQualifiedNameField;
+            }
+            set {
+                this.AssemblyQualifiedNameField = value;
+            }
+        }
+        
+        [System.Runtime.Serialization.DataMemberAttribute()]
+        public RALNONO.Server.API.Bridge.Cardholders.ObjectChangeTracker ChangeTracker {
+            get {
+                return this.ChangeTrackerField;
+            }
+            set {
+                this.ChangeTrackerField = value;
+            }
+        }
+        
+        [System.Runtime.Serialization.DataMemberAttribute()]
+        public string Name {
+            get {
+                return this.NameField;
+            }
+            set {
+                this.NameField = value;
+            }
+        }
+        
+        [System.Runtime.Serialization.DataMemberAttribute()]
+        public string SerializedData {
+            get {
+                return this.SerializedDataField;
+            }
+            set {
+                this.SerializedDataField = value;
+            }
+        }
+        
+        [System.Runtime.Serialization.DataMemberAttribute()]
+        public System.Guid UID {
+            get {
+                return this.UIDField;
+            }
+            set {
+                this.UIDField = value;
+            }
+        }
+    }
+}

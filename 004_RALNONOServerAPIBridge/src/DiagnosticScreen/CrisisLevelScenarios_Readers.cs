@@ -1,0 +1,81 @@
+using System;
+using System.Runtime.Serialization;
+namespace RALNONO.Server.API.Bridge.DiagnosticScreen {
+    [System.Diagnostics.DebuggerStepThroughAttribute()]
+    [System.CodeDom.Compiler.GeneratedCodeAttribute("dotnet-svcutil", "1.0.0.0")]
+    [System.Runtime.Serialization.DataContractAttribute(Name="CrisisLevelScenarios_Readers", Namespace="http://schemas.datacontract.org/2004/07/RALNONO.Common.Entities", IsReference=true)]
+    public partial class CrisisLevelScenarios_Readers : object {
+        
+        private ObjectChangeTracker ChangeTrackerField;
+        
+        private byte CrisisLevelField;
+        
+        private CrisisLevelScenario CrisisLevelScenarioField;
+        
+        private Reader ReaderField;
+        
+        private System.Guid ReaderUIDField;
+        
+        private System.Guid ScenarioUIDField;
+        
+        [System.Runtime.Serialization.DataMemberAttribute()]
+        public ObjectChangeTracker ChangeTracker {
+            get {
+                return this.ChangeTrackerField;
+            }
+            set {
+                this.ChangeTrackerField = value;
+            }
+        }
+        
+        [System.Runtime.Serialization.DataMemberAttribute()]
+        public byte CrisisLevel {
+            get {
+                return this.CrisisLevelField;
+            }
+            set {
+                this.CrisisLevelField = value;
+            }
+        }
+        
+        [System.Runtime.Serialization.DataMemberAttribute()]
+        public CrisisLevelScenario CrisisLevelScenario {
+            get {
+                return this.CrisisLevelScenarioField;
+            }
+            set {
+                this.CrisisLevelScenarioField = value;
+            }
+        }
+        
+        [System.Runtime.Serialization.DataMemberAttribute()]
+        public Reader Reader {
+            get {
+                return this.ReaderField;
+            }
+            set {
+                this.ReaderField = value;
+            }
+        }
+        
+        [System.Runtime.Serialization.DataMemberAttribute()]
+        public System.Guid ReaderUID {
+            get {
+                return this.ReaderUIDField;
+            }
+            set {
+                this.ReaderUIDField = value;
+            }
+        }
+        
+        [System.Runtime.Serialization.DataMemberAttribute()]
+        public System.Guid ScenarioUID {
+            get {
+                return this.ScenarioUIDField;
+            }
+            set {
+                this.ScenarioUIDField = value;
+            }
+        }
+    }
+}

@@ -1,0 +1,610 @@
+namespace RALNONO.Server.API.Bridge.DiagnosticScreen {
+    using System.Runtime.Serialization;
+    
+    
+    [System.Diagnostics.DebuggerStepThrough()]
+    [System.CodeDom.Compiler.GeneratedCodeAttribute("dotnet-svcutil", "1.0.0.0")]
+    [System.Runtime.Serialization.DataContractAttribute(Name="Input", Namespace="http://schemas.datacontract.org/2004/07/RALNONO.Common.Entities", IsReference=true)]
+    [System.Runtime.Serialization.KnownTypeAttribute(typeof(RALNONO.Server.API.Bridge.DiagnosticScreen.ExtendedInputInfo))]
+    public partial class Input : object {
+        private byte AlarmPriorityField;
+        
+        private RALNONO.Server.API.Bridge.DiagnosticScreen.AlarmState[] AlarmStatesField;
+        
+        private bool AlarmStatesIsLoadedField;
+        
+        private System.Nullable<System.Guid> CameraUIDField;
+        
+        private RALNONO.Server.API.Bridge.DiagnosticScreen.ObjectChangeTracker ChangeTrackerField;
+        
+        private RALNONO.Server.API.Bridge.DiagnosticScreen.Controller ControllerField;
+        
+        private short ControllerTypeNumberField;
+        
+        private System.Guid ControllerUIDField;
+        
+        private System.Nullable<int> DelayTimeField;
+        
+        private System.Nullable<byte> DelayTypeField;
+        
+        private string DescriprionField;
+        
+        private RALNONO.Server.API.Bridge.DiagnosticScreen.Reader[] DoorAlarmInputReadersField;
+        
+        private bool DoorAlarmInputReadersIsLoadedField;
+        
+        private RALNONO.Server.API.Bridge.DiagnosticScreen.Reader[] DoorControlInput1ReadersField;
+        
+        private bool DoorControlInput1ReadersIsLoadedField;
+        
+        private RALNONO.Server.API.Bridge.DiagnosticScreen.Reader[] DoorControlInput2ReadersField;
+        
+        private bool DoorControlInput2ReadersIsLoadedField;
+        
+        private RALNONO.Server.API.Bridge.DiagnosticScreen.InputGroup InputGroupField;
+        
+        private System.Nullable<System.Guid> InputGroupUIDField;
+        
+        private RALNONO.Server.API.Bridge.DiagnosticScreen.Reader[] InputRemoteReadersField;
+        
+        private bool InputRemoteReadersIsLoadedField;
+        
+        private byte InputTypeField;
+        
+        private string InstructionsField;
+        
+        private bool IsArmField;
+        
+        private bool IsBypassedField;
+        
+        private bool IsGalaxyField;
+        
+        private bool IsNewField;
+        
+        private System.Nullable<System.DateTime> LastEventDateField;
+        
+        private System.Nullable<int> LastEventDelayedField;
+        
+        private System.Nullable<int> LastEventTypeField;
+        
+        private System.Nullable<byte> LatestActionField;
+        
+        private RALNONO.Server.API.Bridge.DiagnosticScreen.LocalReflex[] LocalReflexesField;
+        
+        private bool LocalReflexesIsLoadedField;
+        
+        private RALNONO.Server.API.Bridge.DiagnosticScreen.Reader[] MotorizedInputReadersField;
+        
+        private bool MotorizedInputReadersIsLoadedField;
+        
+        private string NameField;
+        
+        private int NumberField;
+        
+        private byte OmittedField;
+        
+        private byte PhysicalStateField;
+        
+        private string SelfAlarmZoneNameField;
+        
+        private string SelfControllerNameField;
+        
+        private string SelfNetworkNameField;
+        
+        private string SelfSiteNameField;
+        
+        private string SelfWeeklyProgramNameField;
+        
+        private byte StatusTypeField;
+        
+        private System.Guid UIDField;
+        
+        private byte UpdateStatusField;
+        
+        private RALNONO.Server.API.Bridge.DiagnosticScreen.WeeklyProgram WeeklyProgramField;
+        
+        private System.Nullable<System.Guid> WeeklyProgramUIDField;
+        
+        private string WrongDataInfoField;
+        
+        [System.Runtime.Serialization.DataMemberAttribute()]
+        public byte AlarmPriority {
+            get {
+                return this.AlarmPriorityField;
+            }
+            set {
+                this.AlarmPriorityField = value;
+            }
+        }
+        
+        [System.Runtime.Serialization.DataMemberAttribute()]
+        public RALNONO.Server.API.Bridge.DiagnosticScreen.AlarmState[] AlarmStates {
+            get {
+                return this.AlarmStatesField;
+            }
+            set {
+                this.AlarmStatesField = value;
+            }
+        }
+        
+        [System.Runtime.Serialization.DataMemberAttribute()]
+        public bool AlarmStatesIsLoaded {
+            get {
+                return this.AlarmStatesIsLoadedField;
+            }
+            set {
+                this.AlarmStatesIsLoadedField = value;
+            }
+        }
+        
+        [System.Runtime.Serialization.DataMemberAttribute()]
+        public System.Nullable<System.Guid> CameraUID {
+            get {
+                return this.CameraUIDField;
+            }
+            set {
+                this.CameraUIDField = value;
+            }
+        }
+        
+        [System.Runtime.Serialization.DataMemberAttribute()]
+        public RALNONO.Server.API.Bridge.DiagnosticScreen.ObjectChangeTracker ChangeTracker {
+            get {
+                return this.ChangeTrackerField;
+            }
+            set {
+                this.ChangeTrackerField = value;
+            }
+        }
+        
+        [System.Runtime.Serialization.DataMemberAttribute()]
+        public RALNONO.Server.API.Bridge.DiagnosticScreen.Controller Controller {
+            get {
+                return this.ControllerField;
+            }
+            set {
+                this.ControllerField = value;
+            }
+        }
+        
+        [System.Runtime.Serialization.DataMemberAttribute()]
+        public short ControllerTypeNumber {
+            get {
+                return this.ControllerTypeNumberField;
+            }
+            set {
+                this.ControllerTypeNumberField = value;
+            }
+        }
+        
+        [System.Runtime.Serialization.DataMemberAttribute()]
+        public System.Guid ControllerUID {
+            get {
+                return this.ControllerUIDField;
+            }
+            set {
+                this.ControllerUIDField = value;
+            }
+        }
+        
+        [System.Runtime.Serialization.DataMemberAttribute()]
+        public System.Nullable<int> DelayTime {
+            get {
+                return this.DelayTimeField;
+            }
+            set {
+                this.DelayTimeField = value;
+            }
+        }
+        
+        [System.Runtime.Serialization.DataMemberAttribute()]
+        public System.Nullable<byte> DelayType {
+            get {
+                return this.DelayTypeField;
+            }
+            set {
+                this.DelayTypeField = value;
+            }
+        }
+        
+        [System.Runtime.Serialization.DataMemberAttribute()]
+        public string Descriprion {
+            get {
+                return this.DescriprionField;
+            }
+            set {
+                this.DescriprionField = value;
+            }
+        }
+        
+        [System.Runtime.Serialization.DataMemberAttribute()]
+        public RALNONO.Server.API.Bridge.DiagnosticScreen.Reader[] DoorAlarmInputReaders {
+            get {
+                return this.DoorAlarmInputReadersField;
+            }
+            set {
+                this.DoorAlarmInputReadersField = value;
+            }
+        }
+        
+        [System.Runtime.Serialization.DataMemberAttribute()]
+        public bool DoorAlarmInputReadersIsLoaded {
+            get {
+                return this.DoorAlarmInputReadersIsLoadedField;
+            }
+            set {
+                this.DoorAlarmInputReadersIsLoadedField = value;
+            }
+        }
+        
+        [System.Runtime.Serialization.DataMemberAttribute()]
+        public RALNONO.Server.API.Bridge.DiagnosticScreen.Reader[] DoorControlInput1Readers {
+            get {
+                return this.DoorControlInput1ReadersField;
+            }
+            set {
+                this.DoorControlInput1ReadersField = value;
+            }
+        }
+        
+        [System.Runtime.Serialization.DataMemberAttribute()]
+        public bool DoorControlInput1ReadersIsLoaded {
+            get {
+                return this.DoorControlInput1ReadersIsLoadedField;
+            }
+            set {
+                this.DoorControlInput1ReadersIsLoadedField = value;
+            }
+        }
+        
+        [System.Runtime.Serialization.DataMemberAttribute()]
+        public RALNONO.Server.API.Bridge.DiagnosticScreen.Reader[] DoorControlInput2Readers {
+            get {
+                return this.DoorControlInput2ReadersField;
+            }
+            set {
+                this.DoorControlInput2ReadersField = value;
+            }
+        }
+        
+        [System.Runtime.Serialization.DataMemberAttribute()]
+        public bool DoorControlInput2ReadersIsLoaded {
+            get {
+                return this.DoorControlInput2ReadersIsLoadedField;
+            }
+            set {
+                this.DoorControlInput2ReadersIsLoadedField = value;
+            }
+        }
+        
+        [System.Runtime.Serialization.DataMemberAttribute()]
+        public RALNONO.Server.API.Bridge.DiagnosticScreen.InputGroup InputGroup {
+            get {
+                return this.InputGroupField;
+            }
+            set {
+                this.InputGroupField = value;
+            }
+        }
+        
+        [System.Runtime.Serialization.DataMemberAttribute()]
+        public System.Nullable<System.Guid> InputGroupUID {
+            get {
+                return this.InputGroupUIDField;
+            }
+            set {
+                this.InputGroupUIDField = value;
+            }
+        }
+        
+        [System.Runtime.Serialization.DataMemberAttribute()]
+        public RALNONO.Server.API.Bridge.DiagnosticScreen.Reader[] InputRemoteReaders {
+            get {
+                return this.InputRemoteReadersField;
+            }
+            set {
+                this.InputRemoteReadersField = value;
+            }
+        }
+        
+        [System.Runtime.Serialization.DataMemberAttribute()]
+        public bool InputRemoteReadersIsLoaded {
+            get {
+                return this.InputRemoteReadersIsLoadedField;
+            }
+            set {
+                this.InputRemoteReadersIsLoadedField = value;
+            }
+        }
+        
+        [System.Runtime.Serialization.DataMemberAttribute()]
+        public byte InputType {
+            get {
+                return this.InputTypeField;
+            }
+            set {
+                this.InputTypeField = value;
+            }
+        }
+        
+        [System.Runtime.Serialization.DataMemberAttribute()]
+        public string Instructions {
+            get {
+                return this.InstructionsField;
+            }
+            set {
+                this.InstructionsField = value;
+            }
+        }
+        
+        [System.Runtime.Serialization.DataMemberAttribute()]
+        public bool IsArm {
+            get {
+                return this.IsArmField;
+            }
+            set {
+                this.IsArmField = value;
+            }
+        }
+        
+        [System.Runtime.Serialization.DataMemberAttribute()]
+        public bool IsBypassed {
+            get {
+                return this.IsBypassedField;
+            }
+            set {
+                this.IsBypassedField = value;
+            }
+        }
+        
+        [System.Runtime.Serialization.DataMemberAttribute()]
+        public bool IsGalaxy {
+            get {
+                return this.IsGalaxyField;
+            }
+            set {
+                this.IsGalaxyField = value;
+            }
+        }
+        
+        [System.Runtime.Serialization.DataMemberAttribute()]
+        public bool IsNew {
+            get {
+                return this.IsNewField;
+            }
+            set {
+                this.IsNewField = value;
+            }
+        }
+        
+        [System.Runtime.Serialization.DataMemberAttribute()]
+        public System.Nullable<System.DateTime> LastEventDate {
+            get {
+                return this.LastEventDateField;
+            }
+            set {
+                this.LastEventDateField = value;
+            }
+        }
+        
+        [System.Runtime.Serialization.DataMemberAttribute()]
+        public System.Nullable<int> LastEventDelayed {
+            get {
+                return this.LastEventDelayedField;
+            }
+            set {
+                this.LastEventDelayedField = value;
+            }
+        }
+        
+        [System.Runtime.Serialization.DataMemberAttribute()]
+        public System.Nullable<int> LastEventType {
+            get {
+                return this.LastEventTypeField;
+            }
+            set {
+                this.LastEventTypeField = value;
+            }
+        }
+        
+        [System.Runtime.Serialization.DataMemberAttribute()]
+        public System.Nullable<byte> LatestAction {
+            get {
+                return this.LatestActionField;
+            }
+            set {
+                this.LatestActionField = value;
+            }
+        }
+        
+        [System.Runtime.Serialization.DataMemberAttribute()]
+        public RALNONO.Server.API.Bridge.DiagnosticScreen.LocalReflex[] LocalReflexes {
+            get {
+                return this.LocalReflexesField;
+            }
+            set {
+                this.LocalReflexesField = value;
+            }
+        }
+        
+        [System.Runtime.Serialization.DataMemberAttribute()]
+        public bool LocalReflexesIsLoaded {
+            get {
+                return this.LocalReflexesIsLoadedField;
+            }
+            set {
+                this.LocalReflexesIsLoadedField = value;
+            }
+        }
+        
+        [System.Runtime.Serialization.DataMemberAttribute()]
+        public RALNONO.Server.API.Bridge.DiagnosticScreen.Reader[] MotorizedInputReaders {
+            get {
+                return this.MotorizedInputReadersField;
+            }
+            set {
+                this.MotorizedInputReadersField = value;
+            }
+        }
+        
+        [System.Runtime.Serialization.DataMemberAttribute()]
+        public bool MotorizedInputReadersIsLoaded {
+            get {
+                return this.MotorizedInputReadersIsLoadedField;
+            }
+            set {
+                this.MotorizedInputReadersIsLoadedField = value;
+            }
+        }
+        
+        [System.Runtime.Serialization.DataMemberAttribute()]
+        public string Name {
+            get {
+                return this.NameField;
+            }
+            set {
+                this.NameField = value;
+            }
+        }
+        
+        [System.Runtime.Serialization.DataMemberAttribute()]
+        public int Number {
+            get {
+                return this.NumberField;
+            }
+            set {
+                this.NumberField = value;
+            }
+        }
+        
+        [System.Runtime.Serialization.DataMemberAttribute()]
+        public byte Omitted {
+            get {
+                return this.OmittedField;
+            }
+            set {
+                this.OmittedField = value;
+            }
+        }
+        
+        [System.Runtime.Serialization.DataMemberAttribute()]
+        public byte PhysicalState {
+            get {
+                return this.PhysicalStateField;
+            }
+            set {
+                this.PhysicalStateField = value;
+            }
+        }
+        
+        [System.Runtime.Serialization.DataMemberAttribute()]
+        public string SelfAlarmZoneName {
+            get {
+                return this.SelfAlarmZoneNameField;
+            }
+            set {
+                this.SelfAlarmZoneNameField = value;
+            }
+        }
+        
+        [System.Runtime.Serialization.DataMemberAttribute()]
+        public string SelfControllerName {
+            get {
+                return this.SelfControllerNameField;
+            }
+            set {
+                this.SelfControllerNameField = value;
+            }
+        }
+        
+        [System.Runtime.Serialization.DataMemberAttribute()]
+        public string SelfNetworkName {
+            get {
+                return this.SelfNetworkNameField;
+            }
+            set {
+                this.SelfNetworkNameField = value;
+            }
+        }
+        
+        [System.Runtime.Serialization.DataMemberAttribute()]
+        public string SelfSiteName {
+            get {
+                return this.SelfSiteNameField;
+            }
+            set {
+                this.SelfSiteNameField = value;
+            }
+        }
+        
+        [System.Runtime.Serialization.DataMemberAttribute()]
+        public string SelfWeeklyProgramName {
+            get {
+                return this.SelfWeeklyProgramNameField;
+            }
+            set {
+                this.SelfWeeklyProgramNameField = value;
+            }
+        }
+        
+        [System.Runtime.Serialization.DataMemberAttribute()]
+        public byte StatusType {
+            get {
+                return this.StatusTypeField;
+            }
+            set {
+                this.StatusTypeField = value;
+            }
+        }
+        
+        [System.Runtime.Serialization.DataMemberAttribute()]
+        public System.Guid UID {
+            get {
+                return this.UIDField;
+            }
+            set {
+                this.UIDField = value;
+            }
+        }
+        
+        [System.Runtime.Serialization.DataMemberAttribute()]
+        public byte UpdateStatus {
+            get {
+                return this.UpdateStatusField;
+            }
+            set {
+                this.UpdateStatusField = value;
+            }
+        }
+        
+        [System.Runtime.Serialization.DataMemberAttribute()]
+        public RALNONO.Server.API.Bridge.DiagnosticScreen.WeeklyProgram WeeklyProgram {
+            get {
+                return this.WeeklyProgramField;
+            }
+            set {
+                this.WeeklyProgramField = value;
+            }
+        }
+        
+        [System.Runtime.Serialization.DataMemberAttribute()]
+        public System.Nullable<System.Guid> WeeklyProgramUID {
+            get {
+                return this.WeeklyProgramUIDField;
+            }
+            set {
+                this.WeeklyProgramUIDField = value;
+            }
+        }
+        
+        [System.Runtime.Serialization.DataMemberAttribute()]
+        public string WrongDataInfo {
+            get {
+                return this.WrongDataInfoField;
+            }
+            set {
+                this.WrongDataInfoField = value;
+            }
+        }
+    }
+}

@@ -1,0 +1,417 @@
+using System;
+using System.Runtime.Serialization;
+
+namespace RALNONO.Server.API.Bridge.Input
+{
+    [System.Diagnostics.DebuggerStepThroughAttribute()]
+    [System.CodeDom.Compiler.GeneratedCodeAttribute("Microsoft.Tools.ServiceModel.Svcutil", "2.0.2")]
+    [System.Runtime.Serialization.DataContractAttribute(Name="SecurityGroup", Namespace="http://schemas.datacontract.org/2004/07/RALNONO.Common.Entities", IsReference=true)]
+    public partial class SecurityGroup : object
+    {
+        
+        private string AccessGroupsOrderField;
+        
+        private RALNONO.Server.API.Bridge.Input.AccessGroups_SecurityGroups[] AccessGroups_SecurityGroupsField;
+        
+        private bool AccessGroups_SecurityGroupsIsLoadedField;
+        
+        private string ApiKeyField;
+        
+        private RALNONO.Server.API.Bridge.Input.Cardholder[] CardholdersField;
+        
+        private bool CardholdersIsLoadedField;
+        
+        private RALNONO.Server.API.Bridge.Input.ObjectChangeTracker ChangeTrackerField;
+        
+        private RALNONO.Server.API.Bridge.Input.Department[] DepartmentsField;
+        
+        private bool DepartmentsIsLoadedField;
+        
+        private string DescriptionField;
+        
+        private bool HasReaderWithLimitedBadgeField;
+        
+        private bool IsAnyTimeAnyWhereField;
+        
+        private bool IsAppliedToVisitorField;
+        
+        private string LiftAccessGroupsOrderField;
+        
+        private string NameField;
+        
+        private System.Guid OwnerSiteUIDField;
+        
+        private RALNONO.Server.API.Bridge.Input.Profiles_SecurityGroups[] Profiles_SecurityGroupsField;
+        
+        private bool Profiles_SecurityGroupsIsLoadedField;
+        
+        private string[] RelatedUIDsField;
+        
+        private RALNONO.Server.API.Bridge.Input.ScheduledMAG[] ScheduledMAGsField;
+
+        private RALNONO.Server.API.Bridge.Input.ScheduledMAG[] ScheduledMAGs1Field;
+
+        private bool ScheduledMAGs1IsLoadedField;
+
+        private bool ScheduledMAGsIsLoadedField;
+        
+        private RALNONO.Server.API.Bridge.Input.Site SiteField;
+        
+        private RALNONO.Server.API.Bridge.Input.Site[] SitesField;
+        
+        private bool SitesIsLoadedField;
+        
+        private System.Guid UIDField;
+        
+        [System.Runtime.Serialization.DataMemberAttribute()]
+        public string AccessGroupsOrder
+        {
+            get
+            {
+                return this.AccessGroupsOrderField;
+            }
+            set
+            {
+                this.AccessGroupsOrderField = value;
+            }
+        }
+        
+        [System.Runtime.Serialization.DataMemberAttribute()]
+        public RALNONO.Server.API.Bridge.Input.AccessGroups_SecurityGroups[] AccessGroups_SecurityGroups
+        {
+            get
+            {
+                return this.AccessGroups_SecurityGroupsField;
+            }
+            set
+            {
+                this.AccessGroups_SecurityGroupsField = value;
+            }
+        }
+        
+        [System.Runtime.Serialization.DataMemberAttribute()]
+        public bool AccessGroups_SecurityGroupsIsLoaded
+        {
+            get
+            {
+                return this.AccessGroups_SecurityGroupsIsLoadedField;
+            }
+            set
+            {
+                this.AccessGroups_SecurityGroupsIsLoadedField = value;
+            }
+        }
+        
+        [System.Runtime.Serialization.DataMemberAttribute()]
+        public string ApiKey
+        {
+            get
+            {
+                return this.ApiKeyField;
+            }
+            set
+            {
+                this.ApiKeyField = value;
+            }
+        }
+        
+        [System.Runtime.Serialization.DataMemberAttribute()]
+        public RALNONO.Server.API.Bridge.Input.Cardholder[] Cardholders
+        {
+            get
+            {
+                return this.CardholdersField;
+            }
+            set
+            {
+                this.CardholdersField = value;
+            }
+        }
+        
+        [System.Runtime.Serialization.DataMemberAttribute()]
+        public bool CardholdersIsLoaded
+        {
+            get
+            {
+                return this.CardholdersIsLoadedField;
+            }
+            set
+            {
+                this.CardholdersIsLoadedField = value;
+            }
+        }
+        
+        [System.Runtime.Serialization.DataMemberAttribute()]
+        public RALNONO.Server.API.Bridge.Input.ObjectChangeTracker ChangeTracker
+        {
+            get
+            {
+                return this.ChangeTrackerField;
+            }
+            set
+            {
+                this.ChangeTrackerField = value;
+            }
+        }
+        
+        [System.Runtime.Serialization.DataMemberAttribute()]
+        public RALNONO.Server.API.Bridge.Input.Department[] Departments
+        {
+            get
+            {
+                return this.DepartmentsField;
+            }
+            set
+            {
+                this.DepartmentsField = value;
+            }
+        }
+        
+        [System.Runtime.Serialization.DataMemberAttribute()]
+        public bool DepartmentsIsLoaded
+        {
+            get
+            {
+                return this.DepartmentsIsLoadedField;
+            }
+            set
+            {
+                this.DepartmentsIsLoadedField = value;
+            }
+        }
+        
+        [System.Runtime.Serialization.DataMemberAttribute()]
+        public string Description
+        {
+            get
+            {
+                return this.DescriptionField;
+            }
+            set
+            {
+                this.DescriptionField = value;
+            }
+        }
+        
+        [System.Runtime.Serialization.DataMemberAttribute()]
+        public bool HasReaderWithLimitedBadge
+        {
+            get
+            {
+                return this.HasReaderWithLimitedBadgeField;
+            }
+            set
+            {
+                this.HasReaderWithLimitedBadgeField = value;
+            }
+        }
+        
+        [System.Runtime.Serialization.DataMemberAttribute()]
+        public bool IsAnyTimeAnyWhere
+        {
+            get
+            {
+                return this.IsAnyTimeAnyWhereField;
+            }
+            set
+            {
+                this.IsAnyTimeAnyWhereField = value;
+            }
+        }
+        
+        [System.Runtime.Serialization.DataMemberAttribute()]
+        public bool IsAppliedToVisitor
+        {
+            get
+            {
+                return this.IsAppliedToVisitorField;
+            }
+            set
+            {
+                this.IsAppliedToVisitorField = value;
+            }
+        }
+        
+        [System.Runtime.Serialization.DataMemberAttribute()]
+        public string LiftAccessGroupsOrder
+        {
+            get
+            {
+                return this.LiftAccessGroupsOrderField;
+            }
+            set
+            {
+                this.LiftAccessGroupsOrderField = value;
+            }
+        }
+        
+        [System.Runtime.Serialization.DataMemberAttribute()]
+        public string Name
+        {
+            get
+            {
+                return this.NameField;
+            }
+            set
+            {
+                this.NameField = value;
+            }
+        }
+        
+        [System.Runtime.Serialization.DataMemberAttribute()]
+        public System.Guid OwnerSiteUID
+        {
+            get
+            {
+                return this.OwnerSiteUIDField;
+            }
+            set
+            {
+                this.OwnerSiteUIDField = value;
+            }
+        }
+        
+        [System.Runtime.Serialization.DataMemberAttribute()]
+        public RALNONO.Server.API.Bridge.Input.Profiles_SecurityGroups[] Profiles_SecurityGroups
+        {
+            get
+            {
+                return this.Profiles_SecurityGroupsField;
+            }
+            set
+            {
+                this.Profiles_SecurityGroupsField = value;
+            }
+        }
+        
+        [System.Runtime.Serialization.DataMemberAttribute()]
+        public bool Profiles_SecurityGroupsIsLoaded
+        {
+            get
+            {
+                return this.Profiles_SecurityGroupsIsLoadedField;
+            }
+            set
+            {
+                this.Profiles_SecurityGroupsIsLoadedField = value;
+            }
+        }
+        
+        [System.Runtime.Serialization.DataMemberAttribute()]
+        public string[] RelatedUIDs
+        {
+            get
+            {
+                return this.RelatedUIDsField;
+            }
+            set
+            {
+                this.RelatedUIDsField = value;
+            }
+        }
+        
+        [System.Runtime.Serialization.DataMemberAttribute()]
+        public RALNONO.Server.API.Bridge.Input.ScheduledMAG[] ScheduledMAGs
+        {
+            get
+            {
+                return this.ScheduledMAGsField;
+            }
+            set
+            {
+                this.ScheduledMAGsField = value;
+            }
+        }
+
+        [System.Runtime.Serialization.DataMemberAttribute()]
+        public RALNONO.Server.API.Bridge.Input.ScheduledMAG[] ScheduledMAGs1
+        {
+            get
+            {
+                return this.ScheduledMAGs1Field;
+            }
+            set
+            {
+                this.ScheduledMAGs1Field = value;
+            }
+        }
+
+        [System.Runtime.Serialization.DataMemberAttribute()]
+        public bool ScheduledMAGs1IsLoaded
+        {
+            get
+            {
+                return this.ScheduledMAGs1IsLoadedField;
+            }
+            set
+            {
+                this.ScheduledMAGs1IsLoadedField = value;
+            }
+        }
+
+        [System.Runtime.Serialization.DataMemberAttribute()]
+        public bool ScheduledMAGsIsLoaded
+        {
+            get
+            {
+                return this.ScheduledMAGsIsLoadedField;
+            }
+            set
+            {
+                this.ScheduledMAGsIsLoadedField = value;
+            }
+        }
+        
+        [System.Runtime.Serialization.DataMemberAttribute()]
+        public RALNONO.Server.API.Bridge.Input.Site Site
+        {
+            get
+            {
+                return this.SiteField;
+            }
+            set
+            {
+                this.SiteField = value;
+            }
+        }
+        
+        [System.Runtime.Serialization.DataMemberAttribute()]
+        public RALNONO.Server.API.Bridge.Input.Site[] Sites
+        {
+            get
+            {
+                return this.SitesField;
+            }
+            set
+            {
+                this.SitesField = value;
+            }
+        }
+        
+        [System.Runtime.Serialization.DataMemberAttribute()]
+        public bool SitesIsLoaded
+        {
+            get
+            {
+                return this.SitesIsLoadedField;
+            }
+            set
+            {
+                this.SitesIsLoadedField = value;
+            }
+        }
+        
+        [System.Runtime.Serialization.DataMemberAttribute()]
+        public System.Guid UID
+        {
+            get
+            {
+                return this.UIDField;
+            }
+            set
+            {
+                this.UIDField = value;
+            }
+        }
+    }
+}

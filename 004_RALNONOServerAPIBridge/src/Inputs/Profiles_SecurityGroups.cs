@@ -1,0 +1,80 @@
+namespace RALNONO.Server.API.Bridge.Inputs {
+
+    [System.CodeDom.Compiler.GeneratedCodeAttribute("Microsoft.Tools.ServiceModel.Svcutil", "2.0.2")]
+    [System.Diagnostics.DebuggerStepThroughAttribute()]
+    [System.Runtime.Serialization.DataContractAttribute(Name="Profiles_SecurityGroups", Namespace="http://schemas.datacontract.org/2004/07/RALNONO.Common.Entities", IsReference=true)]
+    public class Profiles_SecurityGroups {
+        
+        private ObjectChangeTracker ChangeTrackerField;
+        
+        private bool IsProfileEditsGrantingSecurityGroupAuthorizationField;
+        
+        private Profile ProfileField;
+        
+        private System.Guid ProfileUIDField;
+        
+        private SecurityGroup SecurityGroupField;
+        
+        private System.Guid SecurityGroupUIDField;
+
+        [System.Runtime.Serialization.DataMemberAttribute()]
+        public ObjectChangeTracker ChangeTracker {
+            get {
+                return this.ChangeTrackerField;
+            }
+            set {
+                this.ChangeTrackerField = value;
+            }
+        }
+
+        [System.Runtime.Serialization.DataMemberAttribute()]
+        public bool IsProfileEditsGrantingSecurityGroupAuthorization {
+            get {
+                return this.IsProfileEditsGrantingSecurityGroupAuthorizationField;
+            }
+            set {
+                this.IsProfileEditsGrantingSecurityGroupAuthorizationField = value;
+            }
+        }
+
+        [System.Runtime.Serialization.DataMemberAttribute()]
+        public Profile Profile {
+            get {
+                return this.ProfileField;
+            }
+            set {
+                this.ProfileField = value;
+            }
+        }
+
+        [System.Runtime.Serialization.DataMemberAttribute()]
+        public System.Guid ProfileUID {
+            get {
+                return this.ProfileUIDField;
+            }
+            set {
+                this.ProfileUIDField = value;
+            }
+        }
+
+        [System.Runtime.Serialization.DataMemberAttribute()]
+        public SecurityGroup SecurityGroup {
+            get {
+                return this.SecurityGroupField;
+            }
+            set {
+                this.SecurityGroupField = value;
+            }
+        }
+
+        [System.Runtime.Serialization.DataMemberAttribute()]
+        public System.Guid SecurityGroupUID {
+            get {
+                return this.SecurityGroupUIDField;
+            }
+            set {
+                this.SecurityGroupUIDField = value;
+            }
+        }
+    }
+}

@@ -1,0 +1,295 @@
+namespace RALNONO.Server.API.Bridge.ScheduledAdditionalReadrs {
+    using System.Runtime.Serialization;
+    using System;
+    
+    
+    [System.CodeDom.Compiler.GeneratedCodeAttribute("dotnet-svcutil", "1.0.0.1")]
+    [System.Runtime.Serialization.DataContractAttribute(Name="AlarmStateForInput", Namespace="http://schemas.datacontract.org/2004/07/RALNONO.Common.Collective.Enums")]
+    public enum AlarmStateForInput : int {
+        
+        [System.Runtime.Serialization.EnumMemberAttribute()]
+        Unknown = 0,
+
+        [System.Runtime.Serialization.EnumMemberAttribute()]
+        UnderAlarm = 1,
+
+        [System.Runtime.Serialization.EnumMemberAttribute()]
+        UnderAlarmDelayed = 2,
+
+        [System.Runtime.Serialization.EnumMemberAttribute()]
+        Acknowledged = 3,
+
+        [System.Runtime.Serialization.EnumMemberAttribute()]
+        NotUnderAlarm = 4,
+
+        [System.Runtime.Serialization.EnumMemberAttribute()]
+        NotConnected = 5,
+
+        [System.Runtime.Serialization.EnumMemberAttribute()]
+        NotActivated = 6,
+
+        [System.Runtime.Serialization.EnumMemberAttribute()]
+        NotUnderAlarmByPassed = 7,
+
+        [System.Runtime.Serialization.EnumMemberAttribute()]
+        NotConnectedByPassed = 8,
+
+        [System.Runtime.Serialization.EnumMemberAttribute()]
+        NotActivatedByPassed = 9,
+
+        [System.Runtime.Serialization.EnumMemberAttribute()]
+        ByPassed = 10,
+
+        [System.Runtime.Serialization.EnumMemberAttribute()]
+        UnderAlarmDelayedNotActivated = 11,
+
+        [System.Runtime.Serialization.EnumMemberAttribute()]
+        UnderAlarmDelayedDisconnected = 12,
+
+        [System.Runtime.Serialization.EnumMemberAttribute()]
+        AcknowledgedNotConnected = 13,
+
+        [System.Runtime.Serialization.EnumMemberAttribute()]
+        AcknowledgedNotActivated = 14,
+
+        [System.Runtime.Serialization.EnumMemberAttribute()]
+        UnderAlarmNotActivated = 15,
+
+        [System.Runtime.Serialization.EnumMemberAttribute()]
+        UnderAlarmDisconnected = 16,
+
+        [System.Runtime.Serialization.EnumMemberAttribute()]
+        Cut = 17,
+
+        [System.Runtime.Serialization.EnumMemberAttribute()]
+        Shorted = 18,
+
+        [System.Runtime.Serialization.EnumMemberAttribute()]
+        NotUnderAlarmOmitted = 19,
+
+        [System.Runtime.Serialization.EnumMemberAttribute()]
+        NotConnectedOmitted = 20,
+
+        [System.Runtime.Serialization.EnumMemberAttribute()]
+        NotActivatedOmitted = 21,
+
+        [System.Runtime.Serialization.EnumMemberAttribute()]
+        Omitted = 22,
+
+        [System.Runtime.Serialization.EnumMemberAttribute()]
+        UnderAlarmBypassed = 23,
+
+        [System.Runtime.Serialization.EnumMemberAttribute()]
+        UnderAlarmDelayedBypassed = 24,
+
+        [System.Runtime.Serialization.EnumMemberAttribute()]
+        AcknowledgedBypassed = 25,
+
+        [System.Runtime.Serialization.EnumMemberAttribute()]
+        CutBypassed = 26,
+
+        [System.Runtime.Serialization.EnumMemberAttribute()]
+        ShortedBypassed = 27,
+
+        [System.Runtime.Serialization.EnumMemberAttribute()]
+        UnderAlarmOmitted = 28,
+
+        [System.Runtime.Serialization.EnumMemberAttribute()]
+        UnderAlarmDelayedOmitted = 29,
+
+        [System.Runtime.Serialization.EnumMemberAttribute()]
+        AcknowledgedOmitted = 30,
+
+        [System.Runtime.Serialization.EnumMemberAttribute()]
+        CutOmitted = 31,
+
+        [System.Runtime.Serialization.EnumMemberAttribute()]
+        ShortedOmitted = 32,
+
+        [System.Runtime.Serialization.EnumMemberAttribute()]
+        UnderAlarmDelayedNotActivatedBypassed = 33,
+
+        [System.Runtime.Serialization.EnumMemberAttribute()]
+        UnderAlarmDelayedNotActivatedOmitted = 34,
+
+        [System.Runtime.Serialization.EnumMemberAttribute()]
+        UnderAlarmDelayedDisconnectedBypassed = 35,
+
+        [System.Runtime.Serialization.EnumMemberAttribute()]
+        UnderAlarmDelayedDisconnectedOmitted = 36,
+
+        [System.Runtime.Serialization.EnumMemberAttribute()]
+        UnderAlarmNotActivatedBypassed = 37,
+
+        [System.Runtime.Serialization.EnumMemberAttribute()]
+        UnderAlarmNotActivatedOmitted = 38,
+
+        [System.Runtime.Serialization.EnumMemberAttribute()]
+        UnderAlarmDisconnectedBypassed = 39,
+
+        [System.Runtime.Serialization.EnumMemberAttribute()]
+        UnderAlarmDisconnectedOmitted = 40,
+
+        [System.Runtime.Serialization.EnumMemberAttribute()]
+        AcknowledgedNotActivatedBypassed = 41,
+
+        [System.Runtime.Serialization.EnumMemberAttribute()]
+        AcknowledgedNotActivatedOmitted = 42,
+
+        [System.Runtime.Serialization.EnumMemberAttribute()]
+        AcknowledgedDisconnectedBypassed = 43,
+
+        [System.Runtime.Serialization.EnumMemberAttribute()]
+        AcknowledgedDisconnectedOmitted = 44,
+
+        [System.Runtime.Serialization.EnumMemberAttribute()]
+        CutNotActivated = 45,
+
+        [System.Runtime.Serialization.EnumMemberAttribute()]
+        CutNotActivatedBypassed = 46,
+
+        [System.Runtime.Serialization.EnumMemberAttribute()]
+        CutNotActivatedOmitted = 47,
+
+        [System.Runtime.Serialization.EnumMemberAttribute()]
+        CutDisconnected = 48,
+
+        [System.Runtime.Serialization.EnumMemberAttribute()]
+        CutDisconnectedBypassed = 49,
+
+        [System.Runtime.Serialization.EnumMemberAttribute()]
+        CutDisconnectedOmitted = 50,
+
+        [System.Runtime.Serialization.EnumMemberAttribute()]
+        ShortedNotActivated = 51,
+
+        [System.Runtime.Serialization.EnumMemberAttribute()]
+        ShortedNotActivatedBypassed = 52,
+
+        [System.Runtime.Serialization.EnumMemberAttribute()]
+        ShortedNotActivatedOmitted = 53,
+
+        [System.Runtime.Serialization.EnumMemberAttribute()]
+        ShortedDisconnected = 54,
+
+        [System.Runtime.Serialization.EnumMemberAttribute()]
+        ShortedDisconnectedBypassed = 55,
+
+        [System.Runtime.Serialization.EnumMemberAttribute()]
+        ShortedDisconnectedOmitted = 56,
+    }
+
+    [System.CodeDom.Compiler.GeneratedCodeAttribute("dotnet-svcutil", "1.0.0.1")]
+    [System.Runtime.Serialization.DataContractAttribute(Name="BioFingerprintStatus", Namespace="http://schemas.datacontract.org/2004/07/RALNONO.Common.Collective.Enums.BioEnums")]
+    public enum BioFingerprintStatus : int {
+        
+        [System.Runtime.Serialization.EnumMemberAttribute()]
+        NoFingerprint = 0,
+
+        [System.Runtime.Serialization.EnumMemberAttribute()]
+        AlreadyExist = 1,
+
+        [System.Runtime.Serialization.EnumMemberAttribute()]
+        SuccessfullyLoaded = 2,
+
+        [System.Runtime.Serialization.EnumMemberAttribute()]
+        Enrolling = 3,
+
+        [System.Runtime.Serialization.EnumMemberAttribute()]
+        Error = 4,
+
+        [System.Runtime.Serialization.EnumMemberAttribute()]
+        Enrolled = 5,
+    }
+
+    [System.CodeDom.Compiler.GeneratedCodeAttribute("dotnet-svcutil", "1.0.0.1")]
+    [System.Runtime.Serialization.DataContractAttribute(Name="ErrorType", Namespace="http://schemas.datacontract.org/2004/07/RALNONO.Common.Collective.Services")]
+    public enum ErrorType : int {
+        
+        [System.Runtime.Serialization.EnumMemberAttribute()]
+        Error = 0,
+
+        [System.Runtime.Serialization.EnumMemberAttribute()]
+        Info = 1,
+    }
+
+    [System.CodeDom.Compiler.GeneratedCodeAttribute("dotnet-svcutil", "1.0.0.1")]
+    [System.ServiceModel.ServiceContractAttribute(ConfigurationName="RALNONO.Server.API.Bridge.ScheduledAdditionalReadrs.IScheduledAdditionalReaderWebS" +
+        "ervice")]
+    public interface IScheduledAdditionalReaderWebService {
+        
+        [System.ServiceModel.OperationContractAttribute(Action="http://tempuri.org/IScheduledAdditionalReaderWebService/InsertScheduledReaders", ReplyAction="http://tempuri.org/IScheduledAdditionalReaderWebService/InsertScheduledReadersResponse")]
+        System.Threading.Tasks.Task<ServiceResponse> InsertScheduledReadersAsync(ScheduledAdditionalReader[] additionalReaders);
+        
+        [System.ServiceModel.OperationContractAttribute(Action="http://tempuri.org/IScheduledAdditionalReaderWebService/UpdateScheduledReaders", ReplyAction="http://tempuri.org/IScheduledAdditionalReaderWebService/UpdateScheduledReadersResponse")]
+        System.Threading.Tasks.Task<ServiceResponse> UpdateScheduledReadersAsync(ScheduledAdditionalReader[] additionalReaders, bool forceDownload);
+        
+        [System.ServiceModel.OperationContractAttribute(Action="http://tempuri.org/IScheduledAdditionalReaderWebService/DeleteScheduledReaders", ReplyAction="http://tempuri.org/IScheduledAdditionalReaderWebService/DeleteScheduledReadersResponse")]
+        System.Threading.Tasks.Task<ServiceResponse> DeleteScheduledReadersAsync(ScheduledAdditionalReader[] additionalReaders);
+        
+        [System.ServiceModel.OperationContractAttribute(Action="http://tempuri.org/IScheduledAdditionalReaderWebService/SaveScheduledReaders", ReplyAction="http://tempuri.org/IScheduledAdditionalReaderWebService/SaveScheduledReadersResponse")]
+        System.Threading.Tasks.Task<ServiceResponse> SaveScheduledReadersAsync(ScheduledAdditionalReader[] additionalReaders, bool forceDownload);
+        
+        [System.ServiceModel.OperationContractAttribute(Action="http://tempuri.org/IScheduledAdditionalReaderWebService/UpdateScheduledAdditionalRea" +
+            "dersFromApi", ReplyAction="http://tempuri.org/IScheduledAdditionalReaderWebService/UpdateScheduledAdditionalRea" +
+            "dersFromApiResponse")]
+        System.Threading.Tasks.Task<ServiceResponse> UpdateScheduledAdditionalReadersFromApiAsync(ScheduledAdditionalReader[] additionalReaders, bool forceDownload);
+        
+        [System.ServiceModel.OperationContractAttribute(Action="http://tempuri.org/IScheduledAdditionalReaderWebService/InsertScheduledAdditionalRead" +
+            "ersFromApi", ReplyAction="http://tempuri.org/IScheduledAdditionalReaderWebService/InsertScheduledAdditionalRead" +
+            "ersFromApiResponse")]
+        System.Threading.Tasks.Task<ServiceResponse> InsertScheduledAdditionalReadersFromApiAsync(ScheduledAdditionalReader[] additionalReaders, bool forceDownload);
+        
+        [System.ServiceModel.OperationContractAttribute(Action="http://tempuri.org/IScheduledAdditionalReaderWebService/DeleteScheduledAdditionalRea" +
+            "dersFromApi", ReplyAction="http://tempuri.org/IScheduledAdditionalReaderWebService/DeleteScheduledAdditionalRea" +
+            "dersFromApiResponse")]
+        System.Threading.Tasks.Task<ServiceResponse> DeleteScheduledAdditionalReadersFromApiAsync(ScheduledAdditionalReader[] additionalReaders);
+    }
+    
+    [System.CodeDom.Compiler.GeneratedCode("dotnet-svcutil", "1.0.0.1")]
+    [System.Runtime.Serialization.DataContractAttribute(Name="ObjectState", Namespace="http://schemas.datacontract.org/2004/07/RALNONO.Common.Entities")]
+    [System.Flags()]
+    public enum ObjectState : int {
+        
+        [System.Runtime.Serialization.EnumMemberAttribute()]
+        Unchanged = 1,
+
+        [System.Runtime.Serialization.EnumMemberAttribute()]
+        Added = 2,
+
+        [System.Runtime.Serialization.EnumMemberAttribute()]
+        Modified = 4,
+
+        [System.Runtime.Serialization.EnumMemberAttribute()]
+        Deleted = 8,
+    }
+
+    [System.CodeDom.Compiler.GeneratedCodeAttribute("dotnet-svcutil", "1.0.0.1")]
+    [System.Runtime.Serialization.DataContractAttribute(Name="ServiceResponseErrorType", Namespace="http://schemas.datacontract.org/2004/07/RALNONO.Common.Collective.Enums")]
+    public enum ServiceResponseErrorType : int {
+        
+        [System.Runtime.Serialization.EnumMemberAttribute()]
+        None = 0,
+
+        [System.Runtime.Serialization.EnumMemberAttribute()]
+        DBError = 1,
+
+        [System.Runtime.Serialization.EnumMemberAttribute()]
+        DependenceError = 2,
+
+        [System.Runtime.Serialization.EnumMemberAttribute()]
+        MultiErrors = 3,
+
+        [System.Runtime.Serialization.EnumMemberAttribute()]
+        IllegalParameterError = 4,
+
+        [System.Runtime.Serialization.EnumMemberAttribute()]
+        EmptyQuery = 5,
+
+        [System.Runtime.Serialization.EnumMemberAttribute()]
+        NoConnectionToServer = 6,
+
+        [System.Runtime.Serialization.EnumMemberAttribute()]
+        ExceptionDetected = 7,
+    }
+}

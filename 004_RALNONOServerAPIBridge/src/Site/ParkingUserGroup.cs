@@ -1,0 +1,118 @@
+namespace RALNONO.Server.API.Bridge.Site {
+    using System.Runtime.Serialization;
+    
+    
+    [System.Diagnostics.DebuggerStepThroughAttribute()]
+    [System.CodeDom.Compiler.GeneratedCodeAttribute("dotnet-svcutil", "1.0.0.0")]
+    [System.Runtime.Serialization.DataContractAttribute(Name="ParkingUserGroup", Namespace="http://schemas.datacontract.org/2004/07/RALNONO.Common.Entities", IsReference=true)]
+    public class ParkingUserGroup {
+        
+        private RALNONO.Server.API.Bridge.Site.Cardholder[] CardholdersField;
+        
+        private bool CardholdersIsLoadedField;
+        
+        private RALNONO.Server.API.Bridge.Site.ObjectChangeTracker ChangeTrackerField;
+        
+        private string DescriptionField;
+        
+        private string NameField;
+        
+        private RALNONO.Server.API.Bridge.Site.ParkingZone[] ParkingZonesField;
+        
+        private bool ParkingZonesIsLoadedField;
+        
+        private System.Nullable<System.Guid> SiteUIDField;
+        
+        private System.Guid UIDField;
+        
+        [System.Runtime.Serialization.DataMemberAttribute()]
+        public RALNONO.Server.API.Bridge.Site.Cardholder[] Cardholders {
+            get {
+                return this.CardholdersField;
+            }
+            set {
+                this.CardholdersField = value;
+            }
+        }
+        
+        [System.Runtime.Serialization.DataMemberAttribute()]
+        public bool CardholdersIsLoaded {
+            get {
+                return this.CardholdersIsLoadedField;
+            }
+            set {
+                this.CardholdersIsLoadedField = value;
+            }
+        }
+        
+        [System.Runtime.Serialization.DataMemberAttribute()]
+        public RALNONO.Server.API.Bridge.Site.ObjectChangeTracker ChangeTracker {
+            get {
+                return this.ChangeTrackerField;
+            }
+            set {
+                this.ChangeTrackerField = value;
+            }
+        }
+        
+        [System.Runtime.Serialization.DataMemberAttribute()]
+        public string Description {
+            get {
+                return this.DescriptionField;
+            }
+            set {
+                this.DescriptionField = value;
+            }
+        }
+        
+        [System.Runtime.Serialization.DataMemberAttribute()]
+        public string Name {
+            get {
+                return this.NameField;
+            }
+            set {
+                this.NameField = value;
+            }
+        }
+        
+        [System.Runtime.Serialization.DataMemberAttribute()]
+        public RALNONO.Server.API.Bridge.Site.ParkingZone[] ParkingZones {
+            get {
+                return this.ParkingZonesField;
+            }
+            set {
+                this.ParkingZonesField = value;
+            }
+        }
+        
+        [System.Runtime.Serialization.DataMemberAttribute()]
+        public bool ParkingZonesIsLoaded {
+            get {
+                return this.ParkingZonesIsLoadedField;
+            }
+            set {
+                this.ParkingZonesIsLoadedField = value;
+            }
+        }
+        
+        [System.Runtime.Serialization.DataMemberAttribute()]
+        public System.Nullable<System.Guid> SiteUID {
+            get {
+                return this.SiteUIDField;
+            }
+            set {
+                this.SiteUIDField = value;
+            }
+        }
+        
+        [System.Runtime.Serialization.DataMemberAttribute()]
+        public System.Guid UID {
+            get {
+                return this.UIDField;
+            }
+            set {
+                this.UIDField = value;
+            }
+        }
+    }
+}

@@ -1,0 +1,439 @@
+namespace RALNONO.Server.API.Bridge.Site {
+    
+    
+    /// <summary>
+    /// AlarmStateForInput
+    /// </summary>
+    [System.CodeDom.Compiler.GeneratedCodeAttribute("dotnet-svcutil", "1.0.0.0")]
+    [System.Runtime.Serialization.DataContractAttribute(Name="AlarmStateForInput", Namespace="http://schemas.datacontract.org/2004/07/RALNONO.Common.Collective.Enums")]
+    public enum AlarmStateForInput : int {
+        
+        [System.Runtime.Serialization.EnumMemberAttribute()]
+        Unknown = 0,
+        
+        [System.Runtime.Serialization.EnumMemberAttribute()]
+        UnderAlarm = 1,
+        
+        [System.Runtime.Serialization.EnumMemberAttribute()]
+        UnderAlarmDelayed = 2,
+        
+        [System.Runtime.Serialization.EnumMemberAttribute()]
+        Acknowledged = 3,
+        
+        [System.Runtime.Serialization.EnumMemberAttribute()]
+        NotUnderAlarm = 4,
+        
+        [System.Runtime.Serialization.EnumMemberAttribute()]
+        NotConnected = 5,
+        
+        [System.Runtime.Serialization.EnumMemberAttribute()]
+        NotActivated = 6,
+        
+        [System.Runtime.Serialization.EnumMemberAttribute()]
+        NotUnderAlarmByPassed = 7,
+        
+        [System.Runtime.Serialization.EnumMemberAttribute()]
+        NotConnectedByPassed = 8,
+        
+        [System.Runtime.Serialization.EnumMemberAttribute()]
+        NotActivatedByPassed = 9,
+        
+        [System.Runtime.Serialization.EnumMemberAttribute()]
+        ByPassed = 10,
+        
+        [System.Runtime.Serialization.EnumMemberAttribute()]
+        UnderAlarmDelayedNotActivated = 11,
+        
+        [System.Runtime.Serialization.EnumMemberAttribute()]
+        UnderAlarmDelayedDisconnected = 12,
+        
+        [System.Runtime.Serialization.EnumMemberAttribute()]
+        AcknowledgedNotConnected = 13,
+        
+        [System.Runtime.Serialization.EnumMemberAttribute()]
+        AcknowledgedNotActivated = 14,
+        
+        [System.Runtime.Serialization.EnumMemberAttribute()]
+        UnderAlarmNotActivated = 15,
+        
+        [System.Runtime.Serialization.EnumMemberAttribute()]
+        UnderAlarmDisconnected = 16,
+        
+        [System.Runtime.Serialization.EnumMemberAttribute()]
+        Cut = 17,
+        
+        [System.Runtime.Serialization.EnumMemberAttribute()]
+        Shorted = 18,
+        
+        [System.Runtime.Serialization.EnumMemberAttribute()]
+        NotUnderAlarmOmitted = 19,
+        
+        [System.Runtime.Serialization.EnumMemberAttribute()]
+        NotConnectedOmitted = 20,
+        
+        [System.Runtime.Serialization.EnumMemberAttribute()]
+        NotActivatedOmitted = 21,
+        
+        [System.Runtime.Serialization.EnumMemberAttribute()]
+        Omitted = 22,
+        
+        [System.Runtime.Serialization.EnumMemberAttribute()]
+        UnderAlarmBypassed = 23,
+        
+        [System.Runtime.Serialization.EnumMemberAttribute()]
+        UnderAlarmDelayedBypassed = 24,
+        
+        [System.Runtime.Serialization.EnumMemberAttribute()]
+        AcknowledgedBypassed = 25,
+        
+        [System.Runtime.Serialization.EnumMemberAttribute()]
+        CutBypassed = 26,
+        
+        [System.Runtime.Serialization.EnumMemberAttribute()]
+        ShortedBypassed = 27,
+        
+        [System.Runtime.Serialization.EnumMemberAttribute()]
+        UnderAlarmOmitted = 28,
+        
+        [System.Runtime.Serialization.EnumMemberAttribute()]
+        UnderAlarmDelayedOmitted = 29,
+        
+        [System.Runtime.Serialization.EnumMemberAttribute()]
+        AcknowledgedOmitted = 30,
+        
+        [System.Runtime.Serialization.EnumMemberAttribute()]
+        CutOmitted = 31,
+        
+        [System.Runtime.Serialization.EnumMemberAttribute()]
+        ShortedOmitted = 32,
+        
+        [System.Runtime.Serialization.EnumMemberAttribute()]
+        UnderAlarmDelayedNotActivatedBypassed = 33,
+        
+        [System.Runtime.Serialization.EnumMemberAttribute()]
+        UnderAlarmDelayedNotActivatedOmitted = 34,
+        
+        [System.Runtime.Serialization.EnumMemberAttribute()]
+        UnderAlarmDelayedDisconnectedBypassed = 35,
+        
+        [System.Runtime.Serialization.EnumMemberAttribute()]
+        UnderAlarmDelayedDisconnectedOmitted = 36,
+        
+        [System.Runtime.Serialization.EnumMemberAttribute()]
+        UnderAlarmNotActivatedBypassed = 37,
+        
+        [System.Runtime.Serialization.EnumMemberAttribute()]
+        UnderAlarmNotActivatedOmitted = 38,
+        
+        [System.Runtime.Serialization.EnumMemberAttribute()]
+        UnderAlarmDisconnectedBypassed = 39,
+        
+        [System.Runtime.Serialization.EnumMemberAttribute()]
+        UnderAlarmDisconnectedOmitted = 40,
+        
+        [System.Runtime.Serialization.EnumMemberAttribute()]
+        AcknowledgedNotActivatedBypassed = 41,
+        
+        [System.Runtime.Serialization.EnumMemberAttribute()]
+        AcknowledgedNotActivatedOmitted = 42,
+        
+        [System.Runtime.Serialization.EnumMemberAttribute()]
+        AcknowledgedDisconnectedBypassed = 43,
+        
+        [System.Runtime.Serialization.EnumMemberAttribute()]
+        AcknowledgedDisconnectedOmitted = 44,
+        
+        [System.Runtime.Serialization.EnumMemberAttribute()]
+        CutNotActivated = 45,
+        
+        [System.Runtime.Serialization.EnumMemberAttribute()]
+        CutNotActivatedBypassed = 46,
+        
+        [System.Runtime.Serialization.EnumMemberAttribute()]
+        CutNotActivatedOmitted = 47,
+        
+        [System.Runtime.Serialization.EnumMemberAttribute()]
+        CutDisconnected = 48,
+        
+        [System.Runtime.Serialization.EnumMemberAttribute()]
+        CutDisconnectedBypassed = 49,
+        
+        [System.Runtime.Serialization.EnumMemberAttribute()]
+        CutDisconnectedOmitted = 50,
+        
+        [System.Runtime.Serialization.EnumMemberAttribute()]
+        ShortedNotActivated = 51,
+        
+        [System.Runtime.Serialization.EnumMemberAttribute()]
+        ShortedNotActivatedBypassed = 52,
+        
+        [System.Runtime.Serialization.EnumMemberAttribute()]
+        ShortedNotActivatedOmitted = 53,
+        
+        [System.Runtime.Serialization.EnumMemberAttribute()]
+        ShortedDisconnected = 54,
+        
+        [System.Runtime.Serialization.EnumMemberAttribute()]
+        ShortedDisconnectedBypassed = 55,
+        
+        [System.Runtime.Serialization.EnumMemberAttribute()]
+        ShortedDisconnectedOmitted = 56,
+    }
+    
+    /// <summary>
+    /// BindingType
+    /// </summary>
+    [System.CodeDom.Compiler.GeneratedCodeAttribute("dotnet-svcutil", "1.0.0.0")]
+    [System.Runtime.Serialization.DataContractAttribute(Name="BindingType", Namespace="http://schemas.datacontract.org/2004/07/WcfHelper.Common")]
+    public enum BindingType : int {
+        
+        [System.Runtime.Serialization.EnumMemberAttribute()]
+        Http = 0,
+        
+        [System.Runtime.Serialization.EnumMemberAttribute()]
+        NetTcp = 1,
+        
+        [System.Runtime.Serialization.EnumMemberAttribute()]
+        Msmq = 2,
+        
+        [System.Runtime.Serialization.EnumMemberAttribute()]
+        Pipe = 3,
+    }
+    
+    /// <summary>
+    /// BioFingerprintStatus
+    /// </summary>
+    [System.CodeDom.Compiler.GeneratedCodeAttribute("dotnet-svcutil", "1.0.0.0")]
+    [System.Runtime.Serialization.DataContractAttribute(Name="BioFingerprintStatus", Namespace="http://schemas.datacontract.org/2004/07/RALNONO.Common.Collective.Enums.BioEnums")]
+    public enum BioFingerprintStatus : int {
+        
+        [System.Runtime.Serialization.EnumMemberAttribute()]
+        NoFingerprint = 0,
+        
+        [System.Runtime.Serialization.EnumMemberAttribute()]
+        AlreadyExist = 1,
+        
+        [System.Runtime.Serialization.EnumMemberAttribute()]
+        SuccessfullyLoaded = 2,
+        
+        [System.Runtime.Serialization.EnumMemberAttribute()]
+        Enrolling = 3,
+        
+        [System.Runtime.Serialization.EnumMemberAttribute()]
+        Error = 4,
+        
+        [System.Runtime.Serialization.EnumMemberAttribute()]
+        Enrolled = 5,
+    }
+    
+    /// <summary>
+    /// ControllerTaskStatus
+    /// </summary>
+    [System.CodeDom.Compiler.GeneratedCodeAttribute("dotnet-svcutil", "1.0.0.0")]
+    [System.Runtime.Serialization.DataContractAttribute(Name="ControllerTaskStatus", Namespace="http://schemas.datacontract.org/2004/07/RALNONO.Common.Collective.Enums")]
+    public enum ControllerTaskStatus : int {
+        
+        [System.Runtime.Serialization.EnumMemberAttribute()]
+        None = 0,
+        
+        [System.Runtime.Serialization.EnumMemberAttribute()]
+        TimeoutOperation = 1,
+        
+        [System.Runtime.Serialization.EnumMemberAttribute()]
+        FailedJobOperation = 2,
+    }
+    
+    /// <summary>
+    /// ErrorType
+    /// </summary>
+    [System.CodeDom.Compiler.GeneratedCodeAttribute("dotnet-svcutil", "1.0.0.0")]
+    [System.Runtime.Serialization.DataContractAttribute(Name="ErrorType", Namespace="http://schemas.datacontract.org/2004/07/RALNONO.Common.Collective.Services")]
+    public enum ErrorType : int {
+        
+        [System.Runtime.Serialization.EnumMemberAttribute()]
+        Error = 0,
+        
+        [System.Runtime.Serialization.EnumMemberAttribute()]
+        Info = 1,
+    }
+    
+    /// <summary>
+    /// ObjectState
+    /// </summary>
+    [System.CodeDom.Compiler.GeneratedCodeAttribute("dotnet-svcutil", "1.0.0.0")]
+    [System.Flags]
+    [System.Runtime.Serialization.DataContractAttribute(Name="ObjectState", Namespace="http://schemas.datacontract.org/2004/07/RALNONO.Common.Entities")]
+    public enum ObjectState : int {
+        
+        [System.Runtime.Serialization.EnumMemberAttribute()]
+        Unchanged = 1,
+        
+        [System.Runtime.Serialization.EnumMemberAttribute()]
+        Added = 2,
+        
+        [System.Runtime.Serialization.EnumMemberAttribute()]
+        Modified = 4,
+        
+        [System.Runtime.Serialization.EnumMemberAttribute()]
+        Deleted = 8,
+    }
+    
+    /// <summary>
+    /// ServiceResponseErrorType
+    /// </summary>
+    [System.CodeDom.Compiler.GeneratedCodeAttribute("dotnet-svcutil", "1.0.0.0")]
+    [System.Runtime.Serialization.DataContractAttribute(Name="ServiceResponseErrorType", Namespace="http://schemas.datacontract.org/2004/07/RALNONO.Common.Collective.Enums")]
+    public enum ServiceResponseErrorType : int {
+        
+        [System.Runtime.Serialization.EnumMemberAttribute()]
+        None = 0,
+        
+        [System.Runtime.Serialization.EnumMemberAttribute()]
+        DBError = 1,
+        
+        [System.Runtime.Serialization.EnumMemberAttribute()]
+        DependenceError = 2,
+        
+        [System.Runtime.Serialization.EnumMemberAttribute()]
+        MultiErrors = 3,
+        
+        [System.Runtime.Serialization.EnumMemberAttribute()]
+        IllegalParameterError = 4,
+        
+        [System.Runtime.Serialization.EnumMemberAttribute()]
+        EmptyQuery = 5,
+        
+        [System.Runtime.Serialization.EnumMemberAttribute()]
+        NoConnectionToServer = 6,
+        
+        [System.Runtime.Serialization.EnumMemberAttribute()]
+        ExceptionDetected = 7,
+    }
+    
+    /// <summary>
+    /// UpdateStatusType
+    /// </summary>
+    [System.CodeDom.Compiler.GeneratedCodeAttribute("dotnet-svcutil", "1.0.0.0")]
+    [System.Runtime.Serialization.DataContractAttribute(Name="UpdateStatusType", Namespace="http://schemas.datacontract.org/2004/07/RALNONO.Common.Collective.Enums")]
+    public enum UpdateStatusType : byte {
+        
+        [System.Runtime.Serialization.EnumMemberAttribute()]
+        None = 0,
+        
+        [System.Runtime.Serialization.EnumMemberAttribute()]
+        WaitingForDelete = 1,
+        
+        [System.Runtime.Serialization.EnumMemberAttribute()]
+        WaitingForUpdate = 2,
+        
+        [System.Runtime.Serialization.EnumMemberAttribute()]
+        WaitingForInsert = 3,
+        
+        [System.Runtime.Serialization.EnumMemberAttribute()]
+        WaitingForInitialize = 4,
+        
+        [System.Runtime.Serialization.EnumMemberAttribute()]
+        WaitingForChangeBaudeRate = 5,
+        
+        [System.Runtime.Serialization.EnumMemberAttribute()]
+        Activating = 6,
+        
+        [System.Runtime.Serialization.EnumMemberAttribute()]
+        DeActivating = 7,
+        
+        [System.Runtime.Serialization.EnumMemberAttribute()]
+        Building = 8,
+        
+        [System.Runtime.Serialization.EnumMemberAttribute()]
+        ClearingController = 9,
+        
+        [System.Runtime.Serialization.EnumMemberAttribute()]
+        DownloadingCardholders = 10,
+        
+        [System.Runtime.Serialization.EnumMemberAttribute()]
+        DownloadDailyAndWeeklyPrograms = 11,
+        
+        [System.Runtime.Serialization.EnumMemberAttribute()]
+        DownloadReaders = 12,
+        
+        [System.Runtime.Serialization.EnumMemberAttribute()]
+        DownloadControllerDefinitions = 13,
+        
+        [System.Runtime.Serialization.EnumMemberAttribute()]
+        DownloadDateTime = 14,
+        
+        [System.Runtime.Serialization.EnumMemberAttribute()]
+        ResetController = 15,
+        
+        [System.Runtime.Serialization.EnumMemberAttribute()]
+        InitializeExceptCardholders = 16,
+        
+        [System.Runtime.Serialization.EnumMemberAttribute()]
+        NotAttributed = 127,
+    }
+    
+    [System.CodeDom.Compiler.GeneratedCodeAttribute("dotnet-svcutil", "1.0.0.0")]
+    [System.ServiceModel.ServiceContractAttribute(ConfigurationName="RALNONO.Server.API.Bridge.Site.ISiteWebService")]
+    public interface ISiteWebService {
+        
+        [System.ServiceModel.OperationContractAttribute(Action="http://tempuri.org/ISiteWebService/DeleteSites", ReplyAction="http://tempuri.org/ISiteWebService/DeleteSitesResponse")]
+        System.Threading.Tasks.Task<RALNONO.Server.API.Bridge.Site.ServiceResponse> DeleteSitesAsync(RALNONO.Server.API.Bridge.Site.Site[] sites);
+        
+        [System.ServiceModel.OperationContractAttribute(Action="http://tempuri.org/ISiteWebService/DeleteSitesByUid", ReplyAction="http://tempuri.org/ISiteWebService/DeleteSitesByUidResponse")]
+        System.Threading.Tasks.Task<RALNONO.Server.API.Bridge.Site.ServiceResponse> DeleteSitesByUidAsync(System.Guid[] sitesUids);
+        
+        [System.ServiceModel.OperationContractAttribute(Action="http://tempuri.org/ISiteWebService/GetSiteNetworks", ReplyAction="http://tempuri.org/ISiteWebService/GetSiteNetworksResponse")]
+        System.Threading.Tasks.Task<RALNONO.Server.API.Bridge.Site.ThinNetwork[]> GetSiteNetworksAsync(System.Guid siteUid);
+        
+        [System.ServiceModel.OperationContractAttribute(Action="http://tempuri.org/ISiteWebService/GetStructure", ReplyAction="http://tempuri.org/ISiteWebService/GetStructureResponse")]
+        System.Threading.Tasks.Task<RALNONO.Server.API.Bridge.Site.ThinSite[]> GetStructureAsync();
+        
+        [System.ServiceModel.OperationContractAttribute(Action="http://tempuri.org/ISiteWebService/GetThinSite", ReplyAction="http://tempuri.org/ISiteWebService/GetThinSiteResponse")]
+        System.Threading.Tasks.Task<RALNONO.Server.API.Bridge.Site.ThinSite> GetThinSiteAsync(System.Guid siteUID);
+        
+        [System.ServiceModel.OperationContractAttribute(Action="http://tempuri.org/ISiteWebService/InitializeSiteControllers", ReplyAction="http://tempuri.org/ISiteWebService/InitializeSiteControllersResponse")]
+        System.Threading.Tasks.Task InitializeSiteControllersAsync(System.Guid[] siteUIDs);
+        
+        [System.ServiceModel.OperationContractAttribute(Action="http://tempuri.org/ISiteWebService/InsertSites", ReplyAction="http://tempuri.org/ISiteWebService/InsertSitesResponse")]
+        System.Threading.Tasks.Task<RALNONO.Server.API.Bridge.Site.ServiceResponse> InsertSitesAsync(RALNONO.Server.API.Bridge.Site.Site[] sites);
+        
+        [System.ServiceModel.OperationContractAttribute(Action="http://tempuri.org/ISiteWebService/IsSitePolling", ReplyAction="http://tempuri.org/ISiteWebService/IsSitePollingResponse")]
+        System.Threading.Tasks.Task<bool> IsSitePollingAsync(System.Guid siteUID);
+        
+        [System.ServiceModel.OperationContractAttribute(Action="http://tempuri.org/ISiteWebService/SearchWholeStructure", ReplyAction="http://tempuri.org/ISiteWebService/SearchWholeStructureResponse")]
+        System.Threading.Tasks.Task<RALNONO.Server.API.Bridge.Site.ThinSite[]> SearchWholeStructureAsync(string term, bool IncludeReaders, bool exludeLift);
+        
+        [System.ServiceModel.OperationContractAttribute(Action="http://tempuri.org/ISiteWebService/StartAllPolling", ReplyAction="http://tempuri.org/ISiteWebService/StartAllPollingResponse")]
+        System.Threading.Tasks.Task StartAllPollingAsync(System.Guid siteUID);
+        
+        [System.ServiceModel.OperationContractAttribute(Action="http://tempuri.org/ISiteWebService/StopAllPolling", ReplyAction="http://tempuri.org/ISiteWebService/StopAllPollingResponse")]
+        System.Threading.Tasks.Task StopAllPollingAsync(System.Guid siteUID);
+        
+        [System.ServiceModel.OperationContractAttribute(Action="http://tempuri.org/ISiteWebService/UpdateSiteBaudrates", ReplyAction="http://tempuri.org/ISiteWebService/UpdateSiteBaudratesResponse")]
+        System.Threading.Tasks.Task<RALNONO.Server.API.Bridge.Site.ServiceResponse> UpdateSiteBaudratesAsync(RALNONO.Server.API.Bridge.Site.Site[] sites, bool propagateOptions, System.Nullable<System.Guid> sessionKey);
+        
+        [System.ServiceModel.OperationContractAttribute(Action="http://tempuri.org/ISiteWebService/UpdateSites", ReplyAction="http://tempuri.org/ISiteWebService/UpdateSitesResponse")]
+        System.Threading.Tasks.Task<RALNONO.Server.API.Bridge.Site.ServiceResponse> UpdateSitesAsync(RALNONO.Server.API.Bridge.Site.Site[] entities);
+        
+        [System.ServiceModel.OperationContractAttribute(Action="http://tempuri.org/ISiteWebService/CheckConnection", ReplyAction="http://tempuri.org/ISiteWebService/CheckConnectionResponse")]
+        System.Threading.Tasks.Task CheckConnectionAsync(System.Guid[] siteIds);
+        
+        [System.ServiceModel.OperationContractAttribute(Action="http://tempuri.org/ISiteWebService/AnyControllerInSite", ReplyAction="http://tempuri.org/ISiteWebService/AnyControllerInSiteResponse")]
+        System.Threading.Tasks.Task<bool> AnyControllerInSiteAsync(System.Guid siteUID);
+        
+        [System.ServiceModel.OperationContractAttribute(Action="http://tempuri.org/ISiteWebService/GetControllerUIDsFromSites", ReplyAction="http://tempuri.org/ISiteWebService/GetControllerUIDsFromSitesResponse")]
+        System.Threading.Tasks.Task<System.Guid[]> GetControllerUIDsFromSitesAsync(System.Guid[] siteUIDs);
+        
+        [System.ServiceModel.OperationContractAttribute(Action="http://tempuri.org/ISiteWebService/GetSitePollingIndicationState", ReplyAction="http://tempuri.org/ISiteWebService/GetSitePollingIndicationStateResponse")]
+        System.Threading.Tasks.Task<bool> GetSitePollingIndicationStateAsync();
+        
+        [System.ServiceModel.OperationContractAttribute(Action="http://tempuri.org/ISiteWebService/GetActiveControllersUIDsFromSites", ReplyAction="http://tempuri.org/ISiteWebService/GetActiveControllersUIDsFromSitesResponse")]
+        System.Threading.Tasks.Task<System.Guid[]> GetActiveControllersUIDsFromSitesAsync(System.Guid[] siteUIDs);
+        
+        [System.ServiceModel.OperationContractAttribute(Action="http://tempuri.org/ISiteWebService/UnlockSites", ReplyAction="http://tempuri.org/ISiteWebService/UnlockSitesResponse")]
+        System.Threading.Tasks.Task UnlockSitesAsync(System.Guid[] siteUIDs);
+        
+        [System.ServiceModel.OperationContractAttribute(Action="http://tempuri.org/ISiteWebService/IsServerRegistrationOK", ReplyAction="http://tempuri.org/ISiteWebService/IsServerRegistrationOKResponse")]
+        System.Threading.Tasks.Task<bool> IsServerRegistrationOKAsync(RALNONO.Server.API.Bridge.Site.ServerDefinition self);
+    }
+}

@@ -1,0 +1,298 @@
+namespace RALNONO.Server.API.Bridge.Site {
+    using System.Runtime.Serialization;
+    
+    
+    [System.Diagnostics.DebuggerStepThroughAttribute()]
+    [System.CodeDom.Compiler.GeneratedCodeAttribute("dotnet-svcutil", "1.0.0.0")]
+    [System.Runtime.Serialization.DataContractAttribute(Name="SecurityGroup", Namespace="http://schemas.datacontract.org/2004/07/RALNONO.Common.Entities", IsReference=true)]
+    public class SecurityGroup {
+        
+        private string AccessGroupsOrderField;
+        
+        private RALNONO.Server.API.Bridge.Site.AccessGroups_SecurityGroups[] AccessGroups_SecurityGroupsField;
+        
+        private bool AccessGroups_SecurityGroupsIsLoadedField;
+        
+        private RALNONO.Server.API.Bridge.Site.Cardholder[] CardholdersField;
+        
+        private bool CardholdersIsLoadedField;
+        
+        private RALNONO.Server.API.Bridge.Site.ObjectChangeTracker ChangeTrackerField;
+        
+        private RALNONO.Server.API.Bridge.Site.Department[] DepartmentsField;
+        
+        private bool DepartmentsIsLoadedField;
+        
+        private string DescriptionField;
+        
+        private bool HasReaderWithLimitedBadgeField;
+        
+        private bool IsAppliedToVisitorField;
+        
+        private string LiftAccessGroupsOrderField;
+        
+        private RALNONO.Server.API.Bridge.Site.LiftNetworkReflex[] LiftNetworkReflexesField;
+        
+        private RALNONO.Server.API.Bridge.Site.LiftNetworkReflex[] LiftNetworkReflexes1Field;
+        
+        private bool LiftNetworkReflexes1IsLoadedField;
+        
+        private bool LiftNetworkReflexesIsLoadedField;
+        
+        private string NameField;
+        
+        private RALNONO.Server.API.Bridge.Site.Profiles_SecurityGroups[] Profiles_SecurityGroupsField;
+        
+        private bool Profiles_SecurityGroupsIsLoadedField;
+        
+        private RALNONO.Server.API.Bridge.Site.ScheduledMAG[] ScheduledMAGsField;
+        
+        private RALNONO.Server.API.Bridge.Site.ScheduledMAG[] ScheduledMAGs1Field;
+        
+        private bool ScheduledMAGs1IsLoadedField;
+        
+        private bool ScheduledMAGsIsLoadedField;
+        
+        private System.Guid UIDField;
+        
+        [System.Runtime.Serialization.DataMemberAttribute()]
+        public string AccessGroupsOrder {
+            get {
+                return this.AccessGroupsOrderField;
+            }
+            set {
+                this.AccessGroupsOrderField = value;
+            }
+        }
+        
+        [System.Runtime.Serialization.DataMemberAttribute()]
+        public RALNONO.Server.API.Bridge.Site.AccessGroups_SecurityGroups[] AccessGroups_SecurityGroups {
+            get {
+                return this.AccessGroups_SecurityGroupsField;
+            }
+            set {
+                this.AccessGroups_SecurityGroupsField = value;
+            }
+        }
+        
+        [System.Runtime.Serialization.DataMemberAttribute()]
+        public bool AccessGroups_SecurityGroupsIsLoaded {
+            get {
+                return this.AccessGroups_SecurityGroupsIsLoadedField;
+            }
+            set {
+                this.AccessGroups_SecurityGroupsIsLoadedField = value;
+            }
+        }
+        
+        [System.Runtime.Serialization.DataMemberAttribute()]
+        public RALNONO.Server.API.Bridge.Site.Cardholder[] Cardholders {
+            get {
+                return this.CardholdersField;
+            }
+            set {
+                this.CardholdersField = value;
+            }
+        }
+        
+        [System.Runtime.Serialization.DataMemberAttribute()]
+        public bool CardholdersIsLoaded {
+            get {
+                return this.CardholdersIsLoadedField;
+            }
+            set {
+                this.CardholdersIsLoadedField = value;
+            }
+        }
+        
+        [System.Runtime.Serialization.DataMemberAttribute()]
+        public RALNONO.Server.API.Bridge.Site.ObjectChangeTracker ChangeTracker {
+            get {
+                return this.ChangeTrackerField;
+            }
+            set {
+                this.ChangeTrackerField = value;
+            }
+        }
+        
+        [System.Runtime.Serialization.DataMemberAttribute()]
+        public RALNONO.Server.API.Bridge.Site.Department[] Departments {
+            get {
+                return this.DepartmentsField;
+            }
+            set {
+                this.DepartmentsField = value;
+            }
+        }
+        
+        [System.Runtime.Serialization.DataMemberAttribute()]
+        public bool DepartmentsIsLoaded {
+            get {
+                return this.DepartmentsIsLoadedField;
+            }
+            set {
+                this.DepartmentsIsLoadedField = value;
+            }
+        }
+        
+        [System.Runtime.Serialization.DataMemberAttribute()]
+        public string Description {
+            get {
+                return this.DescriptionField;
+            }
+            set {
+                this.DescriptionField = value;
+            }
+        }
+        
+        [System.Runtime.Serialization.DataMemberAttribute()]
+        public bool HasReaderWithLimitedBadge {
+            get {
+                return this.HasReaderWithLimitedBadgeField;
+            }
+            set {
+                this.HasReaderWithLimitedBadgeField = value;
+            }
+        }
+        
+        [System.Runtime.Serialization.DataMemberAttribute()]
+        public bool IsAppliedToVisitor {
+            get {
+                return this.IsAppliedToVisitorField;
+            }
+            set {
+                this.IsAppliedToVisitorField = value;
+            }
+        }
+        
+        [System.Runtime.Serialization.DataMemberAttribute()]
+        public string LiftAccessGroupsOrder {
+            get {
+                return this.LiftAccessGroupsOrderField;
+            }
+            set {
+                this.LiftAccessGroupsOrderField = value;
+            }
+        }
+        
+        [System.Runtime.Serialization.DataMemberAttribute()]
+        public RALNONO.Server.API.Bridge.Site.LiftNetworkReflex[] LiftNetworkReflexes {
+            get {
+                return this.LiftNetworkReflexesField;
+            }
+            set {
+                this.LiftNetworkReflexesField = value;
+            }
+        }
+        
+        [System.Runtime.Serialization.DataMemberAttribute()]
+        public RALNONO.Server.API.Bridge.Site.LiftNetworkReflex[] LiftNetworkReflexes1 {
+            get {
+                return this.LiftNetworkReflexes1Field;
+            }
+            set {
+                this.LiftNetworkReflexes1Field = value;
+            }
+        }
+        
+        [System.Runtime.Serialization.DataMemberAttribute()]
+        public bool LiftNetworkReflexes1IsLoaded {
+            get {
+                return this.LiftNetworkReflexes1IsLoadedField;
+            }
+            set {
+                this.LiftNetworkReflexes1IsLoadedField = value;
+            }
+        }
+        
+        [System.Runtime.Serialization.DataMemberAttribute()]
+        public bool LiftNetworkReflexesIsLoaded {
+            get {
+                return this.LiftNetworkReflexesIsLoadedField;
+            }
+            set {
+                this.LiftNetworkReflexesIsLoadedField = value;
+            }
+        }
+        
+        [System.Runtime.Serialization.DataMemberAttribute()]
+        public string Name {
+            get {
+                return this.NameField;
+            }
+            set {
+                this.NameField = value;
+            }
+        }
+        
+        [System.Runtime.Serialization.DataMemberAttribute()]
+        public RALNONO.Server.API.Bridge.Site.Profiles_SecurityGroups[] Profiles_SecurityGroups {
+            get {
+                return this.Profiles_SecurityGroupsField;
+            }
+            set {
+                this.Profiles_SecurityGroupsField = value;
+            }
+        }
+        
+        [System.Runtime.Serialization.DataMemberAttribute()]
+        public bool Profiles_SecurityGroupsIsLoaded {
+            get {
+                return this.Profiles_SecurityGroupsIsLoadedField;
+            }
+            set {
+                this.Profiles_SecurityGroupsIsLoadedField = value;
+            }
+        }
+        
+        [System.Runtime.Serialization.DataMemberAttribute()]
+        public RALNONO.Server.API.Bridge.Site.ScheduledMAG[] ScheduledMAGs {
+            get {
+                return this.ScheduledMAGsField;
+            }
+            set {
+                this.ScheduledMAGsField = value;
+            }
+        }
+        
+        [System.Runtime.Serialization.DataMemberAttribute()]
+        public RALNONO.Server.API.Bridge.Site.ScheduledMAG[] ScheduledMAGs1 {
+            get {
+                return this.ScheduledMAGs1Field;
+            }
+            set {
+                this.ScheduledMAGs1Field = value;
+            }
+        }
+        
+        [System.Runtime.Serialization.DataMemberAttribute()]
+        public bool ScheduledMAGs1IsLoaded {
+            get {
+                return this.ScheduledMAGs1IsLoadedField;
+            }
+            set {
+                this.ScheduledMAGs1IsLoadedField = value;
+            }
+        }
+        
+        [System.Runtime.Serialization.DataMemberAttribute()]
+        public bool ScheduledMAGsIsLoaded {
+            get {
+                return this.ScheduledMAGsIsLoadedField;
+            }
+            set {
+                this.ScheduledMAGsIsLoadedField = value;
+            }
+        }
+        
+        [System.Runtime.Serialization.DataMemberAttribute()]
+        public System.Guid UID {
+            get {
+                return this.UIDField;
+            }
+            set {
+                this.UIDField = value;
+            }
+        }
+    }
+}

@@ -1,0 +1,10 @@
+namespace RALNONO.Server.API.Interface.Dto.CustomizedFields
+{
+    /// <summary>
+    /// Marker subtype with no members. Its behavior comes from the Discriminator.
+    /// </summary>
+    public class API_DateTimeCustomizedField : API_CustomizedField
+    {
+
+    }
+}
