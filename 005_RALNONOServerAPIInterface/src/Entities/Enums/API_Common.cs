@@ -162,7 +162,9 @@ namespace RALNONO.Server.API.Interface.Entities.Enums
 		[Description("LineShort")]
 		LineShort		= 3,
 		[Description("NotConnectedOrUnknown")]
-		Unknown			= 4
+		Unknown			= 4,
+		[Description("Undefined")]
+		Undefined		= 5
 	}
 
 	public enum API_DigitalInputType : byte
@@ -236,7 +238,8 @@ namespace RALNONO.Server.API.Interface.Entities.Enums
 	public enum API_InputNormalStatus : byte
 	{
 		NormallyOpen	= 0,
-		NormallyClosed	= 1
+		NormallyClosed	= 1,
+		UnknownState	= 2
 	}
 
 	/// <summary>
