@@ -64,8 +64,8 @@ namespace RALNONO.Server.API.Bridge
                 cfg.CreateMap<API_CustomizedField, CustomizedField.NumberCustomizedField>();
                 cfg.CreateMap<API_CustomizedField, CustomizedField.BooleanCustomizedField>();
 
-                cfg.CreateMap<API_ScheduledMAG, ScheduledMAG>();
-                cfg.CreateMap<API_ScheduledAdditionalReader, ScheduledAdditionalReader>();
+                cfg.CreateMap<API_ScheduledMAG, ScheduledMags.ScheduledMAG>();
+                cfg.CreateMap<API_ScheduledAdditionalReader, ScheduledAdditionalReadrs.ScheduledAdditionalReader>();
                 cfg.CreateMap<API_Reader, ScheduledAdditionalReadrs.Reader>();
                 cfg.CreateMap<API_WeeklyProgram, ScheduledAdditionalReadrs.WeeklyProgram>();
 

@@ -8,7 +8,7 @@ using System.ComponentModel.DataAnnotations.Schema;
 using System.Data.Services.Common;
 using System.Linq;
 using System.Runtime.Serialization;
-using RALNONO.Common.Collective.Constants;
+using static RALNONO.Common.Collective.Constants;
 using RALNONO.Common.Collective.Interfaces;
 using RALNONO.Common.CustomTypes.Validation;
 using RALNONO.Common.Entities.Extensions;

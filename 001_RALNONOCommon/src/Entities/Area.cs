@@ -9,7 +9,7 @@ namespace RALNONO.Common.Entities
     using System.Data.Services.Common;
     using System.Linq;
     using System.Runtime.Serialization;
-    using RALNONO.Common.Collective.Constants;
+    using static RALNONO.Common.Collective.Constants;
     using RALNONO.Common.Collective.Interfaces;     
 
     [DataServiceKey("UID")]

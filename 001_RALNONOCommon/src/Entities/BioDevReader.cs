@@ -10,8 +10,8 @@ namespace RALNONO.Common.Entities
     using System.Runtime.Serialization;
     using System.Xml.Serialization;
     using RALNONO.Common.Collective.Comparance;
-    using RALNONO.Common.Collective.Enums.BioEnums;
-    using RALNONO.Common.Collective.Enums.ReaderEnums;
+    using static RALNONO.Common.Collective.Enums.BioEnums;
+    using static RALNONO.Common.Collective.Enums.ReaderEnums;
     using Entities.MetaData;
     using RALNONO.Common.Collective.Interfaces;
     

@@ -1,4 +1,4 @@
-using RALNONO.Common.Collective.Constants.Exceptions;
+using static RALNONO.Common.Collective.Constants.Exceptions;
 using RALNONO.Common.Collective.Interfaces;
 using RALNONO.Common.Entities.MetaData;
 using RALNONO.Common.Events.AuditTrail.Attributes;

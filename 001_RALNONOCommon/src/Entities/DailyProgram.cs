@@ -1,4 +1,4 @@
-using RALNONO.Common.Collective.Constants;
+using static RALNONO.Common.Collective.Constants;
 using RALNONO.Common.Collective.Interfaces;
 using RALNONO.Common.CustomTypes.Validation;
 using RALNONO.Common.Entities.MetaData;

@@ -11,7 +11,7 @@ namespace RALNONO.Common.Entities
     using System.ServiceModel;
     using System.Linq;
     using System.Data.Services;
-    using RALNONO.Common.Collective.Constants;
+    using static RALNONO.Common.Collective.Constants;
     using RALNONO.Common.Collective.Interfaces;
     using System.Collections.Specialized;
     using RALNONO.Common.CustomTypes.Validation;

@@ -1,4 +1,4 @@
-using RALNONO.Common.Collective.Constants;
+using static RALNONO.Common.Collective.Constants;
 using RALNONO.Common.Collective.Enums;
 using RALNONO.Common.Collective.Extention;
 using RALNONO.Common.CustomTypes.Validation;
@@ -11,11 +11,11 @@ using System.ComponentModel.DataAnnotations;
 using System.ComponentModel.DataAnnotations.Schema;
 using System.Linq;
 using RALNONO.Common.Attributes;
-using RALNONO.Common.Collective.Enums.AlarmZoneEnums;
+using static RALNONO.Common.Collective.Enums.AlarmZoneEnums;
 using RALNONO.Common.Entities.MetaData;
 using RALNONO.Common.Collective.Enums.LogEvents;
 using RALNONO.Common.Collective.Interfaces;
-using RALNONO.Common.Collective.Enums.GalaxyEnums;
+using static RALNONO.Common.Collective.Enums.GalaxyEnums;
 using System.Runtime.Serialization;
 using System.Data.Services.Common;
 

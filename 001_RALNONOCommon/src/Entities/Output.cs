@@ -9,7 +9,7 @@ using System.Data.Services.Common;
 using System.Linq;
 using System.Runtime.Serialization;
 using System.Windows;
-using RALNONO.Common.Collective.Constants;
+using static RALNONO.Common.Collective.Constants;
 using RALNONO.Common.Collective.Enums;
 using RALNONO.Common.Collective.Interfaces;
 using RALNONO.Common.CustomTypes.Validation;

@@ -18,8 +18,8 @@ using System.Runtime.Serialization;
 using System.Windows;
 using System.Xml.Serialization;
 using RALNONO.Common.Collective;
-using RALNONO.Common.Collective.Constants;
-using RALNONO.Common.Collective.Enums.ReaderEnums;
+using static RALNONO.Common.Collective.Constants;
+using static RALNONO.Common.Collective.Enums.ReaderEnums;
 using RALNONO.Common.Collective.Extention;
 using RALNONO.Common.Collective.Interfaces;
 

@@ -1,5 +1,5 @@
 using RALNONO.Common.Collective;
-using RALNONO.Common.Collective.Constants;
+using static RALNONO.Common.Collective.Constants;
 using RALNONO.Common.Collective.Enums;
 using RALNONO.Common.Collective.Helpers;
 using RALNONO.Common.Collective.Interfaces;

@@ -1,6 +1,6 @@
 namespace RALNONO.Common.Entities
 {
-    using RALNONO.Common.Collective.Constants;
+    using static RALNONO.Common.Collective.Constants;
     using RALNONO.Common.Collective.Enums;
     using RALNONO.Common.Collective.Helpers;
     using RALNONO.Common.Collective.Interfaces;

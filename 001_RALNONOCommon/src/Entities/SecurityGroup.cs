@@ -3,7 +3,7 @@ using System.Collections.Generic;
 using System.Linq;
 using RALNONO.Common.Collective.Interfaces;
 using RALNONO.Common.Entities.MetaData;
-using RALNONO.Common.Collective.Constants;
+using static RALNONO.Common.Collective.Constants;
 using RALNONO.Common.CustomTypes.Validation;
 using log4net;
 using RALNONO.Common.Interfaces;

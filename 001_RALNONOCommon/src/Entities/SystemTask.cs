@@ -3,7 +3,7 @@ using System.Collections.ObjectModel;
 using System.Runtime.Serialization;
 using System.ServiceModel;
 using System.ComponentModel;
-using RALNONO.Common.Collective.Constants;
+using static RALNONO.Common.Collective.Constants;
 using RALNONO.Common.Collective.Interfaces;
 using RALNONO.Common.Collective.Enums;
 using RALNONO.Common.Interfaces;

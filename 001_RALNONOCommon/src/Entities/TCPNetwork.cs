@@ -4,7 +4,7 @@ using System.ComponentModel.DataAnnotations;
 using System.Data.Services.Common;
 using System.Net;
 using System.Runtime.Serialization;
-using RALNONO.Common.Collective.Constants;
+using static RALNONO.Common.Collective.Constants;
 using RALNONO.Common.Collective.Enums;
 using RALNONO.Common.Collective.Extensions;
 using RALNONO.Common.CustomTypes;

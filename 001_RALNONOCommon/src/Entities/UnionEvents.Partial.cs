@@ -1,4 +1,4 @@
-using RALNONO.Common.Collective.Constants;
+using static RALNONO.Common.Collective.Constants;
 using System;
 using System.ComponentModel;
 using System.Data.Services.Common;

@@ -9,7 +9,7 @@ using System.Data.Services.Common;
 using System.Linq;
 using System.Runtime.Serialization;
 using System.Xml.Serialization;
-using RALNONO.Common.Collective.Constants;
+using static RALNONO.Common.Collective.Constants;
 using RALNONO.Common.Collective.Interfaces;
 using RALNONO.Common.CustomTypes.Validation;
 using RALNONO.Common.Interfaces;

@@ -1,5 +1,5 @@
 using RALNONO.Aspects.Helpers;
-using RALNONO.Common.Collective.Constants;
+using static RALNONO.Common.Collective.Constants;
 using log4net;
 using System;
 using System.IO;

@@ -39,14 +39,8 @@ using System.Web.Http;
 
 namespace RALNONO.Common.Data.Services.Services
 {
-    [AspNetCompatibilityRequirements(RequirementsMode = AspNetCompatibilityRequirementsMode.Allowed)]
-    [Export(typeof(ICardholderWebService))]
     public partial class CardholderWebService : BaseWebService<Cardholder>, ICardholderWebService
     {
-
-        public ICardholdersRepository CardholdersRepository { get; set; }
-
-        public ICardsRepository CardsRepository { get; set; }
 
         #region Methods
 

@@ -30,13 +30,8 @@ using UserHelper = RALNONO.Common.Data.Services.Helpers.UserHelper;
 
 namespace RALNONO.Common.Data.Services.Services
 {
-	[AspNetCompatibilityRequirements(RequirementsMode = AspNetCompatibilityRequirementsMode.Allowed)]
-	[Export(typeof (ISiteWebService))]
-	public class SiteWebService : BaseWebService<Site>, ISiteWebService
+	public partial class SiteWebService : BaseWebService<Site>, ISiteWebService
 	{
-		private readonly ISiteRepository _repository;
-		private static readonly ILog _logger;
-		private static readonly ITrigger _reRegisterGuiTrigger;
 
 		#region Public Methods
 

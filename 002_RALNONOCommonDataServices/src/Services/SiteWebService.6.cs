@@ -20,13 +20,8 @@ using RALNONO.Common.Data.Services.Composition;
 
 namespace RALNONO.Common.Data.Services.Services
 {
-    [Export(typeof(ISiteWebService))]
-    [AspNetCompatibilityRequirements(RequirementsMode = AspNetCompatibilityRequirementsMode.Allowed)]
-    public class SiteWebService : BaseWebService<Site>, ISiteWebService
+    public partial class SiteWebService : BaseWebService<Site>, ISiteWebService
     {
-        private readonly Interfaces.Repositories.ISiteRepository _repository;
-
-        public NetworksAgent.API.Monitor.INetworkMonitor NetworkProxy { get; }
 
         public ServiceResponse UpdateSites(IEnumerable<Site> sites)
         {

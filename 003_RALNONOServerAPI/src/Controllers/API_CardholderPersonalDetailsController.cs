@@ -1,4 +1,5 @@
 using RALNONO.Server.API.DAL;
+using RALNONO.Server.API.Helpers;
 using RALNONO.Server.API.Interface.Data;
 using RALNONO.Server.API.Interface.Entities;
 using RALNONO.Server.API.Interface.Services;

@@ -1,6 +1,5 @@
 using RALNONO.Server.API.DAL;
 using RALNONO.Server.API.Helpers;
-using RALNONO.Server.API.Hubs;
 using RALNONO.Server.API.Interface.Data;
 using RALNONO.Server.API.Interface.Dto;
 using RALNONO.Server.API.Interface.Entities;

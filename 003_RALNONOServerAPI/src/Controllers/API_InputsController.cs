@@ -1,6 +1,5 @@
 using RALNONO.Server.API.DAL;
 using RALNONO.Server.API.Interface.Dto;
-using RALNONO.Server.API.Interface.Controllers;
 using RALNONO.Server.API.Interface.Entities;
 using RALNONO.Server.API.Interface.Entities.Enums;
 using RALNONO.Server.API.Interface.Entities.Enums.LogEvents;

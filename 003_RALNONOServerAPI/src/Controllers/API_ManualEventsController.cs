@@ -1,5 +1,4 @@
 using RALNONO.Server.API.DAL;
-using RALNONO.Server.API.Interface.Controllers;
 using RALNONO.Server.API.Interface.Dto;
 using RALNONO.Server.API.Interface.Entities;
 using RALNONO.Server.API.Interface.Services;

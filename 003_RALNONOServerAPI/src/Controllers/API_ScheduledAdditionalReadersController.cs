@@ -3,7 +3,6 @@ using RALNONO.Server.API.Helpers;
 using RALNONO.Server.API.Interface.Dto;
 using RALNONO.Server.API.Interface.Entities;
 using RALNONO.Server.API.Interface.Entities.Enums;
-using RALNONO.Server.API.Interface.Entities.SE;
 using RALNONO.Server.API.Interface.Helpers;
 using RALNONO.Server.API.Interface.Services;
 using Microsoft.AspNetCore.Authorization;

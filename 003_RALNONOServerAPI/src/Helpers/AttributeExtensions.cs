@@ -21,7 +21,7 @@ namespace RALNONO.Server.API.Helpers
         /// its type, or null if there are none. A value equal to the default counts as unset and is
         /// allowed.
         /// </summary>
-        public static ErrorMessage InvalidSetNotEditableProperties<T>(T entity) where T : class
+        public static ErrorMessage InvalidSetNotEditableProperties<T>(this T entity) where T : class
         {
             var nonEditableProperties = typeof(T)
                 .GetProperties()
@@ -39,7 +39,7 @@ namespace RALNONO.Server.API.Helpers
             return error;
         }
 
-        public static ErrorMessage InvalidSetNotEditableProperties<T>(Delta<T> delta) where T : class
+        public static ErrorMessage InvalidSetNotEditableProperties<T>(this Delta<T> delta) where T : class
         {
             var nonEditableProperties = PatchExtensions.NonEditableChanges(delta);
             if (!nonEditableProperties.Any())
@@ -62,7 +62,7 @@ namespace RALNONO.Server.API.Helpers
         /// [NotMapped] property name (case-insensitive) is skipped, since such properties cannot be
         /// translated to SQL. Otherwise the query is returned unfiltered.
         /// </summary>
-        public static IQueryable<T> GetQueryWithValidFilter<T>(ODataQueryOptions<T> queryOptions, IQueryable<T> query)
+        public static IQueryable<T> GetQueryWithValidFilter<T>(this ODataQueryOptions<T> queryOptions, IQueryable<T> query)
         {
             var notMappedProperties = typeof(T)
                     .GetProperties().Where(p => p.HasAttribute<NotMappedAttribute>());

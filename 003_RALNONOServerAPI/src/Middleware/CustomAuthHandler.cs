@@ -1,6 +1,7 @@
 using RALNONO.Server.API.DAL;
 using RALNONO.Server.API.Interface.Dto;
 using RALNONO.Server.API.Interface.Services;
+using IAuthenticationService = RALNONO.Server.API.Interface.Services.IAuthenticationService;
 using RALNONO.Server.API.Services;
 using Microsoft.AspNetCore.Authentication;
 using Microsoft.AspNetCore.Http;

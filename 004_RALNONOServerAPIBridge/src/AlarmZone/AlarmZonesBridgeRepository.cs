@@ -5,7 +5,6 @@ using System.Linq;
 using System.ServiceModel;
 using System.Threading.Tasks;
 using RALNONO.Server.API.Bridge.AlarmZone;
-using RALNONO.Server.API.Headers;
 using RALNONO.Server.API.Interface.Dto;
 using RALNONO.Server.API.Interface.Entities;
 using RALNONO.Server.API.Interface.Entities.Enums;
@@ -112,13 +111,13 @@ namespace RALNONO.Server.API.Bridge.AlarmZone
 
             switch (alarmZoneArmType)
             {
-                case API_AlarmZoneArmType.Constantly:
+                case API_AlarmZoneArmType.ArmConstantly:
                     type = AlarmZoneActionType.ArmConstantly;
                     break;
-                case API_AlarmZoneArmType.ForDuration:
+                case API_AlarmZoneArmType.ArmForDuration:
                     type = AlarmZoneActionType.ArmForDuration;
                     break;
-                case API_AlarmZoneArmType.UntilNextArmTime:
+                case API_AlarmZoneArmType.ArmUntilNextIntervalInWP:
                     type = AlarmZoneActionType.ArmUntilNextIntervalInWP;
                     break;
                 default:
@@ -175,13 +174,13 @@ namespace RALNONO.Server.API.Bridge.AlarmZone
 
             switch (alarmZoneDisarmType)
             {
-                case API_AlarmZoneDisarmType.Constantly:
+                case API_AlarmZoneDisarmType.DisarmConstantly:
                     type = AlarmZoneActionType.DisarmConstantly;
                     break;
-                case API_AlarmZoneDisarmType.ForDuration:
+                case API_AlarmZoneDisarmType.DisarmForDuration:
                     type = AlarmZoneActionType.DisarmForDuration;
                     break;
-                case API_AlarmZoneDisarmType.UntilNextDisarmTime:
+                case API_AlarmZoneDisarmType.DisarmUntilNextIntervalInWP:
                     type = AlarmZoneActionType.DisarmUntilNextIntervalInWP;
                     break;
                 default:

@@ -1,13 +1,4 @@
 using RALNONO.Server.API.Bridge.Cards;
-using RALNONO.Server.API.Bridge.Logging;
-using RALNONO.Server.API.Bridge.PreRegistration;
-using RALNONO.Server.API.Bridge.PreRegistration.Kiosk;
-using RALNONO.Server.API.Bridge.Printing;
-using RALNONO.Server.API.Bridge.Utilities;
-using RALNONO.Server.API.Bridge.Visits;
-using RALNONO.Server.API.Bridge.Visits.Organisation;
-using RALNONO.Server.API.Bridge.Visits.Visitor;
-using RALNONO.Server.API.Bridge.VisitType;
 using RALNONO.Server.API.Interface.Dto;
 using RALNONO.Server.API.Interface.Entities;
 using RALNONO.Server.API.Interface.Services;

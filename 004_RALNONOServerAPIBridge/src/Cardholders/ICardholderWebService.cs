@@ -204,7 +204,7 @@ namespace RALNONO.Server.API.Bridge.Cardholders {
         System.Threading.Tasks.Task AttachSecurityGroupAsync(string fieldSelectorName, string fieldSelectorValue, System.Guid uid);
         
         [System.ServiceModel.OperationContractAttribute(Action="http://tempuri.org/ICardholderWebService/CheckSaveCardOperation", ReplyAction="http://tempuri.org/ICardholderWebService/CheckSaveCardOperationResponse")]
-        System.Threading.Tasks.Task<RALNONO.Server.API.Bridge.Cardholders.ServiceResponse> CheckSaveCardOperationAsync(System.Collections.Generic.List<RALNONO.Server.API.Bridge.Cards.Card> cards);
+        System.Threading.Tasks.Task<RALNONO.Server.API.Bridge.Cardholders.ServiceResponse> CheckSaveCardOperationAsync(System.Collections.Generic.List<RALNONO.Server.API.Bridge.Cardholders.Card> cards);
         
         [System.ServiceModel.OperationContractAttribute(Action="http://tempuri.org/ICardholderWebService/AreCardsConnectedToCardholder", ReplyAction="http://tempuri.org/ICardholderWebService/AreCardsConnectedToCardholderResponse")]
         System.Threading.Tasks.Task<bool> AreCardsConnectedToCardholderAsync(System.Collections.Generic.List<System.Guid> cardUIDs, System.Guid cardholderUID);
@@ -254,7 +254,7 @@ namespace RALNONO.Server.API.Bridge.Cardholders {
         
         [System.ServiceModel.OperationContractAttribute(Action="http://tempuri.org/ICardholderWebService/CheckCardholderCompatibleWithCardForLimitedMag", ReplyAction="http://tempuri.org/ICardholderWebService/CheckCardholderCompatibleWithCardForLimitedMag" +
             "Response")]
-        System.Threading.Tasks.Task<RALNONO.Server.API.Bridge.Cardholders.ServiceResponse> CheckCardholderCompatibleWithCardForLimitedMagAsync(RALNONO.Server.API.Bridge.Cards.Card card, RALNONO.Server.API.Bridge.Cardholders.Cardholder cardholder);
+        System.Threading.Tasks.Task<RALNONO.Server.API.Bridge.Cardholders.ServiceResponse> CheckCardholderCompatibleWithCardForLimitedMagAsync(RALNONO.Server.API.Bridge.Cardholders.Card card, RALNONO.Server.API.Bridge.Cardholders.Cardholder cardholder);
         
         [System.ServiceModel.OperationContractAttribute(Action="http://tempuri.org/ICardholderWebService/RemoveAndDeleteCardholdersWithTask", ReplyAction="http://tempuri.org/ICardholderWebService/RemoveAndDeleteCardholdersWithTaskResponse")]
         System.Threading.Tasks.Task<RALNONO.Server.API.Bridge.Cardholders.ServiceResponse> RemoveAndDeleteCardholdersWithTaskAsync(System.Guid taskUID, System.Collections.Generic.List<System.Guid> cardholdersToDeleteUIDs, System.Collections.Generic.List<System.Tuple<System.Guid, System.Guid>> cardholdersAndCardsUIDs, RALNONO.Server.API.Bridge.Cardholders.CardholderDeleteMode deleteMode);

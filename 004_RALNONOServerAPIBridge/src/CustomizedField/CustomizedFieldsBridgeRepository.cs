@@ -1,6 +1,4 @@
 using RALNONO.Server.API.Bridge.CustomizedField;
-using RALNONO.Server.API.Interface.Repositories.Cards;
-using RALNONO.Server.API.Interface.Servers;
 using RALNONO.Server.API.Interface.Services;
 using AutoMapper;
 using Microsoft.AspNetCore.Http;
@@ -62,19 +60,19 @@ namespace RALNONO.Server.API.Bridge.CustomizedField
                 // A type outside the four cases leaves ent null, and the service is then sent an
                 // array holding one null entry.
                 CustomizedField ent = null;
-                if (customizedFieldDto.CustomizedFieldType == API_CustomizedFieldType.StringCustomizedField)
+                if (customizedFieldDto.CustomizedFieldType == API_CustomizedFieldType.String)
                 {
                     ent = Mapper.Map<StringCustomizedField>(customizedFieldDto);
                 }               
-                else if (customizedFieldDto.CustomizedFieldType == API_CustomizedFieldType.BooleanCustomizedField)
+                else if (customizedFieldDto.CustomizedFieldType == API_CustomizedFieldType.Bool)
                 {
                     ent = Mapper.Map<BooleanCustomizedField>(customizedFieldDto);
                 }                
-                else if (customizedFieldDto.CustomizedFieldType == API_CustomizedFieldType.DateTimeCustomizedField)
+                else if (customizedFieldDto.CustomizedFieldType == API_CustomizedFieldType.DateTime)
                 {
                     ent = Mapper.Map<DateTimeCustomizedField>(customizedFieldDto);
                 }                
-                else if (customizedFieldDto.CustomizedFieldType == API_CustomizedFieldType.NumberCustomizedField)
+                else if (customizedFieldDto.CustomizedFieldType == API_CustomizedFieldType.Number)
                 {
                     ent = Mapper.Map<NumberCustomizedField>(customizedFieldDto);
                 }

@@ -7,7 +7,7 @@ namespace RALNONO.Server.API.Bridge.DiagnosticScreen
     [System.Diagnostics.DebuggerStepThroughAttribute()]
     [System.CodeDom.Compiler.GeneratedCodeAttribute("dotnet-svcutil", "1.0.0.0")]
     [System.Runtime.Serialization.DataContractAttribute(Name="AlarmState", Namespace="http://schemas.datacontract.org/2004/07/RALNONO.Common.Entities", IsReference=true)]
-    public class AlarmState
+    public partial class AlarmState
     {
 
         private System.Nullable<System.DateTime> AcknowledgedDateField;

@@ -564,9 +564,7 @@ namespace RALNONO.Server.API.Bridge.Site {
         }
     }
     
-    [System.Diagnostics.DebuggerStepThroughAttribute()]
-    [System.CodeDom.Compiler.GeneratedCodeAttribute("dotnet-svcutil", "1.0.0.0")]
-    public interface ISiteWebService {
+    public partial interface ISiteWebService {
         
         [System.ServiceModel.OperationContractAttribute(Action="http://tempuri.org/ISiteWebService/DeleteSites", ReplyAction="http://tempuri.org/ISi" +
             "teWebService/DeleteSitesResponse")]
@@ -665,7 +663,6 @@ namespace RALNONO.Server.API.Bridge.Site {
         System.Threading.Tasks.Task<bool> IsServerRegistrationOKAsync(ServerDefinition self);
     }
     
-    [System.Diagnostics.DebuggerStepThroughAttribute()]
     [System.CodeDom.Compiler.GeneratedCodeAttribute("dotnet-svcutil", "1.0.0.0")]
     public interface ISiteWebServiceChannel : ISiteWebService, System.ServiceModel.IClientChannel {
     }

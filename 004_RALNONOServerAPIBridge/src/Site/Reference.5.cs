@@ -374,66 +374,6 @@ namespace RALNONO.Server.API.Bridge.Site {
     
     [System.CodeDom.Compiler.GeneratedCodeAttribute("dotnet-svcutil", "1.0.0.0")]
     [System.ServiceModel.ServiceContractAttribute(ConfigurationName="RALNONO.Server.API.Bridge.Site.ISiteWebService")]
-    public interface ISiteWebService {
-        
-        [System.ServiceModel.OperationContractAttribute(Action="http://tempuri.org/ISiteWebService/DeleteSites", ReplyAction="http://tempuri.org/ISiteWebService/DeleteSitesResponse")]
-        System.Threading.Tasks.Task<RALNONO.Server.API.Bridge.Site.ServiceResponse> DeleteSitesAsync(RALNONO.Server.API.Bridge.Site.Site[] sites);
-        
-        [System.ServiceModel.OperationContractAttribute(Action="http://tempuri.org/ISiteWebService/DeleteSitesByUid", ReplyAction="http://tempuri.org/ISiteWebService/DeleteSitesByUidResponse")]
-        System.Threading.Tasks.Task<RALNONO.Server.API.Bridge.Site.ServiceResponse> DeleteSitesByUidAsync(System.Guid[] sitesUids);
-        
-        [System.ServiceModel.OperationContractAttribute(Action="http://tempuri.org/ISiteWebService/GetSiteNetworks", ReplyAction="http://tempuri.org/ISiteWebService/GetSiteNetworksResponse")]
-        System.Threading.Tasks.Task<RALNONO.Server.API.Bridge.Site.ThinNetwork[]> GetSiteNetworksAsync(System.Guid siteUid);
-        
-        [System.ServiceModel.OperationContractAttribute(Action="http://tempuri.org/ISiteWebService/GetStructure", ReplyAction="http://tempuri.org/ISiteWebService/GetStructureResponse")]
-        System.Threading.Tasks.Task<RALNONO.Server.API.Bridge.Site.ThinSite[]> GetStructureAsync();
-        
-        [System.ServiceModel.OperationContractAttribute(Action="http://tempuri.org/ISiteWebService/GetThinSite", ReplyAction="http://tempuri.org/ISiteWebService/GetThinSiteResponse")]
-        System.Threading.Tasks.Task<RALNONO.Server.API.Bridge.Site.ThinSite> GetThinSiteAsync(System.Guid siteUID);
-        
-        [System.ServiceModel.OperationContractAttribute(Action="http://tempuri.org/ISiteWebService/InitializeSiteControllers", ReplyAction="http://tempuri.org/ISiteWebService/InitializeSiteControllersResponse")]
-        System.Threading.Tasks.Task InitializeSiteControllersAsync(System.Guid[] siteUIDs);
-        
-        [System.ServiceModel.OperationContractAttribute(Action="http://tempuri.org/ISiteWebService/InsertSites", ReplyAction="http://tempuri.org/ISiteWebService/InsertSitesResponse")]
-        System.Threading.Tasks.Task<RALNONO.Server.API.Bridge.Site.ServiceResponse> InsertSitesAsync(RALNONO.Server.API.Bridge.Site.Site[] sites);
-        
-        [System.ServiceModel.OperationContractAttribute(Action="http://tempuri.org/ISiteWebService/IsSitePolling", ReplyAction="http://tempuri.org/ISiteWebService/IsSitePollingResponse")]
-        System.Threading.Tasks.Task<bool> IsSitePollingAsync(System.Guid siteUID);
-        
-        [System.ServiceModel.OperationContractAttribute(Action="http://tempuri.org/ISiteWebService/SearchWholeStructure", ReplyAction="http://tempuri.org/ISiteWebService/SearchWholeStructureResponse")]
-        System.Threading.Tasks.Task<RALNONO.Server.API.Bridge.Site.ThinSite[]> SearchWholeStructureAsync(string term, bool IncludeReaders, bool exludeLift);
-        
-        [System.ServiceModel.OperationContractAttribute(Action="http://tempuri.org/ISiteWebService/StartAllPolling", ReplyAction="http://tempuri.org/ISiteWebService/StartAllPollingResponse")]
-        System.Threading.Tasks.Task StartAllPollingAsync(System.Guid siteUID);
-        
-        [System.ServiceModel.OperationContractAttribute(Action="http://tempuri.org/ISiteWebService/StopAllPolling", ReplyAction="http://tempuri.org/ISiteWebService/StopAllPollingResponse")]
-        System.Threading.Tasks.Task StopAllPollingAsync(System.Guid siteUID);
-        
-        [System.ServiceModel.OperationContractAttribute(Action="http://tempuri.org/ISiteWebService/UpdateSiteBaudrates", ReplyAction="http://tempuri.org/ISiteWebService/UpdateSiteBaudratesResponse")]
-        System.Threading.Tasks.Task<RALNONO.Server.API.Bridge.Site.ServiceResponse> UpdateSiteBaudratesAsync(RALNONO.Server.API.Bridge.Site.Site[] sites, bool propagateOptions, System.Nullable<System.Guid> sessionKey);
-        
-        [System.ServiceModel.OperationContractAttribute(Action="http://tempuri.org/ISiteWebService/UpdateSites", ReplyAction="http://tempuri.org/ISiteWebService/UpdateSitesResponse")]
-        System.Threading.Tasks.Task<RALNONO.Server.API.Bridge.Site.ServiceResponse> UpdateSitesAsync(RALNONO.Server.API.Bridge.Site.Site[] entities);
-        
-        [System.ServiceModel.OperationContractAttribute(Action="http://tempuri.org/ISiteWebService/CheckConnection", ReplyAction="http://tempuri.org/ISiteWebService/CheckConnectionResponse")]
-        System.Threading.Tasks.Task CheckConnectionAsync(System.Guid[] siteIds);
-        
-        [System.ServiceModel.OperationContractAttribute(Action="http://tempuri.org/ISiteWebService/AnyControllerInSite", ReplyAction="http://tempuri.org/ISiteWebService/AnyControllerInSiteResponse")]
-        System.Threading.Tasks.Task<bool> AnyControllerInSiteAsync(System.Guid siteUID);
-        
-        [System.ServiceModel.OperationContractAttribute(Action="http://tempuri.org/ISiteWebService/GetControllerUIDsFromSites", ReplyAction="http://tempuri.org/ISiteWebService/GetControllerUIDsFromSitesResponse")]
-        System.Threading.Tasks.Task<System.Guid[]> GetControllerUIDsFromSitesAsync(System.Guid[] siteUIDs);
-        
-        [System.ServiceModel.OperationContractAttribute(Action="http://tempuri.org/ISiteWebService/GetSitePollingIndicationState", ReplyAction="http://tempuri.org/ISiteWebService/GetSitePollingIndicationStateResponse")]
-        System.Threading.Tasks.Task<bool> GetSitePollingIndicationStateAsync();
-        
-        [System.ServiceModel.OperationContractAttribute(Action="http://tempuri.org/ISiteWebService/GetActiveControllersUIDsFromSites", ReplyAction="http://tempuri.org/ISiteWebService/GetActiveControllersUIDsFromSitesResponse")]
-        System.Threading.Tasks.Task<System.Guid[]> GetActiveControllersUIDsFromSitesAsync(System.Guid[] siteUIDs);
-        
-        [System.ServiceModel.OperationContractAttribute(Action="http://tempuri.org/ISiteWebService/UnlockSites", ReplyAction="http://tempuri.org/ISiteWebService/UnlockSitesResponse")]
-        System.Threading.Tasks.Task UnlockSitesAsync(System.Guid[] siteUIDs);
-        
-        [System.ServiceModel.OperationContractAttribute(Action="http://tempuri.org/ISiteWebService/IsServerRegistrationOK", ReplyAction="http://tempuri.org/ISiteWebService/IsServerRegistrationOKResponse")]
-        System.Threading.Tasks.Task<bool> IsServerRegistrationOKAsync(RALNONO.Server.API.Bridge.Site.ServerDefinition self);
+    public partial interface ISiteWebService {
     }
 }

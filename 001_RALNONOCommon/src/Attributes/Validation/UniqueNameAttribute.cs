@@ -14,9 +14,9 @@ namespace RALNONO.Common.Attributes.Validation
     {
         private static Dictionary<string, INamesCheckable> _dictionary = new Dictionary<string, INamesCheckable>();
 
-        public UniqueNameAttribute(string repositoryName)
+        public UniqueNameAttribute(string comparerName)
         {
-            RepositoryName = repositoryName;
+            RepositoryName = comparerName;
         }
 
         public string RepositoryName { get; set; }

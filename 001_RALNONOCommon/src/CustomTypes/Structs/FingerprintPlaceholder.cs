@@ -1,4 +1,4 @@
-using RALNONO.Common.Collective.Enums.BioEnums;
+using static RALNONO.Common.Collective.Enums.BioEnums;
 using RALNONO.Common.Entities;
 using PostSharp.Patterns.Model;
 using System.Runtime.Serialization;

@@ -1,4 +1,4 @@
-using RALNONO.Common.Collective.Enums.BioEnums;
+using static RALNONO.Common.Collective.Enums.BioEnums;
 
 namespace RALNONO.Common.CustomTypes.TriggerData
 {

@@ -1,5 +1,5 @@
 using System;
-using RALNONO.Common.Collective.Enums.ReaderEnums;
+using static RALNONO.Common.Collective.Enums.ReaderEnums;
 
 namespace RALNONO.Common.CustomTypes.TriggerData
 {

@@ -1,6 +1,6 @@
 using System;
 using System.Runtime.Serialization;
-using RALNONO.Common.Collective.Enums.GalaxyEnums;
+using static RALNONO.Common.Collective.Enums.GalaxyEnums;
 
 namespace RALNONO.Common.CustomTypes.TriggerData
 {

@@ -2,7 +2,7 @@ using System;
 using System.Collections.Generic;
 using System.Linq;
 using RALNONO.Common.Collective.Enums;
-using RALNONO.Common.Collective.Constants;
+using static RALNONO.Common.Collective.Constants;
 
 namespace RALNONO.Common.Entities.Helpers
 {

@@ -9,7 +9,8 @@ namespace RALNONO.Server.API.Interface.Entities.Enums
 		Door = 0,
 		Lift = 1,
 		Park = 2,
-		ELSGW = 3
+		ELSGW = 3,
+		Elevator = 4
 	}
 
 	/// <summary>
@@ -26,7 +27,11 @@ namespace RALNONO.Server.API.Interface.Entities.Enums
 		LineCut						= 16,
 		Acknowledge					= 32,
 		Confirm						= 64,
-		ConfirmAll					= 128
+		ConfirmAll					= 128,
+		// Short names of the states above that the controllers test against.
+		ACK = Acknowledge,
+		CO = Confirm,
+		AR = ConfirmAll
 	}
 
 	/// <summary>
@@ -94,7 +99,10 @@ namespace RALNONO.Server.API.Interface.Entities.Enums
 	{
 		ArmConstantly = 0,
 		ArmForDuration = 1,
-		ArmUntilNextIntervalInWP = 2
+		ArmUntilNextIntervalInWP = 2,
+		// Short names of the arm types above.
+		AL = ArmForDuration,
+		WP = ArmUntilNextIntervalInWP
 	}
 
 
@@ -102,7 +110,10 @@ namespace RALNONO.Server.API.Interface.Entities.Enums
 	{
 		DisarmConstantly = 0,
 		DisarmForDuration = 1,
-		DisarmUntilNextIntervalInWP = 2
+		DisarmUntilNextIntervalInWP = 2,
+		// Short names of the disarm types above.
+		DT = DisarmForDuration,
+		WP = DisarmUntilNextIntervalInWP
 	}
 
 	public enum API_CardStatusType : byte
@@ -112,14 +123,18 @@ namespace RALNONO.Server.API.Interface.Entities.Enums
 		Canceled = 2,
 		Lost = 3,
 		Stolen = 4,
-		Archived = 5
+		Archived = 5,
+		Enabled = 6
 	};
 
 	public enum API_CardholderStatus : byte
 	{
 		Validated	= 0,
 		Invalidated = 1,
-		Archived	= 2
+		Archived	= 2,
+		Future = 3,
+		Expired = 4,
+		Deleted = 5
 	}
 
 	public enum API_ControllerPurpose : byte
@@ -179,7 +194,8 @@ namespace RALNONO.Server.API.Interface.Entities.Enums
 		Closed		= 1,
 		Unknown		= 2,
 		ConstantOn	= 3,
-		ConstantOff	= 4
+		ConstantOff	= 4,
+		ActivationDuringSpecificTimeInEffect = 5
 	}
 
 	public enum API_EntranceExitType : byte
@@ -202,7 +218,8 @@ namespace RALNONO.Server.API.Interface.Entities.Enums
 		BringToFront = 3,
 		PlaySound = 4,
 		Close = 5,
-		OpenWindow = 6
+		OpenWindow = 6,
+		UserLogin = 7
 	}
 
 	public enum API_IdType : byte
@@ -332,7 +349,8 @@ namespace RALNONO.Server.API.Interface.Entities.Enums
 		TypeF				= 8,
 		TypeG				= 9,
 		TypeH				= 10,
-		SmartCard13_65MHzUID = 11
+		SmartCard13_65MHzUID = 11,
+		LongCode = 12
 	}
 
 
@@ -381,7 +399,10 @@ namespace RALNONO.Server.API.Interface.Entities.Enums
 		[Description("ActivateDuringSpecificTime")]
 		ActivateDuringSpecificTime	= 2,
 		[Description("AlwaysDectivated")]
-		AlwaysDeactivated			= 3
+		AlwaysDeactivated			= 3,
+		OpenRelay = 4,
+		CloseRelay = 5,
+		OpenRelayFor = 6
 	}
 
 	public enum API_ScheduledEntityStatus : Byte
@@ -407,7 +428,12 @@ namespace RALNONO.Server.API.Interface.Entities.Enums
 		[Description("CardholderWithoutBadgeCode")]
 		NoCardCode				= 9,
 		[Description("NotValidCardholder")]
-		NotValidated			= 10
+		NotValidated			= 10,
+		PendingUpdateOnDevice = 11,
+		DeletedPendingDeleteFromDevice = 12,
+		ManuallyChange = 13,
+		ManuallyUpdate = 14,
+		NewScheduled = 15
 	}
 
 	public enum API_UpdateStatusType : byte
@@ -441,7 +467,8 @@ namespace RALNONO.Server.API.Interface.Entities.Enums
 	{
 		None		= 0,
 		Read		= 1,
-		ReadWrite	= 2
+		ReadWrite	= 2,
+		Readonly = Read
 	}
 
 	public enum API_Windows
@@ -474,6 +501,36 @@ namespace RALNONO.Server.API.Interface.Entities.Enums
 		LicenseView					= 25,
 		PendingActivityView			= 26,
 		AlarmActivityView			= 27,
-		AreaRollCallDetailsView		= 28
+		AreaRollCallDetailsView		= 28,
+		CardHolderData = 29,
+		EventViewer = 30,
+		AreaSecurity = 31,
+		EventHistoryReal = 32,
+		AreaReport = 33,
+		AreaVideoSecurity = 34,
+		CardHolderDetails = 35,
+		Diagnostics = 36,
+		Display = 37,
+		ControllerZones = 38,
+		GlobalEventReport = 39,
+		Report = 40,
+		EventLog = 41,
+		VideoSecurity = 42,
+		TimeReport = 43,
+		TimeAndAttendance = 44,
+		LicenseAgreement = 45,
+		AlarmZoneSetup = 46,
+		ControllerProperties = 47,
+		SiteProperties = 48,
+		ReaderProperties = 49,
+		ReaderPropertiesController = 50,
+		OutputProperties = 51,
+		OutputPropertiesController = 52,
+		InputProperties = 53,
+		InputPropertiesController = 54,
+		NetworkProperties = 55,
+		LocalReflex = 56,
+		LocalReflexController = 57,
+		CardReader = 58
 	}
 }

@@ -1,6 +1,6 @@
 using System;
 using System.Collections.Generic;
-using RALNONO.Common.Collective.Enums.AreaEnums;
+using static RALNONO.Common.Collective.Enums.AreaEnums;
 
 namespace RALNONO.Common.CustomTypes.TriggerData.Area
 {

@@ -1,6 +1,6 @@
 using System;
 using System.Collections.Generic;
-using RALNONO.Common.Collective.Enums.GalaxyEnums;
+using static RALNONO.Common.Collective.Enums.GalaxyEnums;
 
 namespace RALNONO.Common.CustomTypes.TriggerData.Galaxy
 {

@@ -1,4 +1,4 @@
-using RALNONO.Common.Collective.Enums.GalaxyEnums;
+using static RALNONO.Common.Collective.Enums.GalaxyEnums;
 using RALNONO.Common.Entities;
 
 namespace RALNONO.Common.CustomTypes.TriggerData.Galaxy

@@ -48,7 +48,14 @@ namespace RALNONO.Server.API.Interface.Entities.Enums.LogEvents
 		/// does not show which of the two occurred.
 		/// </summary>
 		[Description("EndOfAlarm")]
-		EndOfAlarmWithoutStart		= 0x00000100
+		EndOfAlarmWithoutStart		= 0x00000100,
+		// Short names of the states above that the controllers test against, and the error states.
+		IA = Acknowledge,
+		CO = Confirm,
+		AR = ConfirmAll,
+		ALARM_ACKED = Acknowledge,
+		ERROR_ACKED = 0x00000200,
+		ERROR_CONFIRMED = 0x00000400
 	}
 
 	public enum API_LogEventTypeAudit

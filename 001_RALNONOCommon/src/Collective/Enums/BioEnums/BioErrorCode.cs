@@ -1,0 +1,23 @@
+﻿// Enum of RALNONO.Common.Collective.Enums.BioEnums, members as the callers use them (numbers kept where 004's data contracts or 005's API_ enums show them).
+using System.Runtime.Serialization;
+
+namespace RALNONO.Common.Collective.Enums
+{
+    public static partial class BioEnums
+    {
+        [DataContract(Name = "BioErrorCode", Namespace = "http://schemas.datacontract.org/2004/07/RALNONO.Common.Collective.Enums.BioEnums")]
+        public enum BioErrorCode
+        {
+            [EnumMember]
+            err_driver_read = 0,
+            [EnumMember]
+            CommunicationErrorContinuing = 1,
+            [EnumMember]
+            CommunicationErrorTermination = 2,
+            [EnumMember]
+            OK = 3,
+            [EnumMember]
+            Empty = 4
+        }
+    }
+}

@@ -1,0 +1,27 @@
+﻿// Enum of RALNONO.Common.Collective.Enums.BioEnums, members as the callers use them (numbers kept where 004's data contracts or 005's API_ enums show them).
+using System.Runtime.Serialization;
+
+namespace RALNONO.Common.Collective.Enums
+{
+    public static partial class BioEnums
+    {
+        [DataContract(Name = "BioReaderInitMode", Namespace = "http://schemas.datacontract.org/2004/07/RALNONO.Common.Collective.Enums.BioEnums")]
+        public enum BioReaderInitMode
+        {
+            [EnumMember]
+            None = 0,
+            [EnumMember]
+            NONE = 1,
+            [EnumMember]
+            FULL = 2,
+            [EnumMember]
+            PendingMode = 3,
+            [EnumMember]
+            Normal = 4,
+            [EnumMember]
+            SendNewData = 5,
+            [EnumMember]
+            NoInit = 6
+        }
+    }
+}

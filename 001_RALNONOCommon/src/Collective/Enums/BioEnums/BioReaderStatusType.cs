@@ -1,0 +1,21 @@
+﻿// Enum of RALNONO.Common.Collective.Enums.BioEnums, members as the callers use them (numbers kept where 004's data contracts or 005's API_ enums show them).
+using System.Runtime.Serialization;
+
+namespace RALNONO.Common.Collective.Enums
+{
+    public static partial class BioEnums
+    {
+        [DataContract(Name = "BioReaderStatusType", Namespace = "http://schemas.datacontract.org/2004/07/RALNONO.Common.Collective.Enums.BioEnums")]
+        public enum BioReaderStatusType
+        {
+            [EnumMember]
+            Offline = 0,
+            [EnumMember]
+            Connected = 1,
+            [EnumMember]
+            ConnectionError = 2,
+            [EnumMember]
+            Disconnected = 3
+        }
+    }
+}

@@ -1,0 +1,27 @@
+﻿// Enum of RALNONO.Common.Collective.Enums.BioEnums, members as the callers use them (numbers kept where 004's data contracts or 005's API_ enums show them).
+using System.Runtime.Serialization;
+
+namespace RALNONO.Common.Collective.Enums
+{
+    public static partial class BioEnums
+    {
+        [DataContract(Name = "BioTechnicalCapacityType", Namespace = "http://schemas.datacontract.org/2004/07/RALNONO.Common.Collective.Enums.BioEnums")]
+        public enum BioTechnicalCapacityType
+        {
+            [EnumMember]
+            Off = 0,
+            [EnumMember]
+            Card = 1,
+            [EnumMember]
+            Biometric = 2,
+            [EnumMember]
+            CardBioKeypad = 3,
+            [EnumMember]
+            CardBio = 4,
+            [EnumMember]
+            BioKeypad = 5,
+            [EnumMember]
+            CardKeypad = 6
+        }
+    }
+}

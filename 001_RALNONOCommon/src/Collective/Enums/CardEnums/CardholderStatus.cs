@@ -1,0 +1,33 @@
+﻿// Enum of RALNONO.Common.Collective.Enums.CardEnums, members as the callers use them (numbers kept where 004's data contracts or 005's API_ enums show them).
+using System.Runtime.Serialization;
+
+namespace RALNONO.Common.Collective.Enums
+{
+    public static partial class CardEnums
+    {
+        [DataContract(Name = "CardholderStatus", Namespace = "http://schemas.datacontract.org/2004/07/RALNONO.Common.Collective.Enums.CardEnums")]
+        public enum CardholderStatus : byte
+        {
+            [EnumMember]
+            Validated = 0,
+            [EnumMember]
+            Invalidated = 1,
+            [EnumMember]
+            Archived = 2,
+            [EnumMember]
+            Active = 3,
+            [EnumMember]
+            Deactivate = 4,
+            [EnumMember]
+            Deleted = 5,
+            [EnumMember]
+            Valid = 6,
+            [EnumMember]
+            Invalid = 7,
+            [EnumMember]
+            Saved = 8,
+            [EnumMember]
+            TemporaryMultipleAccess = 9
+        }
+    }
+}

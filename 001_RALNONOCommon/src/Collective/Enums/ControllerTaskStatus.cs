@@ -1,0 +1,20 @@
+﻿// Enum of RALNONO.Common.Collective.Enums, members as the callers use them (numbers kept where 004's data contracts or 005's API_ enums show them).
+using System.Runtime.Serialization;
+
+namespace RALNONO.Common.Collective.Enums
+{
+    [DataContract]
+    public enum ControllerTaskStatus : int
+    {
+        [EnumMember]
+        None = 0,
+        [EnumMember]
+        TimeoutOperation = 1,
+        [EnumMember]
+        FailedJobOperation = 2,
+        [EnumMember]
+        Ok = 3,
+        [EnumMember]
+        Fail = 4
+    }
+}

@@ -1,0 +1,15 @@
+﻿// Enum of RALNONO.Common.Collective.Enums.InputEnums, members as the callers use them (numbers kept where 004's data contracts or 005's API_ enums show them).
+using System.Runtime.Serialization;
+
+namespace RALNONO.Common.Collective.Enums
+{
+    public static partial class InputEnums
+    {
+        [DataContract(Name = "LastEventTypeInput", Namespace = "http://schemas.datacontract.org/2004/07/RALNONO.Common.Collective.Enums.InputEnums")]
+        public enum LastEventTypeInput
+        {
+            [EnumMember]
+            Acknowledged = 0
+        }
+    }
+}

@@ -1,0 +1,19 @@
+﻿// Enum of RALNONO.Common.Collective.Enums.ReaderEnums, members as the callers use them (numbers kept where 004's data contracts or 005's API_ enums show them).
+using System.Runtime.Serialization;
+
+namespace RALNONO.Common.Collective.Enums
+{
+    public static partial class ReaderEnums
+    {
+        [DataContract(Name = "TransactionCode", Namespace = "http://schemas.datacontract.org/2004/07/RALNONO.Common.Collective.Enums.ReaderEnums")]
+        public enum TransactionCode
+        {
+            [EnumMember]
+            Arm = 0,
+            [EnumMember]
+            Disarm = 1,
+            [EnumMember]
+            ArmDelay = 2
+        }
+    }
+}

@@ -1,0 +1,9 @@
+﻿// Repository of BioDevFingerprint entities, as IRepositoryFactory hands it out.
+using RALNONO.Common.Entities;
+
+namespace RALNONO.Common.Interfaces.Repositories.Biometrics
+{
+    public interface IBioDevFingerprintRepository : IRepository<BioDevFingerprint>
+    {
+    }
+}

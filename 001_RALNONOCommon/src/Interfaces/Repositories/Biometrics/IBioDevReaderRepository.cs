@@ -1,0 +1,9 @@
+﻿// Repository of BioDevReader entities, as IRepositoryFactory hands it out.
+using RALNONO.Common.Entities;
+
+namespace RALNONO.Common.Interfaces.Repositories.Biometrics
+{
+    public interface IBioDevReaderRepository : IRepository<BioDevReader>
+    {
+    }
+}

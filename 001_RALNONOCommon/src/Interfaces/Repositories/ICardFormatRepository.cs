@@ -1,0 +1,9 @@
+﻿// Repository of CardFormat entities, as IRepositoryFactory hands it out.
+using RALNONO.Common.Entities;
+
+namespace RALNONO.Common.Interfaces.Repositories
+{
+    public interface ICardFormatRepository : IRepository<CardFormat>
+    {
+    }
+}

@@ -1,0 +1,9 @@
+﻿// Repository of Department entities, as IRepositoryFactory hands it out.
+using RALNONO.Common.Entities;
+
+namespace RALNONO.Common.Interfaces.Repositories
+{
+    public interface IOrganizationRepository : IRepository<Department>
+    {
+    }
+}

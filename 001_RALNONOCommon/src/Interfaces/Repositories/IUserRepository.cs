@@ -1,0 +1,9 @@
+﻿// Repository of User entities, as IRepositoryFactory hands it out.
+using RALNONO.Common.Entities;
+
+namespace RALNONO.Common.Interfaces.Repositories
+{
+    public interface IUserRepository : IRepository<User>
+    {
+    }
+}

@@ -1,0 +1,9 @@
+﻿// Repository of Visit entities, as IRepositoryFactory hands it out.
+using RALNONO.Common.Entities;
+
+namespace RALNONO.Common.Interfaces.Repositories
+{
+    public interface IVisitRepository : IRepository<Visit>
+    {
+    }
+}

@@ -1,0 +1,85 @@
+using System.Data.Entity;
+using RALNONO.Common.Entities;
+using GenericInformation = RALNONO.Common.Entities.DTO.GenericInformation;
+
+namespace RALNONO.Common.Dal
+{
+    /// <summary>
+    /// The main database (SQL Server) through Entity Framework 6. The connection string is the
+    /// provider part of the "RALNONODataEntities" entry of the configuration file.
+    /// </summary>
+    public class RalnonoDatabaseContext : StoreContext
+    {
+        static RalnonoDatabaseContext()
+        {
+            // The database and its schema come from the product's SQL scripts, never from the model.
+            System.Data.Entity.Database.SetInitializer<RalnonoDatabaseContext>(null);
+        }
+
+        public RalnonoDatabaseContext()
+            : this(ProviderConnectionString.Of("RALNONODataEntities"))
+        {
+        }
+
+        public RalnonoDatabaseContext(string connectionString)
+            : base(connectionString)
+        {
+        }
+
+        public DbSet<AccessGroup> AccessGroups { get; set; }
+        public DbSet<Area> Areas { get; set; }
+        public DbSet<Card> Cards { get; set; }
+        public DbSet<Cardholder> Cardholders { get; set; }
+        public DbSet<Controller> Controllers { get; set; }
+        public DbSet<Department> Departments { get; set; }
+        public DbSet<GenericInformation> GenericInformations { get; set; }
+        public DbSet<GR_Action> GR_Action { get; set; }
+        public DbSet<GR_Reflex> GR_Reflex { get; set; }
+        public DbSet<GridReportTemplate> GridReportTemplates { get; set; }
+        public DbSet<Input> Inputs { get; set; }
+        public DbSet<InputGroup> InputGroups { get; set; }
+        public DbSet<LogicalView> LogicalViews { get; set; }
+        public DbSet<ManualEvent> ManualEvents { get; set; }
+        public DbSet<NetwokAgent> NetwokAgents { get; set; }
+        public DbSet<Network> Networks { get; set; }
+        public DbSet<Reader> Readers { get; set; }
+        public DbSet<ReportsTemplate> ReportsTemplates { get; set; }
+        public DbSet<SecurityLevel> SecurityLevels { get; set; }
+        public DbSet<Site> Sites { get; set; }
+        public DbSet<User> Users { get; set; }
+        public DbSet<VideoConfiguration> VideoConfigurations { get; set; }
+        public DbSet<View_SiteAreas_Sharings> View_SiteAreas_Sharings { get; set; }
+        public DbSet<View_SiteAssets_OwnedByAndShareds> View_SiteAssets_OwnedByAndShareds { get; set; }
+        public DbSet<View_SiteControllers_OwnedByAndShareds> View_SiteControllers_OwnedByAndShareds { get; set; }
+        public DbSet<View_SiteControllers_Sharings> View_SiteControllers_Sharings { get; set; }
+        public DbSet<View_SiteHolidays_Sharings> View_SiteHolidays_Sharings { get; set; }
+        public DbSet<View_SiteInputGroups_Sharings> View_SiteInputGroups_Sharings { get; set; }
+        public DbSet<View_SiteInputs_OwnedByAndShareds> View_SiteInputs_OwnedByAndShareds { get; set; }
+        public DbSet<View_SiteInputs_Sharings> View_SiteInputs_Sharings { get; set; }
+        public DbSet<View_SiteNetworks_Sharings> View_SiteNetworks_Sharings { get; set; }
+        public DbSet<View_SiteOutputs_OwnedByAndShareds> View_SiteOutputs_OwnedByAndShareds { get; set; }
+        public DbSet<View_SiteOutputs_Sharings> View_SiteOutputs_Sharings { get; set; }
+        public DbSet<View_SiteReaders_OwnedByAndShareds> View_SiteReaders_OwnedByAndShareds { get; set; }
+        public DbSet<View_SiteReaders_Sharings> View_SiteReaders_Sharings { get; set; }
+
+        protected override void OnModelCreating(DbModelBuilder modelBuilder)
+        {
+            RalnonoModel.Configure(modelBuilder);
+            modelBuilder.Entity<LogicalView>().ToTable("LogicalView").HasKey(p => p.id);
+            modelBuilder.Entity<GenericInformation>().ToTable("GenericInformations").HasKey(p => p.UID);
+            modelBuilder.Entity<View_SiteAreas_Sharings>().HasKey(p => new { p.SiteUID, p.AreaUID });
+            modelBuilder.Entity<View_SiteControllers_Sharings>().HasKey(p => new { p.SiteUID, p.ControllerUID });
+            modelBuilder.Entity<View_SiteHolidays_Sharings>().HasKey(p => new { p.SiteUID, p.HolidayUID });
+            modelBuilder.Entity<View_SiteInputGroups_Sharings>().HasKey(p => new { p.SiteUID, p.InputGroupUID });
+            modelBuilder.Entity<View_SiteInputs_Sharings>().HasKey(p => new { p.SiteUID, p.InputUID });
+            modelBuilder.Entity<View_SiteReaders_Sharings>().HasKey(p => new { p.SiteUID, p.ReaderUID });
+            modelBuilder.Entity<View_SiteNetworks_Sharings>().HasKey(p => new { p.SiteUID, p.NetworkUID });
+            modelBuilder.Entity<View_SiteOutputs_Sharings>().HasKey(p => new { p.SiteUID, p.OutputUID });
+            modelBuilder.Entity<View_SiteOutputs_OwnedByAndShareds>().HasKey(p => new { p.SiteUID, p.OutputUID });
+            modelBuilder.Entity<View_SiteInputs_OwnedByAndShareds>().HasKey(p => new { p.SiteUID, p.InputUID });
+            modelBuilder.Entity<View_SiteReaders_OwnedByAndShareds>().HasKey(p => new { p.SiteUID, p.ReaderUID });
+            modelBuilder.Entity<View_SiteControllers_OwnedByAndShareds>().HasKey(p => new { p.SiteUID, p.ControllerUID });
+            modelBuilder.Entity<View_SiteAssets_OwnedByAndShareds>().HasKey(p => new { p.SiteUID, p.AssetUID });
+        }
+    }
+}

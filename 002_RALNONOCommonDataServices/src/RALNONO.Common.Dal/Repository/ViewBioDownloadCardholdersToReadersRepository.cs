@@ -1,0 +1,10 @@
+using RALNONO.Common.Entities;
+using RALNONO.Common.Interfaces.Repositories;
+using RALNONO.Common.Interfaces.Repositories.Biometrics;
+
+namespace RALNONO.Common.Dal.Repository
+{
+    public class ViewBioDownloadCardholdersToReadersRepository : RepositoryBase<View_DownloadCardholdersToBioReaders>, IViewBioDownloadCardholdersToReadersRepository
+    {
+    }
+}

@@ -1,0 +1,118 @@
+using System;
+using System.Collections.Generic;
+using System.Data.Entity;
+using System.Linq;
+using System.Linq.Expressions;
+using RALNONO.Common.Audit;
+using RALNONO.Common.Collective.Enums;
+using RALNONO.Common.Interfaces.Repositories;
+
+namespace RALNONO.Common.Dal
+{
+    /// <summary>
+    /// A repository of one entity set of the main database: queries come back as materialized
+    /// lists, so the repository may be disposed before they are read; writes are saved at once and
+    /// audited unless the caller says not to.
+    /// </summary>
+    public class RepositoryBase<TEntity> : IRepository<TEntity> where TEntity : class
+    {
+        protected readonly RalnonoDatabaseContext Context;
+
+        public RepositoryBase()
+            : this(new RalnonoDatabaseContext())
+        {
+        }
+
+        public RepositoryBase(RalnonoDatabaseContext context)
+        {
+            Context = context;
+        }
+
+        protected DbSet<TEntity> Set => Context.Set<TEntity>();
+
+        public int? CommandTimeout
+        {
+            get { return Context.CommandTimeout; }
+            set { Context.CommandTimeout = value; }
+        }
+
+        public virtual IEnumerable<TEntity> Query(Expression<Func<TEntity, bool>> filter, params string[] includes)
+        {
+            IQueryable<TEntity> query = Set.AsNoTracking();
+            foreach (var include in includes ?? new string[0])
+            {
+                query = query.Include(include);
+            }
+
+            return query.Where(filter).ToList();
+        }
+
+        public virtual void InsertAll(IEnumerable<TEntity> entities, bool dontAudit = false)
+        {
+            var list = entities.ToList();
+            Set.AddRange(list);
+            Context.SaveChanges();
+            Audit(list, AuditOperations.Create, dontAudit);
+        }
+
+        public virtual void UpdateAll(IEnumerable<TEntity> entities, bool dontAudit = false, string userName = null, Guid? userUID = null)
+        {
+            var list = entities.ToList();
+            foreach (var entity in list)
+            {
+                Set.Attach(entity);
+                Context.Entry(entity).State = EntityState.Modified;
+            }
+
+            Context.SaveChanges();
+            if (!dontAudit && userName != null && userUID.HasValue)
+            {
+                AuditHelper.AuditCollectionForUser(list, GetName, AuditOperations.Save, userUID.Value.ToString(), userName, OwnerSiteUID(list), null);
+                return;
+            }
+
+            Audit(list, AuditOperations.Save, dontAudit);
+        }
+
+        public virtual void DeleteAll(IEnumerable<TEntity> entities, bool dontAudit = false)
+        {
+            var list = entities.ToList();
+            foreach (var entity in list)
+            {
+                Set.Attach(entity);
+            }
+
+            Set.RemoveRange(list);
+            Context.SaveChanges();
+            Audit(list, AuditOperations.Delete, dontAudit);
+        }
+
+        public virtual string GetName(TEntity entity)
+        {
+            var name = typeof(TEntity).GetProperty("Name")?.GetValue(entity) as string;
+            return name ?? typeof(TEntity).Name;
+        }
+
+        public void Dispose()
+        {
+            Context.Dispose();
+        }
+
+        private void Audit(IList<TEntity> entities, AuditOperations operation, bool dontAudit)
+        {
+            if (dontAudit || entities.Count == 0)
+            {
+                return;
+            }
+
+            AuditHelper.AuditCollection(entities, GetName, operation, OwnerSiteUID(entities), null);
+        }
+
+        private static Guid OwnerSiteUID(IEnumerable<TEntity> entities)
+        {
+            var property = typeof(TEntity).GetProperty("OwnerSiteUID");
+            var value = property == null ? null : property.GetValue(entities.First());
+            return value is Guid guid ? guid : Guid.Empty;
+        }
+    }
+}

@@ -1,0 +1,18 @@
+using System;
+using System.Runtime.Serialization;
+
+namespace RALNONO.Common.Entities
+{
+    /// <summary>
+    /// A row of the view View_CardholdersByAreas: a cardholder (UID) and the area it is in.
+    /// </summary>
+    [DataContract]
+    public class View_CardholdersByArea
+    {
+        [DataMember]
+        public Guid UID { get; set; }
+
+        [DataMember]
+        public Guid AreaUID { get; set; }
+    }
+}

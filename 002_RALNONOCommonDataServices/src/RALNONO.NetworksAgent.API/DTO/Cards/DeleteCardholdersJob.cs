@@ -1,0 +1,13 @@
+using RALNONO.Common.Entities;
+
+namespace RALNONO.NetworksAgent.API.DTO.Cards
+{
+    /// <summary>A job that the server hands to the network agent.</summary>
+    public class DeleteCardholdersJob : Job
+    {
+        public override JobResult GenerateDefaultResult()
+        {
+            return new DeleteCardholderJobResult();
+        }
+    }
+}

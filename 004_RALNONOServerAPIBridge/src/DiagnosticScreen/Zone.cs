@@ -1,0 +1,6 @@
+namespace RALNONO.Server.API.Bridge.DiagnosticScreen {
+    
+    [System.Runtime.Serialization.DataContractAttribute(Name="Zone", Namespace="http://schemas.datacontract.org/2004/07/RALNONO.Common.Entities", IsReference=true)]
+    public partial class Zone : RALNONO.Server.API.Bridge.DiagnosticScreen.AlarmZone {
+    }
+}

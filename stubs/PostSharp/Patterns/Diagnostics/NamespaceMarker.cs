@@ -1,0 +1,11 @@
+// Stand-in for the PostSharp library (a compile-time weaver): plain types only, nothing is woven.
+namespace PostSharp.Patterns.Diagnostics
+{
+    /// <summary>
+    /// The project's files name this namespace only in using lines; this holds the namespace, as
+    /// a namespace stands only with a type in it.
+    /// </summary>
+    internal static class NamespaceMarker
+    {
+    }
+}

@@ -1,0 +1,35 @@
+// Stand-in for the outside library RxTriggers.SignalR: the registry that gives one trigger of each type to the whole process.
+using System;
+using System.Collections.Concurrent;
+using RxTriggers.SignalR.Common.Triggers;
+
+namespace RxTriggers.SignalR.Common
+{
+    public static class TriggersCenter
+    {
+        private static readonly ConcurrentDictionary<Type, ITrigger> _triggers = new ConcurrentDictionary<Type, ITrigger>();
+
+        public static ITrigger GetTriggerByType(Type type, bool trackTriggering = false)
+        {
+            var trigger = _triggers.GetOrAdd(type, t => (ITrigger)Activator.CreateInstance(t));
+            if (trackTriggering && trigger is TriggerBase triggerBase)
+            {
+                triggerBase.TrackTriggering = true;
+            }
+
+            return trigger;
+        }
+
+        public static T GetTriggerByType<T>(bool trackTriggering = false) where T : ITrigger =>
+            (T)GetTriggerByType(typeof(T), trackTriggering);
+
+        /// <summary>Ends the subscriptions that the client made to any trigger.</summary>
+        public static void UnregisterClient(string clientName)
+        {
+            foreach (var trigger in _triggers.Values)
+            {
+                (trigger as TriggerBase)?.UnregisterClient(clientName);
+            }
+        }
+    }
+}

@@ -1,0 +1,75 @@
+using System;
+using System.Linq;
+using System.Net.Http;
+using System.Net.Http.Headers;
+using System.Text;
+using RALNONO.Server.API.DAL;
+using RALNONO.Server.API.Interface.Dto;
+using Microsoft.AspNetCore.Hosting;
+using Microsoft.AspNetCore.Mvc.Testing;
+using Microsoft.EntityFrameworkCore;
+using Microsoft.Extensions.DependencyInjection;
+using Xunit;
+
+namespace RALNONO.Server.API.Tests
+{
+    // The API as its Program starts it, on the PostgreSQL database of its appsettings.json. The tables
+    // are emptied once; each test seeds the rows it reads. A database that cannot be reached fails here.
+    public class ApiFixture : WebApplicationFactory<Program>
+    {
+        public static readonly Guid ApiKey = Guid.NewGuid();
+        public const string UserName = "api-test";
+        public const string Password = "secret";
+
+        public ApiFixture()
+        {
+            using (var scope = Services.CreateScope())
+            {
+                var db = scope.ServiceProvider.GetRequiredService<Am8ApiDbContext>();
+                var journal = scope.ServiceProvider.GetRequiredService<Am8JournalApiDbContext>();
+                foreach (DbContext context in new DbContext[] { db, journal })
+                {
+                    var tables = context.Model.GetEntityTypes().Select(t => "\"" + t.GetTableName() + "\"").Distinct();
+                    context.Database.ExecuteSqlRaw("TRUNCATE " + string.Join(", ", tables));
+                }
+                db.Api_Users.Add(new API_User
+                {
+                    UID = Guid.NewGuid(), UserName = UserName, ProfileUID = Guid.NewGuid(), EnableApi = true, ApiKey = ApiKey,
+                    // The RALNONO server's password hash: Base64 SHA-512 of the UTF-16 bytes.
+                    Password = Convert.ToBase64String(System.Security.Cryptography.SHA512.HashData(Encoding.Unicode.GetBytes(Password)))
+                });
+                db.SaveChanges();
+            }
+        }
+
+        protected override void ConfigureWebHost(IWebHostBuilder builder)
+        {
+            builder.UseSetting("timerData:pushEventsIntervalBySec", "1");
+        }
+
+        public HttpClient BasicClient(string user = UserName, string key = null)
+        {
+            var client = CreateClient();
+            var credentials = Convert.ToBase64String(Encoding.GetEncoding("iso-8859-1").GetBytes(user + ":" + (key ?? ApiKey.ToString())));
+            client.DefaultRequestHeaders.Authorization = new AuthenticationHeaderValue("Basic", credentials);
+            return client;
+        }
+
+        public void Seed(Action<Am8ApiDbContext, Am8JournalApiDbContext> seed)
+        {
+            using (var scope = Services.CreateScope())
+            {
+                var db = scope.ServiceProvider.GetRequiredService<Am8ApiDbContext>();
+                var journal = scope.ServiceProvider.GetRequiredService<Am8JournalApiDbContext>();
+                seed(db, journal);
+                db.SaveChanges();
+                journal.SaveChanges();
+            }
+        }
+    }
+
+    [CollectionDefinition("api")]
+    public class ApiCollection : ICollectionFixture<ApiFixture>
+    {
+    }
+}

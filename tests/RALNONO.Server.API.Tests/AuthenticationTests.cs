@@ -1,0 +1,106 @@
+using System;
+using System.Net;
+using System.Net.Http;
+using System.Net.Http.Headers;
+using System.Text;
+using System.Threading.Tasks;
+using RALNONO.Server.API.Interface.Dto;
+using RALNONO.Server.API.Services;
+using Microsoft.Extensions.DependencyInjection;
+using Xunit;
+
+namespace RALNONO.Server.API.Tests
+{
+    // The "Basic" scheme of CustomAuthHandler (API key or bearer token) and the token request of TokenController.
+    [Collection("api")]
+    public class AuthenticationTests
+    {
+        private readonly ApiFixture _api;
+
+        public AuthenticationTests(ApiFixture api)
+        {
+            _api = api;
+        }
+
+        [Fact]
+        public async Task RequestWithoutCredentialsIsRefused()
+        {
+            var response = await _api.CreateClient().GetAsync("api/API_Areas");
+
+            Assert.Equal(HttpStatusCode.Unauthorized, response.StatusCode);
+        }
+
+        [Theory]
+        [InlineData(ApiFixture.UserName, "00000000-0000-0000-0000-0000000000aa")] // not the user's key
+        [InlineData(ApiFixture.UserName, "not-a-key")]
+        [InlineData("no-api-user", null)]                                          // the user's key, but API access is off
+        public async Task WrongApiKeyIsRefused(string user, string key)
+        {
+            var keyOfUser = Guid.NewGuid();
+            _api.Seed((db, j) => db.Add(new API_User { UID = Guid.NewGuid(), UserName = "no-api-user" + keyOfUser, ProfileUID = Guid.NewGuid(), EnableApi = false, ApiKey = keyOfUser }));
+            if (key == null)
+            {
+                user += keyOfUser;
+                key = keyOfUser.ToString();
+            }
+
+            var response = await _api.BasicClient(user, key).GetAsync("api/API_Areas");
+
+            Assert.Equal(HttpStatusCode.Unauthorized, response.StatusCode);
+        }
+
+        [Fact]
+        public async Task ApiKeyOfTheUsersTableGivesTheRows()
+        {
+            var area = new API_Area { UID = Guid.NewGuid(), Name = "Hall" };
+            _api.Seed((db, j) => db.Add(area));
+
+            var response = await _api.BasicClient().GetAsync("api/API_Areas");
+
+            Assert.Equal(HttpStatusCode.OK, response.StatusCode);
+            Assert.Contains(area.UID.ToString(), await response.Content.ReadAsStringAsync());
+        }
+
+        [Theory]
+        [InlineData("wrong", HttpStatusCode.Unauthorized)]
+        // The password is right: the web-client licence, which the RALNONO server does not grant here, refuses the token.
+        [InlineData(ApiFixture.Password, HttpStatusCode.BadRequest)]
+        public async Task TokenRequestChecksPasswordThenLicence(string password, HttpStatusCode expected)
+        {
+            var body = "{\"Username\":\"" + ApiFixture.UserName + "\",\"Password\":\"" + password + "\"}";
+
+            var response = await _api.CreateClient().PostAsync("api/Token", new StringContent(body, Encoding.UTF8, "application/json"));
+
+            Assert.Equal(expected, response.StatusCode);
+            if (expected == HttpStatusCode.BadRequest)
+                Assert.Contains("No license for web clients", await response.Content.ReadAsStringAsync());
+        }
+
+        [Theory]
+        [InlineData(true, false, HttpStatusCode.OK)]
+        [InlineData(false, false, HttpStatusCode.OK)]               // access_token in the query
+        [InlineData(true, true, HttpStatusCode.Unauthorized)]       // signature broken
+        public async Task BearerTokenOfAUserIsAccepted(bool inHeader, bool tamper, HttpStatusCode expected)
+        {
+            string token;
+            using (var scope = _api.Services.CreateScope())
+            {
+                var user = new API_User { UserName = ApiFixture.UserName, ApiKey = ApiFixture.ApiKey };
+                token = scope.ServiceProvider.GetRequiredService<ITokenService>().GenerateToken(user);
+            }
+            if (tamper)
+                token = token.Substring(0, token.Length - 2) + (token.EndsWith("A") ? "BB" : "AA");
+
+            var client = _api.CreateClient();
+            var path = "api/API_Areas";
+            if (inHeader)
+                client.DefaultRequestHeaders.Authorization = new AuthenticationHeaderValue("Bearer", token);
+            else
+                path += "?access_token=" + token;
+
+            var response = await client.GetAsync(path);
+
+            Assert.Equal(expected, response.StatusCode);
+        }
+    }
+}
