@@ -1,4 +1,5 @@
 using System;
+using System.Collections.Generic;
 using System.Linq;
 using System.Net.Http;
 using System.Net.Http.Headers;
@@ -8,6 +9,7 @@ using RALNONO.Server.API.Interface.Dto;
 using Microsoft.AspNetCore.Hosting;
 using Microsoft.AspNetCore.Mvc.Testing;
 using Microsoft.EntityFrameworkCore;
+using Microsoft.Extensions.Configuration;
 using Microsoft.Extensions.DependencyInjection;
 using Xunit;
 
@@ -44,7 +46,8 @@ namespace RALNONO.Server.API.Tests
 
         protected override void ConfigureWebHost(IWebHostBuilder builder)
         {
-            builder.UseSetting("timerData:pushEventsIntervalBySec", "1");
+            builder.ConfigureAppConfiguration((context, config) => config.AddInMemoryCollection(
+                new Dictionary<string, string> { { "timerData:pushEventsIntervalBySec", "1" } }));
         }
 
         public HttpClient BasicClient(string user = UserName, string key = null)

@@ -179,17 +179,20 @@ namespace RALNONO.Server.API.Tests
             Assert.Contains("Turnstile", body);
         }
 
-        [Fact]
-        public async Task PhotoIsTheCardholdersStoredPicture()
+        [Theory]
+        [InlineData(true, "image/jpeg")]
+        [InlineData(false, "image/png")]    // no photo stored: the missing-avatar picture
+        public async Task PhotoIsTheCardholdersStoredPicture(bool hasPhoto, string mediaType)
         {
-            var cardholder = new API_Cardholder { UID = Guid.NewGuid(), LastName = "Pictured", Photo = new byte[] { 0xFF, 0xD8, 0xFF, 0x01 } };
+            var cardholder = new API_Cardholder { UID = Guid.NewGuid(), LastName = "Pictured", Photo = hasPhoto ? new byte[] { 0xFF, 0xD8, 0xFF, 0x01 } : null };
             _api.Seed((db, j) => db.Add(cardholder));
 
             var response = await _api.CreateClient().GetAsync("Photos/" + cardholder.UID);
 
             Assert.Equal(HttpStatusCode.OK, response.StatusCode);
-            Assert.Equal("image/jpeg", response.Content.Headers.ContentType.MediaType);
-            Assert.Equal(cardholder.Photo, await response.Content.ReadAsByteArrayAsync());
+            Assert.Equal(mediaType, response.Content.Headers.ContentType.MediaType);
+            if (hasPhoto)
+                Assert.Equal(cardholder.Photo, await response.Content.ReadAsByteArrayAsync());
         }
     }
 }

@@ -24,9 +24,9 @@ namespace RALNONO.Common.Collective
         public const int MaxRelayNum = 4;
         public const int RelayNumOpen = 1;
 
-        public const int MaxReflexNumber = 16;
-        public const int MaxReflexNumberNew = 32;
-        public const int MaxReflexNumberMega = 64;
+        public const short MaxReflexNumber = 16;
+        public const short MaxReflexNumberNew = 32;
+        public const short MaxReflexNumberMega = 64;
 
         public const int MaxDailyProgram = 64;
         public const int DefaultDailyProgram = 128;
@@ -105,6 +105,12 @@ namespace RALNONO.Common.Collective
             public static readonly Guid IOControllerPowerSupplyUID = new Guid("44444444-4444-4444-4444-444444444441");
             public static readonly Guid IOControllerBoxUID = new Guid("44444444-4444-4444-4444-444444444442");
             public static readonly Guid IOControllerBatteryUID = new Guid("44444444-4444-4444-4444-444444444443");
+            public static readonly Guid UsePersonalWeeklyProgram = new Guid("33333333-3333-3333-3333-333333333331");
+            public static readonly Guid EveryTimeEverywhereSecurityGroup = new Guid("11111111-1111-1111-1111-111111111111");
+            public static readonly Guid NoTimeNoWhereSecurityGroup = new Guid("22222222-2222-2222-2222-222222222222");
+            public static readonly Guid RootAreaUID = new Guid("33333333-3333-3333-3333-333333333332");
+            public static readonly Guid UndefinedAreaUID = new Guid("33333333-3333-3333-3333-333333333333");
+            public static readonly Guid OutOfSiteAreaUID = new Guid("33333333-3333-3333-3333-333333333334");
         }
 
         public static class MultiSite
@@ -134,6 +140,29 @@ namespace RALNONO.Common.Collective
         public static class FileNames
         {
             public const string RestoreLogFile = "RestoreLog.txt";
+        }
+
+        /// <summary>The split communication service's files and the names inside them.</summary>
+        public static class Split
+        {
+            public const string SecComService = "SecComService";
+            public const string SecComServiceConfigFile = "SecComService.exe.config";
+            public const string SecComServiceIniFile = "SecComService.ini";
+            public const string configuration = "configuration";
+            public const string appSettings = "appSettings";
+            public const string add = "add";
+            public const string key = "key";
+            public const string value = "value";
+            public const string communicationSection = "Communication";
+            public const string protocolKey = "Protocol";
+            /// <summary>The protocol number of DDS, which the ini file states by leaving the key out.</summary>
+            public const int DDSProtocol = 1;
+        }
+
+        public static class Options
+        {
+            /// <summary>Whether a new reader raises an alarm when its connection fails.</summary>
+            public const bool FireReaderAlarmOnImplementedFirmware = true;
         }
 
         public static class ELSGW

@@ -157,7 +157,7 @@ namespace RALNONO.Common.CustomTypes
         /// </summary>
         private void UpdateControllerState(Controller controller)
         {
-            if (controller.Status != ControllerStatus.Proper)
+            if (controller.Status != (byte)ControllerStatus.Proper)
             {
                 ControllerState = ControllerTableEnums.TableControllerState.IncompleteConfig;
                 return;

@@ -71,22 +71,22 @@ namespace RALNONO.Common.CustomTypes
             // Ports are rebuilt as clones sorted by number, so edits here do not touch the source
             // controller's collections.
             Inputs.Clear();
-            controller.Inputs.ToList().OrderBy(i => i.Number).ForEach(i => Inputs.Add(i.Clone()));
+            controller.Inputs.ToList().OrderBy(i => i.Number).ForEach(i => Inputs.Add((Input)i.Clone()));
             // Weekly programs are cloned separately after the ports are added; First throws if a
             // UID is missing from the cloned list.
-            controller.Inputs.ForEach(i => Inputs.First(p => p.UID == i.UID).WeeklyProgram = i.WeeklyProgram.Clone());
+            controller.Inputs.ForEach(i => Inputs.First(p => p.UID == i.UID).WeeklyProgram = (WeeklyProgram)i.WeeklyProgram.Clone());
 
             Outputs.Clear();
-            controller.Outputs.ToList().OrderBy(o => o.Number).ForEach(i => Outputs.Add(i.Clone()));
-            controller.Outputs.ForEach(i => Outputs.First(p => p.UID == i.UID).WeeklyProgram = i.WeeklyProgram.Clone());
+            controller.Outputs.ToList().OrderBy(o => o.Number).ForEach(i => Outputs.Add((Output)i.Clone()));
+            controller.Outputs.ForEach(i => Outputs.First(p => p.UID == i.UID).WeeklyProgram = (WeeklyProgram)i.WeeklyProgram.Clone());
 
             Readers.Clear();
-            controller.Readers.ToList().OrderBy(r => r.Number).ForEach(i => Readers.Add(i.Clone()));
-            controller.Readers.ForEach(i => Readers.First(p => p.UID == i.UID).WeeklyProgram = i.WeeklyProgram.Clone());
+            controller.Readers.ToList().OrderBy(r => r.Number).ForEach(i => Readers.Add((Reader)i.Clone()));
+            controller.Readers.ForEach(i => Readers.First(p => p.UID == i.UID).WeeklyProgram = (WeeklyProgram)i.WeeklyProgram.Clone());
             // A reader's first output and door alarm input are cloned too, so they are not shared
             // with the source reader.
-            controller.Readers.ForEach(i => Readers.First(p => p.UID == i.UID).FirstOutput = i.FirstOutput.Clone());
-            controller.Readers.ForEach(i => Readers.First(p => p.UID == i.UID).DoorAlarmInput = i.DoorAlarmInput.Clone());
+            controller.Readers.ForEach(i => Readers.First(p => p.UID == i.UID).FirstOutput = (Output)i.FirstOutput.Clone());
+            controller.Readers.ForEach(i => Readers.First(p => p.UID == i.UID).DoorAlarmInput = (Input)i.DoorAlarmInput.Clone());
 
             Network = controller.Network;
 

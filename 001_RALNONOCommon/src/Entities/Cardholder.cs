@@ -607,9 +607,9 @@ namespace RALNONO.Common.Entities
                 return;
 
             if (IsTimeBegin(FromDateValid, IsFromDateActive) && !IsTimeIsOver(ToDateValid, IsToDateActive))
-                Status = (byte) CardholderStatus.Active;
+                Status = (byte) CardholderStatus.Validated;
             else
-                Status = (byte) CardholderStatus.Deactivate;
+                Status = (byte) CardholderStatus.Invalidated;
 
             OnPropertyChanged("ToDateValid");
         }

@@ -5,6 +5,8 @@ using System.Collections.Specialized;
 using System.ComponentModel;
 using System.Runtime.Serialization;
 
+using RALNONO.Common.Collective.Interfaces;
+
 namespace RALNONO.Common.Entities
 {
     [DataContract(IsReference = true)]
@@ -12,7 +14,7 @@ namespace RALNONO.Common.Entities
     [KnownType(typeof(Profile))]
     [KnownType(typeof(SecurityGroup))]
     [KnownType(typeof(Site))]
-    public partial class Department : IObjectWithChangeTracker, INotifyPropertyChanged
+    public partial class Department : IObjectWithChangeTracker, INotifyPropertyChanged, IEntityWithNameAndUID, IEntity, IUniqueEntity, IRelatedUIDs
     {
         #region Primitive Properties
 
@@ -114,6 +116,11 @@ namespace RALNONO.Common.Entities
         public ObservableCollection<string> RelatedUIDs { get; set; } = new ObservableCollection<string>();
 
         #endregion
+
+        public Guid GetUID()
+        {
+            return UID;
+        }
 
         #region Navigation Properties
 

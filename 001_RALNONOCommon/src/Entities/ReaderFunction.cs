@@ -1,5 +1,8 @@
 ﻿// Self-tracking entity ReaderFunction of RALNONO.Common.Entities, with the members of its data contract as 004 declares it.
 using System;
+using System.Collections.Generic;
+using System.Linq;
+using RALNONO.Common.Collective.Enums;
 using System.Collections.ObjectModel;
 using System.Collections.Specialized;
 using System.ComponentModel;
@@ -118,6 +121,28 @@ namespace RALNONO.Common.Entities
             }
         }
         private TrackableCollection<Card> _cards;
+
+        #endregion
+
+        #region Known functions
+
+        /// <summary>The UIDs of the reader functions that the code chooses by name.</summary>
+        public static readonly Guid WiegandUID = new Guid("6a1f0c01-0000-4000-8000-000000000001");
+        public static readonly Guid MagneticUID = new Guid("6a1f0c01-0000-4000-8000-000000000002");
+        public static readonly Guid BiometricUID = new Guid("6a1f0c01-0000-4000-8000-000000000004");
+        public static readonly Guid LprUID = new Guid("6a1f0c01-0000-4000-8000-000000000008");
+
+        /// <summary>The function of each known UID.</summary>
+        public static readonly Dictionary<Guid, ReaderEnums.ReaderFunctionType> GuidToReaderFunctionDictionary = new Dictionary<Guid, ReaderEnums.ReaderFunctionType>
+        {
+            { WiegandUID, ReaderEnums.ReaderFunctionType.Wiegand },
+            { MagneticUID, ReaderEnums.ReaderFunctionType.Magnetic },
+            { BiometricUID, ReaderEnums.ReaderFunctionType.Biometric },
+            { LprUID, ReaderEnums.ReaderFunctionType.LPR }
+        };
+
+        /// <summary>The UID of each known function, by the function's number.</summary>
+        public static readonly Dictionary<int, Guid> FunctionGuidDictionary = GuidToReaderFunctionDictionary.ToDictionary(p => (int)p.Value, p => p.Key);
 
         #endregion
 

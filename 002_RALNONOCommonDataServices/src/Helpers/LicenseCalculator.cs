@@ -3,7 +3,7 @@ using System.Data.Entity;
 using System.Data.Entity.Core.Objects;
 using System.Diagnostics;
 using System.Linq;
-using RALNONO.Common.Collective.Constants;
+using static RALNONO.Common.Collective.Constants;
 using RALNONO.Common.Dal;
 using RALNONO.Common.Entities;
 using log4net;

@@ -1,4 +1,4 @@
-using RALNONO.Common.Collective.Constants;
+using static RALNONO.Common.Collective.Constants;
 using RALNONO.Common.Collective.Enums.LogEvents;
 using RALNONO.Common.Collective.OptionClasses;
 using RALNONO.Common.Data.Services.Helpers;
@@ -11,7 +11,7 @@ using GalaSoft.MvvmLight.Messaging;
 using log4net;
 using RxTriggers.SignalR.Common.Entities;
 using RxTriggers.SignalR.Common.Triggers;
-using RxTriggers.SignalR.Common.TriggersCenter;
+using static RxTriggers.SignalR.Common.TriggersCenter;
 using System;
 using System.Collections.Generic;
 using System.Collections.ObjectModel;

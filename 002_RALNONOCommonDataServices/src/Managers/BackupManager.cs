@@ -4,7 +4,7 @@ using System.Collections.ObjectModel;
 using System.Data.SqlClient;
 using System.Threading;
 using System.Threading.Tasks;
-using RALNONO.Common.Collective.Constants;
+using static RALNONO.Common.Collective.Constants;
 using RALNONO.Common.Entities;
 using RALNONO.Common.Helpers;
 using RALNONO.Common.Triggers.FromControllers;

@@ -5,7 +5,7 @@ using System.Collections.Generic;
 using System.Threading;
 using System.Threading.Tasks;
 using RALNONO.Common.Aspects;
-using RALNONO.Common.Collective.Constants;
+using static RALNONO.Common.Collective.Constants;
 using RALNONO.Common.Collective.Enums;
 using RALNONO.Common.Collective.Interfaces;
 using RALNONO.Common.Dal;

@@ -67,7 +67,7 @@ namespace RALNONO.Common.Dal
         public Func<ILiftNetworkReflexRepository> CreateLiftNetworkReflexRepository { get; } = () => new LiftNetworkReflexRepository();
         public Func<ILiftLocalReflexRepository> CreateLiftLocalReflexRepository { get; } = () => new LiftLocalReflexRepository();
         public Func<ILiftLocalReflexes_OutputsRepository> CreateLiftLocalReflexOutputRepository { get; } = () => new LiftLocalReflexes_OutputsRepository();
-        public Func<IView_LiftNetworkReflexCardholders> CreateView_LiftNetworkReflexCardholders { get; } = () => new View_LiftNetworkReflexCardholders();
+        public Func<IView_LiftNetworkReflexCardholders> CreateView_LiftNetworkReflexCardholders { get; } = () => new View_LiftNetworkReflexCardholdersRepository();
         public Func<IView_ActiveScenarioReadersRepository> CreateViewActiveScenarioReadersRepository { get; } = () => new View_ActiveScenarioReadersRepository();
         public Func<IProfiles_SecurityGroupsRepository> CreateProfiles_SecurityGroupsRepository { get; } = () => new Profiles_SecurityGroupsRepository();
         public Func<IProfiles_AccessGroupsRepository> CreateProfiles_AccessGroupsRepository { get; } = () => new Profiles_AccessGroupsRepository();

@@ -27,7 +27,12 @@ namespace RALNONO.Journal.Dal
 
         public DbSet<AccessEventsLog> AccessEventsLogs { get; set; }
         public DbSet<AlarmEventsLog> AlarmEventsLogs { get; set; }
+        public DbSet<CommEventsLog> CommEventsLogs { get; set; }
         public DbSet<ExtendedUnionEvent> ExtendedUnionEvents { get; set; }
+        public DbSet<GalaxyEventsLog> GalaxyEventsLogs { get; set; }
+        public DbSet<GeneralEventsLog> GeneralEventsLogs { get; set; }
+        public DbSet<TechnicalEventsLog> TechnicalEventsLogs { get; set; }
+        public DbSet<UserManualEventsLog> UserManualEventsLogs { get; set; }
 
         protected override void OnModelCreating(DbModelBuilder modelBuilder)
         {

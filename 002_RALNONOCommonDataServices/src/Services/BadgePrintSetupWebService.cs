@@ -1,7 +1,7 @@
 using RALNONO.Aspects.CommonAspects;
 using RALNONO.Aspects.Helpers;
 using RALNONO.Common.Audit;
-using RALNONO.Common.Collective.Constants;
+using static RALNONO.Common.Collective.Constants;
 using RALNONO.Common.Collective.Enums;
 using RALNONO.Common.CustomTypes.TriggerData;
 using RALNONO.Common.Data.Services.Bases;

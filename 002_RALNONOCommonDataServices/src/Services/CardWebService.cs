@@ -29,7 +29,7 @@ using System.ServiceModel.Activation;
 using RALNONO.Common.Interfaces.Repositories;
 using System.Threading;
 using System.Threading.Tasks;
-using RALNONO.Common.Collective.Constants;
+using static RALNONO.Common.Collective.Constants;
 using RALNONO.Common.Collective.Enums;
 using RALNONO.Common.Collective.Notifications;
 using RALNONO.Common.Collective.Services;

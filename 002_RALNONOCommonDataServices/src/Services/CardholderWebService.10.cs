@@ -1,6 +1,6 @@
 using RALNONO.Common.Collective.Contexts;
 using RALNONO.Common.Collective.Enums;
-using RALNONO.Common.Collective.Enums.CardEnums;
+using static RALNONO.Common.Collective.Enums.CardEnums;
 using RALNONO.Common.Collective.Extention;
 using RALNONO.Common.Collective.Services;
 using RALNONO.Common.CustomTypes;

@@ -1,5 +1,5 @@
 using RALNONO.Common.Collective.Enums;
-using RALNONO.Common.Collective.Enums.CardEnums;
+using static RALNONO.Common.Collective.Enums.CardEnums;
 using RALNONO.Common.Collective.Services;
 using RALNONO.Common.CustomTypes;
 using RALNONO.Common.CustomTypes.TriggerData;

@@ -9,7 +9,7 @@ using RALNONO.Common.Aspects;
 using RALNONO.Common.Attributes.Validation;
 using RALNONO.Common.Audit;
 using RALNONO.Common.Collective;
-using RALNONO.Common.Collective.Constants;
+using static RALNONO.Common.Collective.Constants;
 using RALNONO.Common.Collective.Enums;
 using RALNONO.Common.Collective.Extention;
 using RALNONO.Common.Collective.Interfaces;

@@ -1,4 +1,4 @@
-using RALNONO.Common.Collective.Constants;
+using static RALNONO.Common.Collective.Constants;
 using RALNONO.Common.Collective.Enums;
 using RALNONO.Common.Collective.Extention;
 using RALNONO.Common.Collective.Services;

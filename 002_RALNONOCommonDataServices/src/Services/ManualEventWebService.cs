@@ -1,5 +1,5 @@
 using RALNONO.Common.Audit;
-using RALNONO.Common.Collective.Constants;
+using static RALNONO.Common.Collective.Constants;
 using RALNONO.Common.Collective.Enums;
 using RALNONO.Common.Collective.Services;
 using RALNONO.Common.CustomTypes.TriggerData;

@@ -38,7 +38,7 @@ using RALNONO.Common.Collective.Enums;
 using RALNONO.Common.Collective.Interfaces;
 using RALNONO.Common.Collective.Services;
 using RALNONO.Common.Collective.Caching;
-using RALNONO.Common.Collective.Constants;
+using static RALNONO.Common.Collective.Constants;
 using RALNONO.Common.Triggers;
 using RxTriggers.SignalR.Common;
 using RxTriggers.SignalR.Common.Entities;

@@ -15,7 +15,7 @@ using System.Threading.Tasks;
 using RALNONO.Aspects.CommonAspects;
 using RALNONO.Common.Audit;
 using RALNONO.Common.Collective;
-using RALNONO.Common.Collective.Constants;
+using static RALNONO.Common.Collective.Constants;
 using RALNONO.Common.Collective.Entities.Paragon600.PG600.SpecialDays;
 using RALNONO.Common.Collective.Enums;
 using RALNONO.Common.Collective.OptionClasses;

@@ -1,7 +1,7 @@
 using System;
 using System.Collections.Generic;
 using System.Linq;
-using RALNONO.Common.Collective.Constants;
+using static RALNONO.Common.Collective.Constants;
 using RALNONO.Common.Dal;
 using RALNONO.Common.Data.Services.Bases;
 using RALNONO.Common.Entities.DTO;

@@ -7,7 +7,7 @@ using System.Linq;
 using System.Linq.Expressions;
 using System.ServiceModel.Configuration;
 using System.ServiceModel.Web;
-using RALNONO.Common.Collective.Constants;
+using static RALNONO.Common.Collective.Constants;
 using RALNONO.Common.Dal;
 using RALNONO.Common.Entities;
 

@@ -4,7 +4,7 @@ namespace RALNONO.Common.Data.Services.Services
     using RALNONO.Common.Attributes;
     using RALNONO.Common.Attributes.Validation;
     using RALNONO.Common.Collective.Enums;
-    using RALNONO.Common.Collective.Enums.BioEnums;
+    using static RALNONO.Common.Collective.Enums.BioEnums;
     using RALNONO.Common.Collective.Extention;
     using RALNONO.Common.Collective.Interfaces;
     using RALNONO.Common.Collective.Services;

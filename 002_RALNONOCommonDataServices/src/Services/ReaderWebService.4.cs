@@ -1,7 +1,7 @@
 using RALNONO.Aspects.Pipeline.Events;
 using RALNONO.Common.Caching.Services;
 using RALNONO.Common.Collective.Enums;
-using RALNONO.Common.Collective.Enums.ReaderEnums;
+using static RALNONO.Common.Collective.Enums.ReaderEnums;
 using RALNONO.Common.Collective.Helpers;
 using RALNONO.Common.Collective.Messages.CommandOutputs;
 using RALNONO.Common.Collective.Messages.ServiceInputs;

@@ -7,7 +7,7 @@ using System.ServiceModel.Activation;
 using RALNONO.Common.Collective.Collections;
 using RALNONO.Common.Collective.Reflection;
 using RALNONO.Common.Collective.Enums;
-using RALNONO.Common.Collective.Enums.ReaderEnums;
+using static RALNONO.Common.Collective.Enums.ReaderEnums;
 using RALNONO.Common.Collective.Extention;
 using RALNONO.Common.Collective.Services;
 using RALNONO.Common.CustomTypes.Core;
@@ -36,7 +36,7 @@ using RALNONO.Aspects;
 using WcfHelper.Common;
 using WcfHelper.Common.Client;
 
-using RALNONO.Common.Collective.Enums.BioEnums;
+using static RALNONO.Common.Collective.Enums.BioEnums;
 
 namespace RALNONO.Common.Data.Services.Services
 {

@@ -4,7 +4,7 @@ using System.Linq;
 using System.Linq.Expressions;
 using System.ServiceModel;
 using RALNONO.Common.Collective.Comparers;
-using RALNONO.Common.Collective.Constants;
+using static RALNONO.Common.Collective.Constants;
 using RALNONO.Common.Collective.Enums;
 using RALNONO.Common.Collective.Extention;
 using RALNONO.Common.Collective.Services;

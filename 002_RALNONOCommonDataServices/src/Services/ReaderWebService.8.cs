@@ -42,7 +42,7 @@ using EntityState = RALNONO.Common.Entities.EntityState;
 using RALNONO.Common.Database.QueryBuilders.AdvancedQueryBuilder;
 using RALNONO.Common.GlobalReflex.ListExtentions;
 using RALNONO.Common.Entities.Enums;
-using RALNONO.Common.Collective.Enums.BioEnums;
+using static RALNONO.Common.Collective.Enums.BioEnums;
 using RALNONO.Common.Data.ReaderExtentions;
 using RALNONO.Common.Entities.StateObjects;
 using WcfHelper.Common;

@@ -27,7 +27,7 @@ using log4net;
 using RxTriggers.SignalR.Common;
 using WcfHelper.Common;
 using RALNONO.NetworksAgent.API.DTO;
-using RALNONO.Common.Collective.Constants;
+using static RALNONO.Common.Collective.Constants;
 using RALNONO.Common.CustomTypes.TriggerData;
 
 namespace RALNONO.Common.Data.Services.Services

@@ -20,7 +20,7 @@ using Task = System.Threading.Tasks.Task;
 using FullSite = RALNONO.Common.Entities.Site;
 using RALNONO.Common.Dal;
 
-using RALNONO.Common.Collective.Constants;
+using static RALNONO.Common.Collective.Constants;
 using RALNONO.Common.Collective.Enums;
 using RALNONO.Common.Collective.Extention;
 using RALNONO.Common.Collective.OptionClasses.UsedOptionClasses;

@@ -7,7 +7,7 @@ using System.Linq;
 using System.ServiceModel.Activation;
 using System.Threading.Tasks;
 using RALNONO.Common.Collective;
-using RALNONO.Common.Collective.Constants;
+using static RALNONO.Common.Collective.Constants;
 using RALNONO.Common.Collective.Enums.Assets;
 using RALNONO.Common.Collective.Enums.CommonCompetencies;
 using RALNONO.Common.Collective.Enums.LogEvents;

@@ -27,7 +27,7 @@ using RALNONO.Common.Utils;
 using System.Linq.Expressions;
 using RALNONO.Common.Triggers;
 using StringExtensions = RALNONO.Common.Extention.StringExtensions;
-using RALNONO.Common.Collective.Constants;
+using static RALNONO.Common.Collective.Constants;
 using WcfHelper.Common;
 
 namespace RALNONO.Common.Data.Services.Services

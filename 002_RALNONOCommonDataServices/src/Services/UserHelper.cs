@@ -4,7 +4,7 @@ using System.Linq;
 using RALNONO.Common.Entities;
 using System.Data.Entity;
 using System.ServiceModel.Web;
-using RALNONO.Common.Collective.Constants;
+using static RALNONO.Common.Collective.Constants;
 using PostSharp.Patterns.Caching;
 
 namespace RALNONO.Common.Data.Services.Services

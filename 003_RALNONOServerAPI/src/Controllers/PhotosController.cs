@@ -19,7 +19,7 @@ namespace RALNONO.Server.API.Controllers
         public PhotosController(Am8ApiDbContext context, IWebHostEnvironment environment)
         {
             _context = context;
-            _avatarPath = environment.ContentRootPath + "\\wwwroot\\images\\missing_avatar.png";
+            _avatarPath = Path.Combine(environment.ContentRootPath, "wwwroot", "images", "missing_avatar.png");
         }
 
         [Route("Photos/{id}")]

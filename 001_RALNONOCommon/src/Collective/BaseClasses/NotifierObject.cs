@@ -1,5 +1,6 @@
 // Base of the data contracts that tell bound views of property changes (data contract as 004's clients declare it).
 using System.ComponentModel;
+using System.Runtime.CompilerServices;
 using System.Runtime.Serialization;
 
 namespace RALNONO.Common.Collective.BaseClasses
@@ -9,7 +10,7 @@ namespace RALNONO.Common.Collective.BaseClasses
     {
         public event PropertyChangedEventHandler PropertyChanged;
 
-        protected virtual void OnPropertyChanged(string propertyName)
+        protected virtual void OnPropertyChanged([CallerMemberName] string propertyName = null)
         {
             PropertyChanged?.Invoke(this, new PropertyChangedEventArgs(propertyName));
         }

@@ -7,10 +7,10 @@ namespace RALNONO.Common.Collective.Enums
     public enum DigitalInputType : byte
     {
         [EnumMember]
+        Default = 0,
+        [EnumMember]
         TwoStates = 1,
         [EnumMember]
-        FourStates = 2,
-        [EnumMember]
-        Default = 3
+        FourStates = 2
     }
 }

@@ -3,7 +3,7 @@ using System;
 
 namespace RALNONO.Common.Collective.Interfaces
 {
-    public interface IEntityWithNameAndUID
+    public interface IEntityWithNameAndUID : IEntityWithName, IEntityWithUID
     {
     }
 }

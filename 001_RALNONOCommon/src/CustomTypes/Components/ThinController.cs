@@ -80,7 +80,7 @@ namespace RALNONO.Common.CustomTypes.Components
         /// Casts the entity's raw update and task codes straight into the enums, so the numeric
         /// values on both sides have to match.
         /// </summary>
-        public ThinController(Entities.Controller controller) : this(controller.Name, controller.UID, controller.Status,
+        public ThinController(Common.Entities.Controller controller) : this(controller.Name, controller.UID, controller.Status,
             controller.FullInitRequired, (UpdateStatusType) controller.UpdateStatus,
             (ControllerTaskStatus) controller.TaskStatus)
         {

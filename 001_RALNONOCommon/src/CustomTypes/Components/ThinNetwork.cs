@@ -42,7 +42,7 @@ namespace RALNONO.Common.CustomTypes.Components
             UpdateStatus = UpdateStatusType.None;
         }
 
-        public ThinNetwork(Entities.Network network) : this(network.Name, network.UID)
+        public ThinNetwork(Common.Entities.Network network) : this(network.Name, network.UID)
         {
             // The check runs only in builds where contracts are enabled; otherwise a null SiteUID
             // throws at the cast below.
@@ -54,7 +54,7 @@ namespace RALNONO.Common.CustomTypes.Components
             OwnerSiteUID = network.OwnerSiteUID;
         }
 
-        public ThinNetwork(Entities.Network network, bool fullTree) : this(network)
+        public ThinNetwork(Common.Entities.Network network, bool fullTree) : this(network)
         {
             if (fullTree)
             {

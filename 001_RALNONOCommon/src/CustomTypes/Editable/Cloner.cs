@@ -12,7 +12,7 @@ namespace RALNONO.Common.CustomTypes.Editable
         /// Copies only readable and writable value-type and string properties into a new instance.
         /// References and collections are left to afterCloneAction.
         /// </summary>
-        public static TEntity Clone<TEntity>(TEntity clonedItem, Action<TEntity, TEntity> afterCloneAction = null) where TEntity:class, new()
+        public static TEntity Clone<TEntity>(this TEntity clonedItem, Action<TEntity, TEntity> afterCloneAction = null) where TEntity:class, new()
         {
             if (clonedItem == null)
                 return default(TEntity);
@@ -38,7 +38,7 @@ namespace RALNONO.Common.CustomTypes.Editable
         /// Gives an independent copy, so changing one array leaves the other intact. Null stays
         /// null.
         /// </summary>
-        public static Byte[] CloneByteArray(byte[] array)
+        public static Byte[] CloneByteArray(this byte[] array)
         {
             if (array == null)
                 return null;

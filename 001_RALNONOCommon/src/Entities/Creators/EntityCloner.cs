@@ -28,8 +28,8 @@ namespace RALNONO.Common.Entities.Creators
                         // Tracking is switched off before related records are assigned, so the
                         // assignments below are not recorded as changes on the copy.
                         newCard.StopTracking();
-                        newCard.CardholderPersonalDetail = oldCardholder.CardholderPersonalDetail.Clone();
-                        newCard.CardholderCustomizedField = oldCardholder.CardholderCustomizedField.Clone();
+                        newCard.CardholderPersonalDetail = (CardholderPersonalDetail)oldCardholder.CardholderPersonalDetail.Clone();
+                        newCard.CardholderCustomizedField = (CardholderCustomizedField)oldCardholder.CardholderCustomizedField.Clone();
 
                         if (withCards)
                         {
@@ -43,14 +43,14 @@ namespace RALNONO.Common.Entities.Creators
                                 // Null entries in the source card list are skipped rather than
                                 // copied.
                                 if (c == null) return;
-                                newCard.Cards.Add(c.Clone());
+                                newCard.Cards.Add((Card)c.Clone());
                             });
 
                             newCard.StopTracking();
                         }
 
                         // Cards pending removal are always copied, even when withCards is false.
-                        oldCardholder.CardsToRemove.ForEach((c) => newCard.CardsToRemove.Add(c.Clone()));
+                        oldCardholder.CardsToRemove.ForEach((c) => newCard.CardsToRemove.Add((Card)c.Clone()));
 
                         // The photo bytes are copied so editing one image buffer does not change
                         // the other.
@@ -73,7 +73,7 @@ namespace RALNONO.Common.Entities.Creators
 
                         if (oldCardholder.BioDevCardholder != null)
                         {
-                            newCard.BioDevCardholder = oldCardholder.BioDevCardholder.Clone();
+                            newCard.BioDevCardholder = (BioDevCardholder)oldCardholder.BioDevCardholder.Clone();
                         }
 
                         // Faces is assigned by reference, so both cardholders point at the same
@@ -83,10 +83,10 @@ namespace RALNONO.Common.Entities.Creators
 
             // SelectedCard and VirtualCard are copied outside the callback; a null source value
             // stays null.
-            newCardholder.SelectedCard = (cardholder.SelectedCard == null)? null : cardholder.SelectedCard.Clone();
+            newCardholder.SelectedCard = (cardholder.SelectedCard == null)? null : (Card)cardholder.SelectedCard.Clone();
 
             if (cardholder.VirtualCard != null)
-                newCardholder.VirtualCard = cardholder.VirtualCard.Clone();
+                newCardholder.VirtualCard = (Card)cardholder.VirtualCard.Clone();
 
             return newCardholder;
         }
@@ -103,7 +103,7 @@ namespace RALNONO.Common.Entities.Creators
                         (oldCardholder, newCard) =>
                         {
                             newCard.StopTracking();
-                            newCard.CardholderPersonalDetail = oldCardholder.CardholderPersonalDetail.Clone();
+                            newCard.CardholderPersonalDetail = (CardholderPersonalDetail)oldCardholder.CardholderPersonalDetail.Clone();
                             newCard.StopTracking();
 
                             newCard.Photo = oldCardholder.Photo.CloneByteArray();
@@ -123,7 +123,7 @@ namespace RALNONO.Common.Entities.Creators
                 {
                     n.StopTracking();
                     n.LocalReflexes_Outputs = new TrackableCollection<LocalReflexes_Outputs>();
-                    o.LocalReflexes_Outputs.ForEach(lro => n.LocalReflexes_Outputs.Add(lro.Clone()));
+                    o.LocalReflexes_Outputs.ForEach(lro => n.LocalReflexes_Outputs.Add((LocalReflexes_Outputs)lro.Clone()));
                 });
 
             return lr;
@@ -139,12 +139,12 @@ namespace RALNONO.Common.Entities.Creators
                     n.StopTracking();
                     // Card format and both security levels are cloned without a callback, so only
                     // their own fields are copied.
-                    n.CardFormat = o.CardFormat.Clone();
-                    n.SecurityLevel1 = o.SecurityLevel1.Clone();
-                    n.SecurityLevel2 = o.SecurityLevel2.Clone();
+                    n.CardFormat = (CardFormat)o.CardFormat.Clone();
+                    n.SecurityLevel1 = (SecurityLevel)o.SecurityLevel1.Clone();
+                    n.SecurityLevel2 = (SecurityLevel)o.SecurityLevel2.Clone();
                     n.StopTracking();
                     n.AccessGroupUnits = new TrackableCollection<AccessGroupUnit>();
-                    o.AccessGroupUnits.ForEach(u => n.AccessGroupUnits.Add(u.Clone()));
+                    o.AccessGroupUnits.ForEach(u => n.AccessGroupUnits.Add((AccessGroupUnit)u.Clone()));
                 });
 
             return r;
@@ -170,7 +170,7 @@ namespace RALNONO.Common.Entities.Creators
                                                     newR.MarkAsUnchanged();
                                                     newR.AccessGroup = oldR.AccessGroup.Clone(
                                                         (oldAG, newAG) => oldAG.AccessGroupUnits.ForEach(
-                                                            u => newAG.AccessGroupUnits.Add(u.Clone())
+                                                            u => newAG.AccessGroupUnits.Add((AccessGroupUnit)u.Clone())
                                                             )
                                                         );
                                                 }
@@ -191,10 +191,10 @@ namespace RALNONO.Common.Entities.Creators
                 {
                     n.StopTracking();
                     n.Inputs = new TrackableCollection<Input>();
-                    o.Inputs.ForEach(i => n.Inputs.Add(i.Clone()));
+                    o.Inputs.ForEach(i => n.Inputs.Add((Input)i.Clone()));
                     n.StopTracking();
                     n.Outputs = new TrackableCollection<Output>();
-                    o.Outputs.ForEach(output => n.Outputs.Add(output.Clone()));
+                    o.Outputs.ForEach(output => n.Outputs.Add((Output)output.Clone()));
                     n.StopTracking();
                     n.Readers = new TrackableCollection<Reader>();
                     // Readers and local reflexes go through their own clone methods so their
@@ -205,7 +205,7 @@ namespace RALNONO.Common.Entities.Creators
                     o.LocalReflexes.ForEach(lr => n.LocalReflexes.Add(CloneLocalReflex(lr)));
                     n.StopTracking();
                     n.InputGroups = new TrackableCollection<InputGroup>();
-                    o.InputGroups.ForEach(az => n.InputGroups.Add(az.Clone()));
+                    o.InputGroups.ForEach(az => n.InputGroups.Add((InputGroup)az.Clone()));
                     n.StopTracking();
                     n.Sites = new TrackableCollection<Site>();
                     o.Sites.ForEach(
@@ -298,7 +298,7 @@ namespace RALNONO.Common.Entities.Creators
             {
                 n.CardholderPersonalDetail = o.CardholderPersonalDetail.Clone((oldCardholder, newCardholder) =>
                 {
-                    newCardholder.Cardholder = oldCardholder.Cardholder.Clone();
+                    newCardholder.Cardholder = (Cardholder)oldCardholder.Cardholder.Clone();
                     // The cardholder photo is copied on its own after cloning the cardholder.
                     newCardholder.Cardholder.Photo = oldCardholder.Cardholder.Photo.CloneByteArray();
                 }); //Personal relationship
@@ -313,7 +313,7 @@ namespace RALNONO.Common.Entities.Creators
                         os.Users1.ForEach(uu =>
                         {
                               ns.StopTracking();
-                            ns.Users1.Add(uu.Clone());
+                            ns.Users1.Add((User)uu.Clone());
                         });
                     });
 
@@ -323,8 +323,8 @@ namespace RALNONO.Common.Entities.Creators
                 n.Profile = o.Profile.Clone(
                         (oldProfile, newProfile) =>
                         {
-                            oldProfile.Profiles_ScreensAuthorization.ForEach(r => newProfile.Profiles_ScreensAuthorization.Add(r.Clone()));
-                            oldProfile.Profiles_SecurityGroups.ForEach(r => newProfile.Profiles_SecurityGroups.Add(r.Clone()));
+                            oldProfile.Profiles_ScreensAuthorization.ForEach(r => newProfile.Profiles_ScreensAuthorization.Add((Profiles_ScreensAuthorization)r.Clone()));
+                            oldProfile.Profiles_SecurityGroups.ForEach(r => newProfile.Profiles_SecurityGroups.Add((Profiles_SecurityGroups)r.Clone()));
                             oldProfile.Profiles_InputGroups.ForEach(r => newProfile.Profiles_InputGroups.Add(r.Clone()));
                             oldProfile.Profiles_AccessGroups.ForEach(r => newProfile.Profiles_AccessGroups.Add(r.Clone()));
                         }

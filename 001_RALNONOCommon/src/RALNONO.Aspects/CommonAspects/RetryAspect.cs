@@ -1,4 +1,5 @@
 using System;
+using System.Diagnostics;
 using System.Reflection;
 using System.Threading;
 using log4net;
@@ -9,7 +10,8 @@ namespace RALNONO.Aspects.CommonAspects
     /// <summary>
     /// Runs a failed method again, up to MaxRetries times with DelayMilliseconds between runs. A
     /// retry that succeeds ends the call with its result (FlowBehavior.Return); when every retry
-    /// fails, the last exception is thrown (FlowBehavior.ThrowException).
+    /// fails, the last exception is thrown (FlowBehavior.ThrowException). With TimeoutMilliseconds
+    /// above 0, no retry starts once that time has passed since the first failure.
     /// </summary>
     [Serializable]
     public class RetryAspect : OnMethodBoundaryAspect
@@ -42,6 +44,8 @@ namespace RALNONO.Aspects.CommonAspects
 
         public int DelayMilliseconds { get; set; }
 
+        public int TimeoutMilliseconds { get; set; }
+
         public override void OnEntry(MethodExecutionArgs args)
         {
             args.FlowBehavior = FlowBehavior.Continue;
@@ -56,11 +60,17 @@ namespace RALNONO.Aspects.CommonAspects
             }
 
             var lastException = args.Exception;
+            var elapsed = Stopwatch.StartNew();
             _retryDepth++;
             try
             {
                 for (var attempt = 1; attempt <= MaxRetries; attempt++)
                 {
+                    if (TimeoutMilliseconds > 0 && elapsed.ElapsedMilliseconds >= TimeoutMilliseconds)
+                    {
+                        break;
+                    }
+
                     _logger.Warn($"{args.Method.DeclaringType?.Name}.{args.Method.Name} failed, retry {attempt} of {MaxRetries} in {DelayMilliseconds} ms", lastException);
                     if (DelayMilliseconds > 0)
                     {
@@ -84,7 +94,7 @@ namespace RALNONO.Aspects.CommonAspects
                 _retryDepth--;
             }
 
-            _logger.Error($"{args.Method.DeclaringType?.Name}.{args.Method.Name} failed after {MaxRetries} retries", lastException);
+            _logger.Error($"{args.Method.DeclaringType?.Name}.{args.Method.Name} failed after its retries", lastException);
             args.Exception = lastException;
             args.FlowBehavior = FlowBehavior.ThrowException;
         }

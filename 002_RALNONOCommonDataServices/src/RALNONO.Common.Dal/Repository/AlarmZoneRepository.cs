@@ -3,7 +3,7 @@ using RALNONO.Common.Interfaces.Repositories;
 
 namespace RALNONO.Common.Dal.Repository
 {
-    public class AlarmZoneRepository : RepositoryBase<AlarmZone>, IAlarmZoneRepository
+    public class AlarmZoneRepository : RepositoryBase<InputGroup>, IAlarmZoneRepository
     {
     }
 }

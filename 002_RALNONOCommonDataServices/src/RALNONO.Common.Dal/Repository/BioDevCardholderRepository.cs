@@ -1,5 +1,6 @@
 using RALNONO.Common.Entities;
 using RALNONO.Common.Interfaces.Repositories;
+using RALNONO.Common.Interfaces.Repositories.Biometrics;
 
 namespace RALNONO.Common.Dal.Repository
 {

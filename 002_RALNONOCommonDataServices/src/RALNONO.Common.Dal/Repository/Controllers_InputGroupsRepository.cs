@@ -1,3 +1,6 @@
+using System.Linq;
+using System.Collections.Generic;
+using System;
 using RALNONO.Common.Entities;
 using RALNONO.Common.Interfaces.Repositories;
 
@@ -5,5 +8,21 @@ namespace RALNONO.Common.Dal.Repository
 {
     public class Controllers_InputGroupsRepository : RepositoryBase<Controllers_InputGroups>, IControllers_InputGroupsRepository
     {
+
+        /// <summary>The lowest place from 1 to max that the controller uses neither in the database nor in savedPlaces; -1 when all are taken.</summary>
+        public short GetNextEmptyPlace(short max, Guid uid, List<short> savedPlaces)
+        {
+            var used = new HashSet<short>(Set.Where(p => p.ControllerUID == uid).Select(p => p.MemoryLocation));
+            used.UnionWith(savedPlaces ?? new List<short>());
+            for (short place = 1; place <= max; place++)
+            {
+                if (!used.Contains(place))
+                {
+                    return place;
+                }
+            }
+
+            return -1;
+        }
     }
 }

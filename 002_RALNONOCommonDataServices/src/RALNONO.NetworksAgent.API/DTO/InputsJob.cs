@@ -7,7 +7,7 @@ namespace RALNONO.NetworksAgent.API.DTO
     {
         public override JobResult GenerateDefaultResult()
         {
-            return new JobResult();
+            return new InputsJobResult();
         }
     }
 }

@@ -1,10 +1,14 @@
-// Stand-in for the network agent's service contract (the agent and the controllers it commands are not rebuilt here): the members the server calls.
+// Stand-in for the watchdog service's contract (a host not rebuilt here): the members the server calls.
+using System;
 using System.ServiceModel;
+using RALNONO.Common.Collective.OptionClasses;
 
 namespace RALNONO.NetworksAgent.API.Monitor
 {
     [ServiceContract]
     public interface IWatchdogUtils
     {
+        [OperationContract] void RestoreDatabaseOperation(string installDataDirectory, string fileName, bool isJournal, ServerConnectionInfo databaseInfo, Guid userUID, string userName, string firstName, string lastName);
+        [OperationContract] void UpdateMaintenanceRestartServices(bool restart, TimeSpan time);
     }
 }

@@ -1,6 +1,6 @@
-using RALNONO.Common.Collective.Constants;
+using static RALNONO.Common.Collective.Constants;
 using RALNONO.Common.Collective.Enums;
-using RALNONO.Common.Collective.Enums.BioEnums;
+using static RALNONO.Common.Collective.Enums.BioEnums;
 using RALNONO.Common.Collective.Helpers;
 using RALNONO.Common.Collective.Services;
 using RALNONO.Common.CustomTypes.TriggerData;

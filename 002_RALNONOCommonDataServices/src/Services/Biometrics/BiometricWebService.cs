@@ -18,8 +18,8 @@ using System.ComponentModel.Composition;
 using System.Linq;
 using System.ServiceModel.Activation;
 using System.Threading.Tasks;
-using RALNONO.Common.Collective.Enums.BioEnums;
-using RALNONO.Common.Collective.Enums.CardholderEnums;
+using static RALNONO.Common.Collective.Enums.BioEnums;
+using static RALNONO.Common.Collective.Enums.CardholderEnums;
 using RALNONO.Common.Collective.Extention;
 using RALNONO.Common.CustomTypes.Editable;
 

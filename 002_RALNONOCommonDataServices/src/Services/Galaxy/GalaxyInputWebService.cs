@@ -1,5 +1,5 @@
 using RALNONO.Common.Collective.Enums;
-using RALNONO.Common.Collective.Enums.GalaxyEnums;
+using static RALNONO.Common.Collective.Enums.GalaxyEnums;
 using RALNONO.Common.Collective.Extention;
 using RALNONO.Common.Collective.Interfaces;
 using RALNONO.Common.Collective.Logger;

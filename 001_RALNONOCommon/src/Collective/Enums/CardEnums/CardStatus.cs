@@ -6,30 +6,32 @@ namespace RALNONO.Common.Collective.Enums
     public static partial class CardEnums
     {
         [DataContract(Name = "CardStatus", Namespace = "http://schemas.datacontract.org/2004/07/RALNONO.Common.Collective.Enums.CardEnums")]
-        public enum CardStatus
+        public enum CardStatus : byte
         {
             [EnumMember]
-            New = 0,
+            Free = 0,
             [EnumMember]
-            Activated = 1,
+            Used = 1,
             [EnumMember]
-            Available = 2,
+            Canceled = 2,
             [EnumMember]
-            Active = 3,
+            Lost = 3,
             [EnumMember]
-            Free = 4,
+            Stolen = 4,
             [EnumMember]
-            Used = 5,
+            Archived = 5,
             [EnumMember]
-            Lost = 6,
+            New = 6,
             [EnumMember]
-            Canceled = 7,
+            Activated = 7,
             [EnumMember]
-            Stolen = 8,
+            Available = 8,
             [EnumMember]
-            NotDefined = 9,
+            Active = 9,
             [EnumMember]
-            Deactivated = 10
+            NotDefined = 10,
+            [EnumMember]
+            Deactivated = 11
         }
     }
 }

@@ -13,21 +13,7 @@ namespace RALNONO.Common.Collective.Enums
             [EnumMember]
             Invalidated = 1,
             [EnumMember]
-            Archived = 2,
-            [EnumMember]
-            Active = 3,
-            [EnumMember]
-            Deactivate = 4,
-            [EnumMember]
-            Deleted = 5,
-            [EnumMember]
-            Valid = 6,
-            [EnumMember]
-            Invalid = 7,
-            [EnumMember]
-            Saved = 8,
-            [EnumMember]
-            TemporaryMultipleAccess = 9
+            Archived = 2
         }
     }
 }

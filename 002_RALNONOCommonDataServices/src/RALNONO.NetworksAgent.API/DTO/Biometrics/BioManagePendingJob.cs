@@ -7,7 +7,7 @@ namespace RALNONO.NetworksAgent.API.DTO.Biometrics
     {
         public override JobResult GenerateDefaultResult()
         {
-            return new JobResult();
+            return new BioManagePendingJobResult();
         }
     }
 }

@@ -7,7 +7,7 @@ namespace RALNONO.NetworksAgent.API.DTO.Cards
     {
         public override JobResult GenerateDefaultResult()
         {
-            return new JobResult();
+            return new MagProgramJobResult();
         }
     }
 }

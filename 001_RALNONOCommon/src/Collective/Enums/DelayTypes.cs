@@ -1,0 +1,18 @@
+﻿// Enum of RALNONO.Common.Collective.Enums, members as the callers use them (numbers kept where 004's data contracts or 005's API_ enums show them).
+using System.Runtime.Serialization;
+
+namespace RALNONO.Common.Collective.Enums
+{
+    [DataContract]
+    public enum DelayTypes : byte
+    {
+        [EnumMember]
+        OnlyIfUnderAlarm = 0,
+        [EnumMember]
+        EvenIfNoMoreUnderAlarm = 1,
+        [EnumMember]
+        NoDelay = 2,
+        [EnumMember]
+        Intrusion = 3
+    }
+}

@@ -1,0 +1,99 @@
+// Extension methods of RALNONO.Common.Collective.Extention: sequences, strings, flag enums, enum descriptions, alarm states and logging, as the callers use them.
+using System;
+using System.Collections.Generic;
+using System.ComponentModel;
+using System.Linq;
+using System.Reflection;
+using log4net;
+using log4net.Core;
+using RALNONO.Common.Collective.Enums;
+
+namespace RALNONO.Common.Collective.Extention
+{
+    public static class CollectiveExtensions
+    {
+        public static void ForEach<T>(this IEnumerable<T> source, Action<T> action)
+        {
+            foreach (var item in source)
+            {
+                action(item);
+            }
+        }
+
+        /// <summary>True when the sequence holds no element (that matches the predicate).</summary>
+        public static bool NotAny<T>(this IEnumerable<T> source)
+        {
+            return !source.Any();
+        }
+
+        public static bool NotAny<T>(this IEnumerable<T> source, Func<T, bool> predicate)
+        {
+            return !source.Any(predicate);
+        }
+
+        public static bool IsNullOrEmpty(this string value)
+        {
+            return string.IsNullOrEmpty(value);
+        }
+
+        /// <summary>The string without leading and trailing white space; null stays null.</summary>
+        public static string TrimMe(this string value)
+        {
+            return value?.Trim();
+        }
+
+        /// <summary>
+        /// Orders two strings by the term: the one that starts with the term comes after the one
+        /// that does not; two that both start with it, or both do not, are equal.
+        /// </summary>
+        public static int CompareByTerm(this string self, string compared, string term)
+        {
+            var selfStarts = self != null && term != null && self.StartsWith(term);
+            var comparedStarts = compared != null && term != null && compared.StartsWith(term);
+            if (selfStarts == comparedStarts)
+            {
+                return 0;
+            }
+            return selfStarts ? 1 : -1;
+        }
+
+        /// <summary>The flags value with the given flag set.</summary>
+        public static T PlusFlag<T>(this T value, T flag) where T : struct, Enum
+        {
+            return (T)Enum.ToObject(typeof(T), Convert.ToInt64(value) | Convert.ToInt64(flag));
+        }
+
+        /// <summary>The flags value with the given flag cleared.</summary>
+        public static T MinusFlag<T>(this T value, T flag) where T : struct, Enum
+        {
+            return (T)Enum.ToObject(typeof(T), Convert.ToInt64(value) & ~Convert.ToInt64(flag));
+        }
+
+        /// <summary>The Description attribute's text of an enum value, else its name.</summary>
+        public static string GetDescription(this Enum value)
+        {
+            var field = value.GetType().GetField(value.ToString());
+            var attribute = field?.GetCustomAttribute<DescriptionAttribute>();
+            return attribute != null ? attribute.Description : value.ToString();
+        }
+
+        /// <summary>True for the alarm, acknowledged, cut and shorted states.</summary>
+        public static bool IsUnderAlarm(this AlarmStateForInput state)
+        {
+            var name = state.ToString();
+            return name.StartsWith("UnderAlarm") || name.StartsWith("Acknowledged") || name.StartsWith("Cut") || name.StartsWith("Shorted");
+        }
+
+        /// <summary>True for the acknowledged states.</summary>
+        public static bool IsAcknowledged(this AlarmStateForInput state)
+        {
+            return state.ToString().StartsWith("Acknowledged");
+        }
+
+        /// <summary>Writes the message at log4net's Verbose level.</summary>
+        public static void Verbose(this ILog logger, object message, Exception exception = null)
+        {
+            logger.Logger.Log(typeof(CollectiveExtensions), Level.Verbose, message, exception);
+        }
+    }
+}

@@ -1,0 +1,292 @@
+﻿// Self-tracking entity AuditEventsLog of RALNONO.Common.Entities, with the members of its data contract as 004 declares it.
+using System;
+using System.Collections.ObjectModel;
+using System.Collections.Specialized;
+using System.ComponentModel;
+using System.Runtime.Serialization;
+
+using RALNONO.Common.Collective.Interfaces;
+
+namespace RALNONO.Common.Entities
+{
+    [DataContract(IsReference = true)]
+    public partial class AuditEventsLog : IObjectWithChangeTracker, INotifyPropertyChanged, IRelatedUIDs
+    {
+        #region Primitive Properties
+
+        [DataMember]
+        public Guid UID
+        {
+            get { return _uID; }
+            set
+            {
+                if (_uID != value)
+                {
+                    if (ChangeTracker.ChangeTrackingEnabled && ChangeTracker.State != ObjectState.Added)
+                    {
+                        throw new InvalidOperationException("The property 'UID' is part of the object's key and cannot be changed. Changes to key properties can only be made when the object is not being tracked or is in the Added state.");
+                    }
+                    _uID = value;
+                    OnPropertyChanged("UID");
+                }
+            }
+        }
+        private Guid _uID;
+
+        [DataMember]
+        public DateTime DateTime
+        {
+            get { return _dateTime; }
+            set
+            {
+                if (_dateTime != value)
+                {
+                    _dateTime = value;
+                    OnPropertyChanged("DateTime");
+                }
+            }
+        }
+        private DateTime _dateTime;
+
+        [DataMember]
+        public string Data
+        {
+            get { return _data; }
+            set
+            {
+                if (_data != value)
+                {
+                    _data = value;
+                    OnPropertyChanged("Data");
+                }
+            }
+        }
+        private string _data;
+
+        [DataMember]
+        public byte Type
+        {
+            get { return _type; }
+            set
+            {
+                if (_type != value)
+                {
+                    _type = value;
+                    OnPropertyChanged("Type");
+                }
+            }
+        }
+        private byte _type;
+
+        [DataMember]
+        public string ObjectName
+        {
+            get { return _objectName; }
+            set
+            {
+                if (_objectName != value)
+                {
+                    _objectName = value;
+                    OnPropertyChanged("ObjectName");
+                }
+            }
+        }
+        private string _objectName;
+
+        [DataMember]
+        public string UserName
+        {
+            get { return _userName; }
+            set
+            {
+                if (_userName != value)
+                {
+                    _userName = value;
+                    OnPropertyChanged("UserName");
+                }
+            }
+        }
+        private string _userName;
+
+        [DataMember]
+        public Guid UserUID
+        {
+            get { return _userUID; }
+            set
+            {
+                if (_userUID != value)
+                {
+                    _userUID = value;
+                    OnPropertyChanged("UserUID");
+                }
+            }
+        }
+        private Guid _userUID;
+
+        [DataMember]
+        public Guid OwnerSiteUID
+        {
+            get { return _ownerSiteUID; }
+            set
+            {
+                if (_ownerSiteUID != value)
+                {
+                    _ownerSiteUID = value;
+                    OnPropertyChanged("OwnerSiteUID");
+                }
+            }
+        }
+        private Guid _ownerSiteUID;
+
+        [DataMember]
+        public string OwnerSiteName
+        {
+            get { return _ownerSiteName; }
+            set
+            {
+                if (_ownerSiteName != value)
+                {
+                    _ownerSiteName = value;
+                    OnPropertyChanged("OwnerSiteName");
+                }
+            }
+        }
+        private string _ownerSiteName;
+
+        [DataMember]
+        public string AdditionalSites
+        {
+            get { return _additionalSites; }
+            set
+            {
+                if (_additionalSites != value)
+                {
+                    _additionalSites = value;
+                    OnPropertyChanged("AdditionalSites");
+                }
+            }
+        }
+        private string _additionalSites;
+
+        [DataMember]
+        public string AdditionalSitesNames
+        {
+            get { return _additionalSitesNames; }
+            set
+            {
+                if (_additionalSitesNames != value)
+                {
+                    _additionalSitesNames = value;
+                    OnPropertyChanged("AdditionalSitesNames");
+                }
+            }
+        }
+        private string _additionalSitesNames;
+
+        [DataMember]
+        public ObservableCollection<string> RelatedUIDs { get; set; } = new ObservableCollection<string>();
+
+        #endregion
+
+        #region Navigation Properties
+
+        #endregion
+
+        #region ChangeTracking
+
+        protected virtual void OnPropertyChanged(String propertyName)
+        {
+            if (ChangeTracker.State != ObjectState.Added && ChangeTracker.State != ObjectState.Deleted)
+            {
+                ChangeTracker.State = ObjectState.Modified;
+            }
+            if (_propertyChanged != null)
+            {
+                _propertyChanged(this, new PropertyChangedEventArgs(propertyName));
+            }
+        }
+
+        protected virtual void OnNavigationPropertyChanged(String propertyName)
+        {
+            if (_propertyChanged != null)
+            {
+                _propertyChanged(this, new PropertyChangedEventArgs(propertyName));
+            }
+        }
+
+        event PropertyChangedEventHandler INotifyPropertyChanged.PropertyChanged
+        {
+            add { _propertyChanged += value; }
+            remove { _propertyChanged -= value; }
+        }
+        private event PropertyChangedEventHandler _propertyChanged;
+        private ObjectChangeTracker _changeTracker;
+
+        [DataMember]
+        public ObjectChangeTracker ChangeTracker
+        {
+            get
+            {
+                if (_changeTracker == null)
+                {
+                    _changeTracker = new ObjectChangeTracker();
+                    _changeTracker.ObjectStateChanging += HandleObjectStateChanging;
+                }
+                return _changeTracker;
+            }
+            set
+            {
+                if (_changeTracker != null)
+                {
+                    _changeTracker.ObjectStateChanging -= HandleObjectStateChanging;
+                }
+                _changeTracker = value;
+                if (_changeTracker != null)
+                {
+                    _changeTracker.ObjectStateChanging += HandleObjectStateChanging;
+                }
+            }
+        }
+
+        private void HandleObjectStateChanging(object sender, ObjectStateChangingEventArgs e)
+        {
+            if (e.NewState == ObjectState.Deleted)
+            {
+                ClearNavigationProperties();
+            }
+        }
+
+        internal void HandleCascadeDelete(object sender, ObjectStateChangingEventArgs objectStateChangingEventArgs)
+        {
+            if (objectStateChangingEventArgs.NewState == ObjectState.Deleted)
+            {
+                this.MarkAsDeleted();
+            }
+        }
+
+        protected bool IsDeserializing { get; private set; }
+
+        [OnDeserializing]
+        public void OnDeserializingMethod(StreamingContext context)
+        {
+            IsDeserializing = true;
+        }
+
+        [OnDeserialized]
+        public void OnDeserializedMethod(StreamingContext context)
+        {
+            IsDeserializing = false;
+            ChangeTracker.ChangeTrackingEnabled = true;
+        }
+
+        protected virtual void ClearNavigationProperties()
+        {
+        }
+
+        #endregion
+
+        #region Association Fixup
+
+        #endregion
+    }
+}

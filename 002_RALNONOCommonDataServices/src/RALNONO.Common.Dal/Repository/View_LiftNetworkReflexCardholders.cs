@@ -1,9 +1,0 @@
-using RALNONO.Common.Entities;
-using RALNONO.Common.Interfaces.Repositories;
-
-namespace RALNONO.Common.Dal.Repository
-{
-    public class View_LiftNetworkReflexCardholders : RepositoryBase<View_LiftNetworkReflexCardholders>, IView_LiftNetworkReflexCardholders
-    {
-    }
-}
