@@ -30,4 +30,3 @@ namespace RALNONO.Common.RALNONOService { }
 namespace RALNONO.Common.SdkModel { }
 namespace RALNONO.Common.Services.Contracts { }
 namespace RALNONO.Common.WCF { }
-namespace RALNONO.Common.Collective.Extention { }

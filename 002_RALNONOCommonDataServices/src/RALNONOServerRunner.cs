@@ -30,7 +30,6 @@ namespace RALNONO.Common.Data.Services
     using RALNONO.Common.CustomTypes;
     using RALNONO.Common.CustomTypes.Editable;
     using RALNONO.Common.CustomTypes.TriggerData;
-    using RALNONO.Common.Data.Services.Controller;
     using RALNONO.Common.Data.Services.Helpers;
     using RALNONO.Common.Data.Services.Interfaces;
     using RALNONO.Common.Data.Services.Managers;
@@ -74,6 +73,7 @@ namespace RALNONO.Common.Data.Services
     using RxTriggers.SignalR.Common.Triggers;
 
     using Action = System.Action;
+    using Process = System.Diagnostics.Process;
     using Constants = RALNONO.Common.Collective.Constants;
 
     public class RALNONOServerRunner

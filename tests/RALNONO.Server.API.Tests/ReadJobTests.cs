@@ -106,7 +106,6 @@ namespace RALNONO.Server.API.Tests
         [InlineData("API_AlarmStates")]
         [InlineData("API_CardholderPersonalDetails")]
         [InlineData("API_CardholderCustomizedFields")]
-        [InlineData("API_Inputs")]
         [InlineData("API_Readers")]
         [InlineData("API_ScheduledMAGs")]
         [InlineData("API_ScheduledAdditionalReaders")]

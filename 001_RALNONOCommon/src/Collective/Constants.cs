@@ -89,7 +89,8 @@ namespace RALNONO.Common.Collective
 
         public static class Guids
         {
-            /// <summary>The root site of a multi-site setup, and the employee cardholder type (as 005 gives them).</summary>
+            /// <summary>Well-known rows. The root site, the employee type, the security groups, the personal weekly
+            /// program, the unlocated area and the option box have the UIDs that 005 gives them.</summary>
             public static readonly Guid MultiSiteRootSiteUID = new Guid("11111111-1111-1111-1111-111111111111");
             public static readonly Guid CardholderEmployee = new Guid("11111111-1111-1111-1111-111111111111");
             public static readonly Guid CardholderVisitor = new Guid("22222222-2222-2222-2222-222222222222");
@@ -99,18 +100,18 @@ namespace RALNONO.Common.Collective
             public static readonly Guid NeverDP = new Guid("22222222-2222-2222-2222-222222222222");
             public static readonly Guid AlwaysWP = new Guid("11111111-1111-1111-1111-111111111111");
             public static readonly Guid NeverWP = new Guid("22222222-2222-2222-2222-222222222222");
-            public static readonly Guid UnknownReader = new Guid("33333333-3333-3333-3333-333333333333");
-            public static readonly Guid SiteAreaUID = new Guid("11111111-1111-1111-1111-111111111111");
-            public static readonly Guid UnlocatedAreaUID = new Guid("22222222-2222-2222-2222-222222222222");
+            public static readonly Guid UnknownReader = new Guid("33333333-3333-3333-3333-333333333334");
+            public static readonly Guid SiteAreaUID = new Guid("00000000-0000-0000-0000-100000000002");
+            public static readonly Guid UnlocatedAreaUID = new Guid("00000000-0000-0000-0000-100000000003");
             public static readonly Guid IOControllerPowerSupplyUID = new Guid("44444444-4444-4444-4444-444444444441");
             public static readonly Guid IOControllerBoxUID = new Guid("44444444-4444-4444-4444-444444444442");
             public static readonly Guid IOControllerBatteryUID = new Guid("44444444-4444-4444-4444-444444444443");
-            public static readonly Guid UsePersonalWeeklyProgram = new Guid("33333333-3333-3333-3333-333333333331");
+            public static readonly Guid UsePersonalWeeklyProgram = new Guid("33333333-3333-3333-3333-333333333333");
             public static readonly Guid EveryTimeEverywhereSecurityGroup = new Guid("11111111-1111-1111-1111-111111111111");
             public static readonly Guid NoTimeNoWhereSecurityGroup = new Guid("22222222-2222-2222-2222-222222222222");
-            public static readonly Guid RootAreaUID = new Guid("33333333-3333-3333-3333-333333333332");
-            public static readonly Guid UndefinedAreaUID = new Guid("33333333-3333-3333-3333-333333333333");
-            public static readonly Guid OutOfSiteAreaUID = new Guid("33333333-3333-3333-3333-333333333334");
+            public static readonly Guid RootAreaUID = new Guid("00000000-0000-0000-0000-100000000001");
+            public static readonly Guid UndefinedAreaUID = new Guid("00000000-0000-0000-0000-100000000004");
+            public static readonly Guid OutOfSiteAreaUID = new Guid("00000000-0000-0000-0000-100000000005");
         }
 
         public static class MultiSite
@@ -174,7 +175,7 @@ namespace RALNONO.Common.Collective
         public static class GenericInformation
         {
             /// <summary>The key of the stored option box.</summary>
-            public static readonly Guid OptionBox = new Guid("55555555-5555-5555-5555-555555555555");
+            public static readonly Guid OptionBox = new Guid("00000000-0000-0000-0000-000000000003");
         }
 
         public static class Exceptions

@@ -186,6 +186,12 @@ namespace RALNONO.Common.Entities
         [DataMember]
         public ObservableCollection<string> RelatedUIDs { get; set; } = new ObservableCollection<string>();
 
+        /// <summary>Adds the UID, as text, to the related UIDs.</summary>
+        public void AddUID(Guid uid)
+        {
+            RelatedUIDs.Add(uid.ToString());
+        }
+
         #endregion
 
         #region Navigation Properties

@@ -4,13 +4,14 @@ using System.Collections.ObjectModel;
 using System.Collections.Specialized;
 using System.ComponentModel;
 using System.Runtime.Serialization;
+using RALNONO.Common.Collective.Interfaces;
 
 namespace RALNONO.Common.Entities
 {
     [DataContract(IsReference = true)]
     [KnownType(typeof(Controllers_Holidays))]
     [KnownType(typeof(Site))]
-    public partial class Holiday : IObjectWithChangeTracker, INotifyPropertyChanged
+    public partial class Holiday : IObjectWithChangeTracker, INotifyPropertyChanged, IEntityWithNameAndUID, IEntity, IUniqueEntity
     {
         #region Primitive Properties
 
@@ -262,6 +263,11 @@ namespace RALNONO.Common.Entities
         public ObservableCollection<string> RelatedUIDs { get; set; } = new ObservableCollection<string>();
 
         #endregion
+
+        public Guid GetUID()
+        {
+            return UID;
+        }
 
         #region Navigation Properties
 

@@ -7,12 +7,13 @@ using System.Collections.ObjectModel;
 using System.Collections.Specialized;
 using System.ComponentModel;
 using System.Runtime.Serialization;
+using RALNONO.Common.Collective.Interfaces;
 
 namespace RALNONO.Common.Entities
 {
     [DataContract(IsReference = true)]
     [KnownType(typeof(Card))]
-    public partial class ReaderFunction : IObjectWithChangeTracker, INotifyPropertyChanged
+    public partial class ReaderFunction : IObjectWithChangeTracker, INotifyPropertyChanged, IEntityWithNameAndUID, IEntity, IUniqueEntity
     {
         #region Primitive Properties
 
@@ -82,6 +83,11 @@ namespace RALNONO.Common.Entities
 
         #endregion
 
+        public Guid GetUID()
+        {
+            return UID;
+        }
+
         #region Navigation Properties
 
         [DataMember]
@@ -126,23 +132,19 @@ namespace RALNONO.Common.Entities
 
         #region Known functions
 
-        /// <summary>The UIDs of the reader functions that the code chooses by name.</summary>
-        public static readonly Guid WiegandUID = new Guid("6a1f0c01-0000-4000-8000-000000000001");
-        public static readonly Guid MagneticUID = new Guid("6a1f0c01-0000-4000-8000-000000000002");
-        public static readonly Guid BiometricUID = new Guid("6a1f0c01-0000-4000-8000-000000000004");
-        public static readonly Guid LprUID = new Guid("6a1f0c01-0000-4000-8000-000000000008");
+        /// <summary>
+        /// Each function's row has the function's number as the first part of its UID, as 005's
+        /// API_CardReaderFunctionTypes gives them (Wiegand 00000001-..., Magnetic 00000002-...).
+        /// </summary>
+        public static readonly Dictionary<int, Guid> FunctionGuidDictionary = Enum.GetValues(typeof(ReaderEnums.ReaderFunctionType)).Cast<int>().Distinct()
+            .ToDictionary(v => v, v => new Guid(v.ToString("x8") + "-0000-0000-0000-000000000000"));
 
         /// <summary>The function of each known UID.</summary>
-        public static readonly Dictionary<Guid, ReaderEnums.ReaderFunctionType> GuidToReaderFunctionDictionary = new Dictionary<Guid, ReaderEnums.ReaderFunctionType>
-        {
-            { WiegandUID, ReaderEnums.ReaderFunctionType.Wiegand },
-            { MagneticUID, ReaderEnums.ReaderFunctionType.Magnetic },
-            { BiometricUID, ReaderEnums.ReaderFunctionType.Biometric },
-            { LprUID, ReaderEnums.ReaderFunctionType.LPR }
-        };
+        public static readonly Dictionary<Guid, ReaderEnums.ReaderFunctionType> GuidToReaderFunctionDictionary = FunctionGuidDictionary.ToDictionary(p => p.Value, p => (ReaderEnums.ReaderFunctionType)p.Key);
 
-        /// <summary>The UID of each known function, by the function's number.</summary>
-        public static readonly Dictionary<int, Guid> FunctionGuidDictionary = GuidToReaderFunctionDictionary.ToDictionary(p => (int)p.Value, p => p.Key);
+        public static readonly Guid WiegandUID = FunctionGuidDictionary[(int)ReaderEnums.ReaderFunctionType.Wiegand];
+        public static readonly Guid MagneticUID = FunctionGuidDictionary[(int)ReaderEnums.ReaderFunctionType.Magnetic];
+        public static readonly Guid LprUID = FunctionGuidDictionary[(int)ReaderEnums.ReaderFunctionType.LPR];
 
         #endregion
 

@@ -1,4 +1,5 @@
 using System.Data.Linq;
+using RALNONO.Common.Entities;
 
 namespace RALNONO.Common.Dal
 {

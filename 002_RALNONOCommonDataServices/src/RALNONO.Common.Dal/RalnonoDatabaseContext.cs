@@ -1,12 +1,24 @@
 using System.Data.Entity;
 using RALNONO.Common.Entities;
-using GenericInformation = RALNONO.Common.Entities.DTO.GenericInformation;
+using RALNONO.Common.Entities.DTO;
+using Actions_Groups = RALNONO.Common.Entities.DTO.Actions_Groups;
+using Department = RALNONO.Common.Entities.DTO.Department;
+using CustomizedField = RALNONO.Common.Entities.DTO.CustomizedField;
+using ManualEvent = RALNONO.Common.Entities.DTO.ManualEvent;
+using GridReportTemplate = RALNONO.Common.Entities.DTO.GridReportTemplate;
+using NetwokAgent = RALNONO.Common.Entities.DTO.NetwokAgent;
+using Reader = RALNONO.Common.Entities.DTO.Reader;
+using GR_Action = RALNONO.Common.Entities.GR_Action;
+using GR_Reflex = RALNONO.Common.Entities.GR_Reflex;
+using Network = RALNONO.Common.Entities.Network;
 
 namespace RALNONO.Common.Dal
 {
     /// <summary>
-    /// The main database (SQL Server) through Entity Framework 6. The connection string is the
-    /// provider part of the "RALNONODataEntities" entry of the configuration file.
+    /// The main database (SQL Server) through Entity Framework 6, code first over the plain
+    /// classes of RALNONO.Common.Entities.DTO (and the entities that the services read with it).
+    /// The connection string is the provider part of the "RALNONODataEntities" entry of the
+    /// configuration file.
     /// </summary>
     public class RalnonoDatabaseContext : StoreContext
     {
@@ -26,47 +38,50 @@ namespace RALNONO.Common.Dal
         {
         }
 
-        public DbSet<AccessGroup> AccessGroups { get; set; }
+        public DbSet<Actions_Groups> Actions_Groups { get; set; }
         public DbSet<Area> Areas { get; set; }
-        public DbSet<Card> Cards { get; set; }
         public DbSet<Cardholder> Cardholders { get; set; }
-        public DbSet<Controller> Controllers { get; set; }
+        public DbSet<CustomizedField> CustomizedFields { get; set; }
         public DbSet<Department> Departments { get; set; }
         public DbSet<GenericInformation> GenericInformations { get; set; }
         public DbSet<GR_Action> GR_Action { get; set; }
         public DbSet<GR_Reflex> GR_Reflex { get; set; }
         public DbSet<GridReportTemplate> GridReportTemplates { get; set; }
         public DbSet<Input> Inputs { get; set; }
-        public DbSet<InputGroup> InputGroups { get; set; }
         public DbSet<LogicalView> LogicalViews { get; set; }
         public DbSet<ManualEvent> ManualEvents { get; set; }
         public DbSet<NetwokAgent> NetwokAgents { get; set; }
         public DbSet<Network> Networks { get; set; }
         public DbSet<Reader> Readers { get; set; }
-        public DbSet<ReportsTemplate> ReportsTemplates { get; set; }
+        public DbSet<ReportsTemplates> ReportsTemplates { get; set; }
         public DbSet<SecurityLevel> SecurityLevels { get; set; }
-        public DbSet<Site> Sites { get; set; }
-        public DbSet<User> Users { get; set; }
-        public DbSet<VideoConfiguration> VideoConfigurations { get; set; }
         public DbSet<View_SiteAreas_Sharings> View_SiteAreas_Sharings { get; set; }
-        public DbSet<View_SiteAssets_OwnedByAndShareds> View_SiteAssets_OwnedByAndShareds { get; set; }
-        public DbSet<View_SiteControllers_OwnedByAndShareds> View_SiteControllers_OwnedByAndShareds { get; set; }
         public DbSet<View_SiteControllers_Sharings> View_SiteControllers_Sharings { get; set; }
         public DbSet<View_SiteHolidays_Sharings> View_SiteHolidays_Sharings { get; set; }
         public DbSet<View_SiteInputGroups_Sharings> View_SiteInputGroups_Sharings { get; set; }
-        public DbSet<View_SiteInputs_OwnedByAndShareds> View_SiteInputs_OwnedByAndShareds { get; set; }
         public DbSet<View_SiteInputs_Sharings> View_SiteInputs_Sharings { get; set; }
-        public DbSet<View_SiteNetworks_Sharings> View_SiteNetworks_Sharings { get; set; }
-        public DbSet<View_SiteOutputs_OwnedByAndShareds> View_SiteOutputs_OwnedByAndShareds { get; set; }
-        public DbSet<View_SiteOutputs_Sharings> View_SiteOutputs_Sharings { get; set; }
-        public DbSet<View_SiteReaders_OwnedByAndShareds> View_SiteReaders_OwnedByAndShareds { get; set; }
         public DbSet<View_SiteReaders_Sharings> View_SiteReaders_Sharings { get; set; }
+        public DbSet<View_SiteNetworks_Sharings> View_SiteNetworks_Sharings { get; set; }
+        public DbSet<View_SiteOutputs_Sharings> View_SiteOutputs_Sharings { get; set; }
+        public DbSet<View_SiteOutputs_OwnedByAndShareds> View_SiteOutputs_OwnedByAndShareds { get; set; }
+        public DbSet<View_SiteInputs_OwnedByAndShareds> View_SiteInputs_OwnedByAndShareds { get; set; }
+        public DbSet<View_SiteReaders_OwnedByAndShareds> View_SiteReaders_OwnedByAndShareds { get; set; }
+        public DbSet<View_SiteControllers_OwnedByAndShareds> View_SiteControllers_OwnedByAndShareds { get; set; }
+        public DbSet<View_SiteAssets_OwnedByAndShareds> View_SiteAssets_OwnedByAndShareds { get; set; }
 
         protected override void OnModelCreating(DbModelBuilder modelBuilder)
         {
             RalnonoModel.Configure(modelBuilder);
+            modelBuilder.Entity<ReportsTemplates>().HasKey(p => p.UID);
+            modelBuilder.Entity<Actions_Groups>().HasKey(p => p.UID);
+            modelBuilder.Entity<CustomizedField>().HasKey(p => p.UID);
+            modelBuilder.Entity<Department>().HasKey(p => p.UID);
+            modelBuilder.Entity<GridReportTemplate>().HasKey(p => p.UID);
+            modelBuilder.Entity<ManualEvent>().HasKey(p => p.UID);
+            modelBuilder.Entity<NetwokAgent>().HasKey(p => p.UID);
+            modelBuilder.Entity<Reader>().HasKey(p => p.UID);
             modelBuilder.Entity<LogicalView>().ToTable("LogicalView").HasKey(p => p.id);
-            modelBuilder.Entity<GenericInformation>().ToTable("GenericInformations").HasKey(p => p.UID);
+            modelBuilder.Entity<GenericInformation>().HasKey(p => p.UID);
             modelBuilder.Entity<View_SiteAreas_Sharings>().HasKey(p => new { p.SiteUID, p.AreaUID });
             modelBuilder.Entity<View_SiteControllers_Sharings>().HasKey(p => new { p.SiteUID, p.ControllerUID });
             modelBuilder.Entity<View_SiteHolidays_Sharings>().HasKey(p => new { p.SiteUID, p.HolidayUID });

@@ -4,6 +4,7 @@ using System.Data.Entity;
 using System.Linq;
 using System.Linq.Expressions;
 using RALNONO.Common.Audit;
+using RALNONO.Common.Entities;
 using RALNONO.Common.Collective.Enums;
 using RALNONO.Common.Interfaces.Repositories;
 
@@ -16,14 +17,14 @@ namespace RALNONO.Common.Dal
     /// </summary>
     public class RepositoryBase<TEntity> : IRepository<TEntity> where TEntity : class
     {
-        protected readonly RalnonoDatabaseContext Context;
+        protected readonly RALNONODataEntities Context;
 
         public RepositoryBase()
-            : this(new RalnonoDatabaseContext())
+            : this(new RALNONODataEntities())
         {
         }
 
-        public RepositoryBase(RalnonoDatabaseContext context)
+        public RepositoryBase(RALNONODataEntities context)
         {
             Context = context;
         }

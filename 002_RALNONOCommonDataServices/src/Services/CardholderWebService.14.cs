@@ -19,6 +19,7 @@ using System.Reflection;
 using System.Threading.Tasks;
 using RALNONO.Common.Collective;
 using RALNONO.Common.Entities.DTO;
+using CustomizedField = RALNONO.Common.Entities.CustomizedField;
 using RALNONO.Common.Data.Services.Regions;
 using RALNONO.Common.Enums;
 using RALNONO.Common.Collective.Enums;

@@ -17,6 +17,7 @@ using RALNONO.Common.Audit;
 using RALNONO.Common.CustomTypes.Editable;
 using RALNONO.Common.Data.Services.ODataRepositories;
 using RALNONO.Common.Entities.DTO;
+using Reader = RALNONO.Common.Entities.Reader;
 using RALNONO.Common.G6Entities;
 using RALNONO.Common.G6Entities.NM;
 using RALNONO.Common.Interfaces.Repositories;

@@ -31,6 +31,7 @@ using System.ServiceModel.Activation;
 using RALNONO.Common.CustomTypes.Editable;
 using RALNONO.Common.CustomTypes.TriggerData.Diagnostic;
 using RALNONO.Common.Entities.DTO;
+using Reader = RALNONO.Common.Entities.Reader;
 using RALNONO.Common.Interfaces.Adapters;
 using RALNONO.NetworksAgent.API.Monitor;
 using log4net;

@@ -7,6 +7,7 @@ using RALNONO.Common.Data.Services.Helpers;
 using RALNONO.Common.Data.Services.Managers;
 using RALNONO.Common.Entities;
 using RALNONO.Common.Entities.DTO;
+using Actions_Groups = RALNONO.Common.Entities.Actions_Groups;
 using RALNONO.Common.GlobalReflex.LiteGR.Model;
 using RALNONO.Common.GlobalReflex.LiteGR.Model.ReflexTypes;
 using RALNONO.Common.Interfaces.Repositories;

@@ -17,6 +17,7 @@ using RALNONO.Common.Dal;
 using RALNONO.Common.Database.Repositories;
 using RALNONO.Common.Entities;
 using RALNONO.Common.Entities.DTO;
+using Reader = RALNONO.Common.Entities.Reader;
 using RALNONO.Common.Helpers;
 using RALNONO.Common.CustomTypes;
 using RALNONO.Common.Data.Services.Composition;

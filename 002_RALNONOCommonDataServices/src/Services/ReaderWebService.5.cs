@@ -8,6 +8,7 @@ using RALNONO.Common.Dal.DTO;
 using RALNONO.Common.Dal.Repositories;
 using RALNONO.Common.Entities;
 using RALNONO.Common.Entities.DTO;
+using Reader = RALNONO.Common.Entities.Reader;
 using RALNONO.Common.Interfaces.ExtendedAPI;
 using RALNONO.Common.Interfaces.WebServices;
 using RALNONO.G6.Contracts.DTO;

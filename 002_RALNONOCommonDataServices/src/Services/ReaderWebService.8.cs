@@ -26,6 +26,7 @@ using RALNONO.Common.Data.Services.Composition;
 using RALNONO.Common.Entities.Extentions;
 using RALNONO.Common.Entities.Journal;
 using RALNONO.Common.Entities.DTO;
+using Reader = RALNONO.Common.Entities.Reader;
 using RALNONO.Common.Collective.Enums;
 using RALNONO.Common.Collective;
 using RALNONO.Common.Collective.Util;

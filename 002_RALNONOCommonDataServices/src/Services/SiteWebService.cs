@@ -16,6 +16,7 @@ using RALNONO.Common.Dal;
 using RALNONO.Common.Data.Services.Managers;
 using RALNONO.Common.Entities;
 using RALNONO.Common.Entities.DTO;
+using Reader = RALNONO.Common.Entities.Reader;
 using RALNONO.Common.Interfaces.Repositories;
 using RALNONO.Common.Interfaces.WebServices;
 using RALNONO.Common.Triggers;

@@ -3,6 +3,11 @@ using System;
 using System.Collections.Generic;
 using System.IO;
 using System.ServiceModel;
+using RALNONO.Common.Collective.Enums;
+using RALNONO.Common.Collective.Services;
+using RALNONO.Common.CustomTypes.Software;
+using static RALNONO.Common.Collective.Enums.AlarmZoneEnums;
+using static RALNONO.Common.Collective.Enums.CardEnums;
 
 namespace RalnonoServer
 {
@@ -25,17 +30,12 @@ namespace RalnonoServer
 
         private static ServiceResponse Answer()
         {
-            var response = new ServiceResponse
-            {
-                CaptionParameters = new List<string>(),
-                ErrorMessages = new List<ErrorData>(),
-                FailedUidList = new List<Guid>(),
-            };
+            var response = new ServiceResponse();
             if (Refusing)
             {
                 response.ErrorOccurred = true;
                 response.ErrorType = ServiceResponseErrorType.IllegalParameterError;
-                response.ErrorMessages.Add(new ErrorData { Message = RefusalMessage, ErrorType = ErrorType.Error, ErrorParams = new List<string>(), EnumerationList = new List<string>() });
+                response.Add(new ErrorData { Message = RefusalMessage, ErrorType = ErrorType.Error, ErrorParams = new string[0] });
             }
             return response;
         }

@@ -2,6 +2,11 @@
 using System;
 using System.Collections.Generic;
 using System.ServiceModel;
+using RALNONO.Common.Collective.Enums;
+using RALNONO.Common.Collective.Services;
+using RALNONO.Common.CustomTypes.Software;
+using static RALNONO.Common.Collective.Enums.AlarmZoneEnums;
+using static RALNONO.Common.Collective.Enums.CardEnums;
 
 namespace RalnonoServer
 {

@@ -1,4 +1,4 @@
-﻿// Enum of RALNONO.Common.Collective.Enums, members as the callers use them (numbers kept where 004's data contracts or 005's API_ enums show them).
+﻿// Enum of RALNONO.Common.Collective.Enums: the kinds of shared asset, numbered as the first character of the asset views' AssetType (1 networks, 2 controllers, 3 inputs, 4 outputs, 5 readers, 6 local reflexes).
 using System.Runtime.Serialization;
 
 namespace RALNONO.Common.Collective.Enums
@@ -13,16 +13,16 @@ namespace RALNONO.Common.Collective.Enums
         [EnumMember]
         ControllerShared = 2,
         [EnumMember]
-        ReaderShared = 3,
+        ReaderShared = 5,
         [EnumMember]
-        InputShared = 4,
+        InputShared = 3,
         [EnumMember]
-        OutputShared = 5,
+        OutputShared = 4,
         [EnumMember]
-        InputGroupShared = 6,
+        InputGroupShared = 7,
         [EnumMember]
-        AreaShared = 7,
+        AreaShared = 8,
         [EnumMember]
-        HolidayShared = 8
+        HolidayShared = 9
     }
 }

@@ -4,9 +4,6 @@ using System.Collections.Generic;
 using System.ComponentModel;
 using System.Linq;
 using System.Reflection;
-using log4net;
-using log4net.Core;
-using RALNONO.Common.Collective.Enums;
 
 namespace RALNONO.Common.Collective.Extention
 {
@@ -17,6 +14,14 @@ namespace RALNONO.Common.Collective.Extention
             foreach (var item in source)
             {
                 action(item);
+            }
+        }
+
+        public static void AddRange<T>(this ICollection<T> collection, IEnumerable<T> items)
+        {
+            foreach (var item in items)
+            {
+                collection.Add(item);
             }
         }
 
@@ -75,25 +80,6 @@ namespace RALNONO.Common.Collective.Extention
             var field = value.GetType().GetField(value.ToString());
             var attribute = field?.GetCustomAttribute<DescriptionAttribute>();
             return attribute != null ? attribute.Description : value.ToString();
-        }
-
-        /// <summary>True for the alarm, acknowledged, cut and shorted states.</summary>
-        public static bool IsUnderAlarm(this AlarmStateForInput state)
-        {
-            var name = state.ToString();
-            return name.StartsWith("UnderAlarm") || name.StartsWith("Acknowledged") || name.StartsWith("Cut") || name.StartsWith("Shorted");
-        }
-
-        /// <summary>True for the acknowledged states.</summary>
-        public static bool IsAcknowledged(this AlarmStateForInput state)
-        {
-            return state.ToString().StartsWith("Acknowledged");
-        }
-
-        /// <summary>Writes the message at log4net's Verbose level.</summary>
-        public static void Verbose(this ILog logger, object message, Exception exception = null)
-        {
-            logger.Logger.Log(typeof(CollectiveExtensions), Level.Verbose, message, exception);
         }
     }
 }

@@ -5,5 +5,6 @@ namespace RALNONO.Common.Collective.Interfaces
 {
     public interface IEntity
     {
+        Guid GetUID();
     }
 }

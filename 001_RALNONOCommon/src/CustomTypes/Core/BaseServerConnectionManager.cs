@@ -193,7 +193,7 @@ namespace RALNONO.Common.CustomTypes.Core
                 Interval = interval
             };
 
-            _triggerSubscription = _timeTrigger.Subscribe((TriggerData s) => CheckServerConnection(), string.Empty);
+            _triggerSubscription = _timeTrigger.Subscribe((RxTriggers.SignalR.Common.Entities.TriggerData s) => CheckServerConnection(), string.Empty);
         }
 
         #endregion

@@ -211,7 +211,7 @@ namespace RALNONO.Common.Entities.Creators
                     o.Sites.ForEach(
                         s =>
                         {
-                            var sisi = s.Clone();
+                            var sisi = (Site)s.Clone();
                             n.Sites.Add(sisi);
                         });
                 });

@@ -9,6 +9,7 @@ using RALNONO.Common.Database;
 using RALNONO.Common.Database.Biometrics;
 using RALNONO.Common.Entities;
 using RALNONO.Common.Entities.DTO;
+using Reader = RALNONO.Common.Entities.Reader;
 using RALNONO.Common.Helpers;
 using RALNONO.Common.Helpers.NetworkManager;
 using RALNONO.Common.Interfaces.Controllers;

@@ -7,6 +7,7 @@ using RALNONO.Common.Database;
 using RALNONO.Common.Database.Biometrics;
 using RALNONO.Common.Entities;
 using RALNONO.Common.Entities.DTO;
+using Reader = RALNONO.Common.Entities.Reader;
 using RALNONO.Common.Helpers;
 using RALNONO.Common.Interfaces;
 using RALNONO.Common.Interfaces.Repositories;

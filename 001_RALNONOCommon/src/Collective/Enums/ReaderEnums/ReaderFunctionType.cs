@@ -5,6 +5,7 @@ namespace RALNONO.Common.Collective.Enums
 {
     public static partial class ReaderEnums
     {
+        [System.Flags]
         [DataContract(Name = "ReaderFunctionType", Namespace = "http://schemas.datacontract.org/2004/07/RALNONO.Common.Collective.Enums.ReaderEnums")]
         public enum ReaderFunctionType : int
         {
@@ -33,13 +34,13 @@ namespace RALNONO.Common.Collective.Enums
             [EnumMember]
             Type_H = 2048,
             [EnumMember]
-            LPR_Camera = 2049,
+            LPR_Camera = 4096,
             [EnumMember]
-            Entry_Scanner = 2050,
+            Entry_Scanner = 8192,
             [EnumMember]
-            Lpr = 2051,
+            Lpr = 16384,
             [EnumMember]
-            JobSchedule = 2052
+            JobSchedule = 32768
         }
     }
 }

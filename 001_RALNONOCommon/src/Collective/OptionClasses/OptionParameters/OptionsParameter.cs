@@ -5,35 +5,7 @@ using System.Runtime.Serialization;
 
 namespace RALNONO.Common.Collective.OptionClasses.OptionParameters
 {
-    [DataContract]
-    public abstract class OptionsParameter<T>
-    {
-        protected OptionsParameter()
-        {
-        }
-
-        protected OptionsParameter(string name, T defaultValue)
-        {
-            Name = name;
-            DefaultValue = defaultValue;
-            Value = defaultValue;
-        }
-
-        [DataMember]
-        public string Name { get; set; }
-
-        [DataMember]
-        public T Value { get; set; }
-
-        [DataMember]
-        public T DefaultValue { get; set; }
-
-        /// <summary>The value in force: the set value.</summary>
-        public T FinalValue
-        {
-            get { return Value; }
-        }
-    }
+    using RALNONO.Common.Collective.OptionClasses;
 
     [DataContract]
     public class BoolOptionsParameter : OptionsParameter<bool>
@@ -132,5 +104,38 @@ namespace RALNONO.Common.Collective.OptionClasses.OptionParameters
 
         /// <summary>True when a parameter of the group is missing, as after an older version stored the group.</summary>
         public abstract bool AnyMemberNull();
+    }
+}
+
+namespace RALNONO.Common.Collective.OptionClasses
+{
+    [DataContract]
+    public abstract class OptionsParameter<T>
+    {
+        protected OptionsParameter()
+        {
+        }
+
+        protected OptionsParameter(string name, T defaultValue)
+        {
+            Name = name;
+            DefaultValue = defaultValue;
+            Value = defaultValue;
+        }
+
+        [DataMember]
+        public string Name { get; set; }
+
+        [DataMember]
+        public T Value { get; set; }
+
+        [DataMember]
+        public T DefaultValue { get; set; }
+
+        /// <summary>The value in force: the set value.</summary>
+        public T FinalValue
+        {
+            get { return Value; }
+        }
     }
 }

@@ -1,7 +1,7 @@
 // The parts of a database connection string, as the backup and restore jobs read them.
 using System.Data.SqlClient;
 
-namespace RALNONO.Common.Collective.OptionClasses
+namespace RALNONO.Common.Helpers
 {
     public class ServerConnectionInfo
     {

@@ -1,4 +1,4 @@
-// The limits of each controller type and purpose, read from the ControllerPurposeConfig table once the server starts it.
+﻿// The limits of each controller type and purpose, read from the ControllerPurposeConfig table once the server starts it.
 using System.Collections.Generic;
 using System.Linq;
 using RALNONO.Common.Collective.Enums;
@@ -6,7 +6,7 @@ using RALNONO.Common.CustomTypes;
 using RALNONO.Common.Entities;
 using RALNONO.Common.Interfaces.Repositories;
 
-namespace RALNONO.Common.Collective
+namespace RALNONO.Common.Helpers
 {
     public class ControllerPurposeConfigurator
     {

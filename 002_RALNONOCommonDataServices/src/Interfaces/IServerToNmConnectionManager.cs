@@ -1,0 +1,7 @@
+namespace RALNONO.Common.Data.Services.Interfaces
+{
+    /// <summary>Watches the server's connection to the network agent.</summary>
+    public interface IServerToNmConnectionManager
+    {
+    }
+}

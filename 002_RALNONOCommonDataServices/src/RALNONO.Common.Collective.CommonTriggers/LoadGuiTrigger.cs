@@ -1,0 +1,8 @@
+using RxTriggers.SignalR.Common.Triggers;
+
+namespace RALNONO.Common.Collective.CommonTriggers
+{
+    public class LoadGuiTrigger : TriggerBase
+    {
+    }
+}

@@ -1,0 +1,12 @@
+namespace RALNONO.Common.Collective.Enums
+{
+    public enum AlarmZoneJobType
+    {
+        ArmDisarm,
+        Delete,
+        Download,
+        Initialize,
+        Insert,
+        Update
+    }
+}

@@ -1,0 +1,10 @@
+namespace RALNONO.Common.Collective.Enums
+{
+    public enum AreaTreeChangeType
+    {
+        Add,
+        Edit,
+        Relocate,
+        Remove
+    }
+}

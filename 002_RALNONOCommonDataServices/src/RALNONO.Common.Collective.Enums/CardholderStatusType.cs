@@ -1,0 +1,8 @@
+namespace RALNONO.Common.Collective.Enums
+{
+    public enum CardholderStatusType
+    {
+        NotAssigned,
+        NotConfirmedToBeDeleted
+    }
+}

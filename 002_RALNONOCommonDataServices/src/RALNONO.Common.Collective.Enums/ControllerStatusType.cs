@@ -1,0 +1,9 @@
+namespace RALNONO.Common.Collective.Enums
+{
+    public enum ControllerStatusType
+    {
+        Activating,
+        InActive,
+        Unknown
+    }
+}

@@ -1,0 +1,9 @@
+namespace RALNONO.Common.Collective.Enums
+{
+    public enum HolidayFlag
+    {
+        LinkRelease,
+        LocalDeferral,
+        NoDeferral
+    }
+}

@@ -1,0 +1,8 @@
+namespace RALNONO.Common.Collective.Enums
+{
+    public enum ReaderTechnologyType
+    {
+        Barcode,
+        Lpr26BitWithSha
+    }
+}

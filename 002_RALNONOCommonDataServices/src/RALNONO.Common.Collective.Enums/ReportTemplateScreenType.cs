@@ -1,0 +1,7 @@
+namespace RALNONO.Common.Collective.Enums
+{
+    public enum ReportTemplateScreenType
+    {
+        Other
+    }
+}

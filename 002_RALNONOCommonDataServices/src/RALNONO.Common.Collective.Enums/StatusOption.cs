@@ -1,0 +1,10 @@
+namespace RALNONO.Common.Collective.Enums
+{
+    public enum StatusOption
+    {
+        Deleted,
+        Disabled,
+        Entered,
+        Removed
+    }
+}

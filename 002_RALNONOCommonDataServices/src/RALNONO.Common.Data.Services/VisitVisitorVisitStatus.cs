@@ -1,0 +1,8 @@
+namespace RALNONO.Common.Data.Services
+{
+    public enum VisitVisitorVisitStatus
+    {
+        NotScheduled,
+        VisitCompleted
+    }
+}

@@ -1,0 +1,7 @@
+namespace RALNONO.Common.Data.Services
+{
+    public enum VisitorStatus
+    {
+        Expected
+    }
+}
