@@ -31,7 +31,6 @@ namespace RALNONO.Common.Data.Services
     using RALNONO.Common.CustomTypes.Editable;
     using RALNONO.Common.CustomTypes.TriggerData;
     using RALNONO.Common.Data.Services.Helpers;
-    using RALNONO.Common.Data.Services.Interfaces;
     using RALNONO.Common.Data.Services.Managers;
     using RALNONO.Common.Data.Services.Services;
     using RALNONO.Common.Data.Services.Services.Biometrics;
@@ -1256,7 +1255,7 @@ namespace RALNONO.Common.Data.Services
             try
             {
                 var address = new Uri(manager.GetServiceAddress<Services.RALNONOQuery>(BindingType.Http));
-                host = new DataServiceHost(typeof(Services.RALNONOQuery), address);
+                host = new DataServiceHost(typeof(Services.RALNONOQuery), new[] { address });
                 manager.AddHost(typeof(Services.RALNONOQuery), host);
             }
             catch (Exception exception)
@@ -1271,7 +1270,7 @@ namespace RALNONO.Common.Data.Services
             try
             {
                 var address = new Uri(manager.GetServiceAddress<JournalQuery>(BindingType.Http));
-                host = new DataServiceHost(typeof(JournalQuery), address);
+                host = new DataServiceHost(typeof(JournalQuery), new[] { address });
                 manager.AddHost(typeof(JournalQuery), host);
             }
             catch (Exception exception)

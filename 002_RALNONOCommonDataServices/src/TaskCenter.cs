@@ -7,7 +7,6 @@ using RALNONO.Common.Collective.Enums;
 using RALNONO.Common.Collective.Extention;
 using RALNONO.Common.Collective.General;
 using RALNONO.Common.Collective.Services;
-using RALNONO.Common.Constants;
 using RALNONO.Common.Data.Services.Bases;
 using RALNONO.Common.Entities;
 using RALNONO.Common.Entities.Enums;

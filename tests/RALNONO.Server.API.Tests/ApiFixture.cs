@@ -17,8 +17,11 @@ namespace RALNONO.Server.API.Tests
 {
     // The API as its Program starts it, on the PostgreSQL database of its appsettings.json. The tables
     // are emptied once; each test seeds the rows it reads. A database that cannot be reached fails here.
+    // Its baseServerUrl points at the RALNONO server stand-in that the fixture starts.
     public class ApiFixture : WebApplicationFactory<Program>
     {
+        public RalnonoStandIn Ralnono { get; } = new RalnonoStandIn();
+
         public static readonly Guid ApiKey = Guid.NewGuid();
         public const string UserName = "api-test";
         public const string Password = "secret";
@@ -47,7 +50,13 @@ namespace RALNONO.Server.API.Tests
         protected override void ConfigureWebHost(IWebHostBuilder builder)
         {
             builder.ConfigureAppConfiguration((context, config) => config.AddInMemoryCollection(
-                new Dictionary<string, string> { { "timerData:pushEventsIntervalBySec", "1" } }));
+                new Dictionary<string, string> { { "timerData:pushEventsIntervalBySec", "1" }, { "baseServerUrl", Ralnono.BaseAddress } }));
+        }
+
+        protected override void Dispose(bool disposing)
+        {
+            base.Dispose(disposing);
+            Ralnono.Dispose();
         }
 
         public HttpClient BasicClient(string user = UserName, string key = null)

@@ -107,6 +107,7 @@ namespace RALNONO.Server.API.Tests
         [InlineData("API_CardholderPersonalDetails")]
         [InlineData("API_CardholderCustomizedFields")]
         [InlineData("API_Readers")]
+        [InlineData("API_Inputs")]
         [InlineData("API_ScheduledMAGs")]
         [InlineData("API_ScheduledAdditionalReaders")]
         [InlineData("API_Sites")]

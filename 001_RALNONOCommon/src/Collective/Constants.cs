@@ -106,6 +106,9 @@ namespace RALNONO.Common.Collective
             public static readonly Guid IOControllerPowerSupplyUID = new Guid("44444444-4444-4444-4444-444444444441");
             public static readonly Guid IOControllerBoxUID = new Guid("44444444-4444-4444-4444-444444444442");
             public static readonly Guid IOControllerBatteryUID = new Guid("44444444-4444-4444-4444-444444444443");
+            /// <summary>The root of the organization chart (a department), and the user the split communication service signs in as.</summary>
+            public static readonly Guid OrganizationChart = new Guid("11111111-1111-1111-1111-111111111111");
+            public static readonly Guid DdsUser = new Guid("44444444-4444-4444-4444-444444444444");
             public static readonly Guid UsePersonalWeeklyProgram = new Guid("33333333-3333-3333-3333-333333333333");
             public static readonly Guid EveryTimeEverywhereSecurityGroup = new Guid("11111111-1111-1111-1111-111111111111");
             public static readonly Guid NoTimeNoWhereSecurityGroup = new Guid("22222222-2222-2222-2222-222222222222");

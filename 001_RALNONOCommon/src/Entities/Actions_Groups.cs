@@ -107,6 +107,10 @@ namespace RALNONO.Common.Entities
 
         #endregion
 
+        /// <summary>Navigation names, for include paths.</summary>
+        public static readonly string GR_ActionName = "GR_Action";
+        public static readonly string GR_ActionsGroupName = "GR_ActionsGroup";
+
         #region ChangeTracking
 
         protected virtual void OnPropertyChanged(String propertyName)

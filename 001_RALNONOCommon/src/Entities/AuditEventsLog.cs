@@ -1,4 +1,4 @@
-﻿// Self-tracking entity AuditEventsLog of RALNONO.Common.Entities, with the members of its data contract as 004 declares it.
+﻿// Self-tracking entity AuditEventsLog of RALNONO.Common.Entities: a row of the journal table of that name, with the columns 005's journal DTO maps.
 using System;
 using System.Collections.ObjectModel;
 using System.Collections.Specialized;
@@ -49,34 +49,19 @@ namespace RALNONO.Common.Entities
         private DateTime _dateTime;
 
         [DataMember]
-        public string Data
+        public Guid UserUID
         {
-            get { return _data; }
+            get { return _userUID; }
             set
             {
-                if (_data != value)
+                if (_userUID != value)
                 {
-                    _data = value;
-                    OnPropertyChanged("Data");
+                    _userUID = value;
+                    OnPropertyChanged("UserUID");
                 }
             }
         }
-        private string _data;
-
-        [DataMember]
-        public byte Type
-        {
-            get { return _type; }
-            set
-            {
-                if (_type != value)
-                {
-                    _type = value;
-                    OnPropertyChanged("Type");
-                }
-            }
-        }
-        private byte _type;
+        private Guid _userUID;
 
         [DataMember]
         public string ObjectName
@@ -94,6 +79,96 @@ namespace RALNONO.Common.Entities
         private string _objectName;
 
         [DataMember]
+        public int Type
+        {
+            get { return _type; }
+            set
+            {
+                if (_type != value)
+                {
+                    _type = value;
+                    OnPropertyChanged("Type");
+                }
+            }
+        }
+        private int _type;
+
+        [DataMember]
+        public string UserFirstName
+        {
+            get { return _userFirstName; }
+            set
+            {
+                if (_userFirstName != value)
+                {
+                    _userFirstName = value;
+                    OnPropertyChanged("UserFirstName");
+                }
+            }
+        }
+        private string _userFirstName;
+
+        [DataMember]
+        public string OperationName
+        {
+            get { return _operationName; }
+            set
+            {
+                if (_operationName != value)
+                {
+                    _operationName = value;
+                    OnPropertyChanged("OperationName");
+                }
+            }
+        }
+        private string _operationName;
+
+        [DataMember]
+        public string UserLastName
+        {
+            get { return _userLastName; }
+            set
+            {
+                if (_userLastName != value)
+                {
+                    _userLastName = value;
+                    OnPropertyChanged("UserLastName");
+                }
+            }
+        }
+        private string _userLastName;
+
+        [DataMember]
+        public DateTime JournalUpdateDateTime
+        {
+            get { return _journalUpdateDateTime; }
+            set
+            {
+                if (_journalUpdateDateTime != value)
+                {
+                    _journalUpdateDateTime = value;
+                    OnPropertyChanged("JournalUpdateDateTime");
+                }
+            }
+        }
+        private DateTime _journalUpdateDateTime;
+
+        [DataMember]
+        public string Data
+        {
+            get { return _data; }
+            set
+            {
+                if (_data != value)
+                {
+                    _data = value;
+                    OnPropertyChanged("Data");
+                }
+            }
+        }
+        private string _data;
+
+        [DataMember]
         public string UserName
         {
             get { return _userName; }
@@ -107,21 +182,6 @@ namespace RALNONO.Common.Entities
             }
         }
         private string _userName;
-
-        [DataMember]
-        public Guid UserUID
-        {
-            get { return _userUID; }
-            set
-            {
-                if (_userUID != value)
-                {
-                    _userUID = value;
-                    OnPropertyChanged("UserUID");
-                }
-            }
-        }
-        private Guid _userUID;
 
         [DataMember]
         public Guid OwnerSiteUID
@@ -139,21 +199,6 @@ namespace RALNONO.Common.Entities
         private Guid _ownerSiteUID;
 
         [DataMember]
-        public string OwnerSiteName
-        {
-            get { return _ownerSiteName; }
-            set
-            {
-                if (_ownerSiteName != value)
-                {
-                    _ownerSiteName = value;
-                    OnPropertyChanged("OwnerSiteName");
-                }
-            }
-        }
-        private string _ownerSiteName;
-
-        [DataMember]
         public string AdditionalSites
         {
             get { return _additionalSites; }
@@ -167,6 +212,21 @@ namespace RALNONO.Common.Entities
             }
         }
         private string _additionalSites;
+
+        [DataMember]
+        public string OwnerSiteName
+        {
+            get { return _ownerSiteName; }
+            set
+            {
+                if (_ownerSiteName != value)
+                {
+                    _ownerSiteName = value;
+                    OnPropertyChanged("OwnerSiteName");
+                }
+            }
+        }
+        private string _ownerSiteName;
 
         [DataMember]
         public string AdditionalSitesNames
@@ -185,12 +245,6 @@ namespace RALNONO.Common.Entities
 
         [DataMember]
         public ObservableCollection<string> RelatedUIDs { get; set; } = new ObservableCollection<string>();
-
-        /// <summary>Adds the UID, as text, to the related UIDs.</summary>
-        public void AddUID(Guid uid)
-        {
-            RelatedUIDs.Add(uid.ToString());
-        }
 
         #endregion
 

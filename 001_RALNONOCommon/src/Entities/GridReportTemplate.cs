@@ -1,4 +1,4 @@
-﻿// Self-tracking entity GridReportTemplate of RALNONO.Common.Entities, with the members of its data contract as 004 declares it.
+﻿// Self-tracking entity GridReportTemplate of RALNONO.Common.Entities, with the members its callers use.
 using System;
 using System.Collections.ObjectModel;
 using System.Collections.Specialized;
@@ -30,6 +30,51 @@ namespace RALNONO.Common.Entities
             }
         }
         private Guid _uID;
+
+        [DataMember]
+        public string Name
+        {
+            get { return _name; }
+            set
+            {
+                if (_name != value)
+                {
+                    _name = value;
+                    OnPropertyChanged("Name");
+                }
+            }
+        }
+        private string _name;
+
+        [DataMember]
+        public byte ScreenType
+        {
+            get { return _screenType; }
+            set
+            {
+                if (_screenType != value)
+                {
+                    _screenType = value;
+                    OnPropertyChanged("ScreenType");
+                }
+            }
+        }
+        private byte _screenType;
+
+        [DataMember]
+        public Guid OwnerSiteUID
+        {
+            get { return _ownerSiteUID; }
+            set
+            {
+                if (_ownerSiteUID != value)
+                {
+                    _ownerSiteUID = value;
+                    OnPropertyChanged("OwnerSiteUID");
+                }
+            }
+        }
+        private Guid _ownerSiteUID;
 
         #endregion
 

@@ -264,6 +264,15 @@ namespace RALNONO.Common.Entities
 
         #endregion
 
+        /// <summary>Navigation name, for include paths.</summary>
+        public static readonly string SitesName = "Sites";
+
+        /// <summary>The days the holiday covers, its first and last day included.</summary>
+        public int GetTotalAmountOfDays()
+        {
+            return (ToDate.Date - FromDate.Date).Days + 1;
+        }
+
         public Guid GetUID()
         {
             return UID;

@@ -144,6 +144,7 @@ namespace RALNONO.Common.Entities
 
         public static readonly Guid WiegandUID = FunctionGuidDictionary[(int)ReaderEnums.ReaderFunctionType.Wiegand];
         public static readonly Guid MagneticUID = FunctionGuidDictionary[(int)ReaderEnums.ReaderFunctionType.Magnetic];
+        public static readonly Guid BiometricUID = FunctionGuidDictionary[(int)ReaderEnums.ReaderFunctionType.Biometric];
         public static readonly Guid LprUID = FunctionGuidDictionary[(int)ReaderEnums.ReaderFunctionType.LPR];
 
         #endregion

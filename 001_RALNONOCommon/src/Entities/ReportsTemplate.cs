@@ -1,4 +1,4 @@
-﻿// Self-tracking entity ReportsTemplate of RALNONO.Common.Entities, with the members of its data contract as 004 declares it.
+﻿// Self-tracking entity ReportsTemplate of RALNONO.Common.Entities, with the members its callers use.
 using System;
 using System.Collections.ObjectModel;
 using System.Collections.Specialized;
@@ -30,6 +30,51 @@ namespace RALNONO.Common.Entities
             }
         }
         private Guid _uID;
+
+        [DataMember]
+        public string Name
+        {
+            get { return _name; }
+            set
+            {
+                if (_name != value)
+                {
+                    _name = value;
+                    OnPropertyChanged("Name");
+                }
+            }
+        }
+        private string _name;
+
+        [DataMember]
+        public string TemplateType
+        {
+            get { return _templateType; }
+            set
+            {
+                if (_templateType != value)
+                {
+                    _templateType = value;
+                    OnPropertyChanged("TemplateType");
+                }
+            }
+        }
+        private string _templateType;
+
+        [DataMember]
+        public string Template
+        {
+            get { return _template; }
+            set
+            {
+                if (_template != value)
+                {
+                    _template = value;
+                    OnPropertyChanged("Template");
+                }
+            }
+        }
+        private string _template;
 
         #endregion
 

@@ -1,4 +1,4 @@
-﻿// Self-tracking entity SP_GetEmptyPlaces_Result of RALNONO.Common.Entities, with the members of its data contract as 004 declares it.
+﻿// Self-tracking entity SP_GetEmptyPlaces_Result of RALNONO.Common.Entities, with the members its callers use.
 using System;
 using System.Collections.ObjectModel;
 using System.Collections.Specialized;
@@ -13,23 +13,19 @@ namespace RALNONO.Common.Entities
         #region Primitive Properties
 
         [DataMember]
-        public Guid UID
+        public int CardLocation
         {
-            get { return _uID; }
+            get { return _cardLocation; }
             set
             {
-                if (_uID != value)
+                if (_cardLocation != value)
                 {
-                    if (ChangeTracker.ChangeTrackingEnabled && ChangeTracker.State != ObjectState.Added)
-                    {
-                        throw new InvalidOperationException("The property 'UID' is part of the object's key and cannot be changed. Changes to key properties can only be made when the object is not being tracked or is in the Added state.");
-                    }
-                    _uID = value;
-                    OnPropertyChanged("UID");
+                    _cardLocation = value;
+                    OnPropertyChanged("CardLocation");
                 }
             }
         }
-        private Guid _uID;
+        private int _cardLocation;
 
         #endregion
 

@@ -1,14 +1,16 @@
-﻿// Self-tracking entity TechnicalEventsLog of RALNONO.Common.Entities, with the members of its data contract as 004 declares it.
+﻿// Self-tracking entity TechnicalEventsLog of RALNONO.Common.Entities: a row of the journal table of that name, with the columns 005's journal DTO maps.
 using System;
 using System.Collections.ObjectModel;
 using System.Collections.Specialized;
 using System.ComponentModel;
 using System.Runtime.Serialization;
 
+using RALNONO.Common.Collective.Interfaces;
+
 namespace RALNONO.Common.Entities
 {
     [DataContract(IsReference = true)]
-    public partial class TechnicalEventsLog : IObjectWithChangeTracker, INotifyPropertyChanged
+    public partial class TechnicalEventsLog : IObjectWithChangeTracker, INotifyPropertyChanged, IRelatedUIDs
     {
         #region Primitive Properties
 
@@ -30,6 +32,234 @@ namespace RALNONO.Common.Entities
             }
         }
         private Guid _uID;
+
+        [DataMember]
+        public DateTime DateTime
+        {
+            get { return _dateTime; }
+            set
+            {
+                if (_dateTime != value)
+                {
+                    _dateTime = value;
+                    OnPropertyChanged("DateTime");
+                }
+            }
+        }
+        private DateTime _dateTime;
+
+        [DataMember]
+        public Guid ControllerUID
+        {
+            get { return _controllerUID; }
+            set
+            {
+                if (_controllerUID != value)
+                {
+                    _controllerUID = value;
+                    OnPropertyChanged("ControllerUID");
+                }
+            }
+        }
+        private Guid _controllerUID;
+
+        [DataMember]
+        public string ControllerName
+        {
+            get { return _controllerName; }
+            set
+            {
+                if (_controllerName != value)
+                {
+                    _controllerName = value;
+                    OnPropertyChanged("ControllerName");
+                }
+            }
+        }
+        private string _controllerName;
+
+        [DataMember]
+        public int Type
+        {
+            get { return _type; }
+            set
+            {
+                if (_type != value)
+                {
+                    _type = value;
+                    OnPropertyChanged("Type");
+                }
+            }
+        }
+        private int _type;
+
+        [DataMember]
+        public string ReaderName
+        {
+            get { return _readerName; }
+            set
+            {
+                if (_readerName != value)
+                {
+                    _readerName = value;
+                    OnPropertyChanged("ReaderName");
+                }
+            }
+        }
+        private string _readerName;
+
+        [DataMember]
+        public string InputName
+        {
+            get { return _inputName; }
+            set
+            {
+                if (_inputName != value)
+                {
+                    _inputName = value;
+                    OnPropertyChanged("InputName");
+                }
+            }
+        }
+        private string _inputName;
+
+        [DataMember]
+        public Guid? ReaderUID
+        {
+            get { return _readerUID; }
+            set
+            {
+                if (_readerUID != value)
+                {
+                    _readerUID = value;
+                    OnPropertyChanged("ReaderUID");
+                }
+            }
+        }
+        private Guid? _readerUID;
+
+        [DataMember]
+        public Guid? InputUID
+        {
+            get { return _inputUID; }
+            set
+            {
+                if (_inputUID != value)
+                {
+                    _inputUID = value;
+                    OnPropertyChanged("InputUID");
+                }
+            }
+        }
+        private Guid? _inputUID;
+
+        [DataMember]
+        public short? TableErrorNumber
+        {
+            get { return _tableErrorNumber; }
+            set
+            {
+                if (_tableErrorNumber != value)
+                {
+                    _tableErrorNumber = value;
+                    OnPropertyChanged("TableErrorNumber");
+                }
+            }
+        }
+        private short? _tableErrorNumber;
+
+        [DataMember]
+        public DateTime JournalUpdateDateTime
+        {
+            get { return _journalUpdateDateTime; }
+            set
+            {
+                if (_journalUpdateDateTime != value)
+                {
+                    _journalUpdateDateTime = value;
+                    OnPropertyChanged("JournalUpdateDateTime");
+                }
+            }
+        }
+        private DateTime _journalUpdateDateTime;
+
+        [DataMember]
+        public bool IsPastEvent
+        {
+            get { return _isPastEvent; }
+            set
+            {
+                if (_isPastEvent != value)
+                {
+                    _isPastEvent = value;
+                    OnPropertyChanged("IsPastEvent");
+                }
+            }
+        }
+        private bool _isPastEvent;
+
+        [DataMember]
+        public Guid OwnerSiteUID
+        {
+            get { return _ownerSiteUID; }
+            set
+            {
+                if (_ownerSiteUID != value)
+                {
+                    _ownerSiteUID = value;
+                    OnPropertyChanged("OwnerSiteUID");
+                }
+            }
+        }
+        private Guid _ownerSiteUID;
+
+        [DataMember]
+        public string AdditionalSites
+        {
+            get { return _additionalSites; }
+            set
+            {
+                if (_additionalSites != value)
+                {
+                    _additionalSites = value;
+                    OnPropertyChanged("AdditionalSites");
+                }
+            }
+        }
+        private string _additionalSites;
+
+        [DataMember]
+        public string OwnerSiteName
+        {
+            get { return _ownerSiteName; }
+            set
+            {
+                if (_ownerSiteName != value)
+                {
+                    _ownerSiteName = value;
+                    OnPropertyChanged("OwnerSiteName");
+                }
+            }
+        }
+        private string _ownerSiteName;
+
+        [DataMember]
+        public string AdditionalSitesNames
+        {
+            get { return _additionalSitesNames; }
+            set
+            {
+                if (_additionalSitesNames != value)
+                {
+                    _additionalSitesNames = value;
+                    OnPropertyChanged("AdditionalSitesNames");
+                }
+            }
+        }
+        private string _additionalSitesNames;
+
+        [DataMember]
+        public ObservableCollection<string> RelatedUIDs { get; set; } = new ObservableCollection<string>();
 
         #endregion
 

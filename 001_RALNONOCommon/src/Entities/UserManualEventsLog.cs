@@ -1,14 +1,16 @@
-﻿// Self-tracking entity UserManualEventsLog of RALNONO.Common.Entities, with the members of its data contract as 004 declares it.
+﻿// Self-tracking entity UserManualEventsLog of RALNONO.Common.Entities: a row of the journal table of that name, with the columns 005's journal DTO maps.
 using System;
 using System.Collections.ObjectModel;
 using System.Collections.Specialized;
 using System.ComponentModel;
 using System.Runtime.Serialization;
 
+using RALNONO.Common.Collective.Interfaces;
+
 namespace RALNONO.Common.Entities
 {
     [DataContract(IsReference = true)]
-    public partial class UserManualEventsLog : IObjectWithChangeTracker, INotifyPropertyChanged
+    public partial class UserManualEventsLog : IObjectWithChangeTracker, INotifyPropertyChanged, IRelatedUIDs
     {
         #region Primitive Properties
 
@@ -30,6 +32,189 @@ namespace RALNONO.Common.Entities
             }
         }
         private Guid _uID;
+
+        [DataMember]
+        public DateTime DateTime
+        {
+            get { return _dateTime; }
+            set
+            {
+                if (_dateTime != value)
+                {
+                    _dateTime = value;
+                    OnPropertyChanged("DateTime");
+                }
+            }
+        }
+        private DateTime _dateTime;
+
+        [DataMember]
+        public Guid UserUID
+        {
+            get { return _userUID; }
+            set
+            {
+                if (_userUID != value)
+                {
+                    _userUID = value;
+                    OnPropertyChanged("UserUID");
+                }
+            }
+        }
+        private Guid _userUID;
+
+        [DataMember]
+        public string UserFirstName
+        {
+            get { return _userFirstName; }
+            set
+            {
+                if (_userFirstName != value)
+                {
+                    _userFirstName = value;
+                    OnPropertyChanged("UserFirstName");
+                }
+            }
+        }
+        private string _userFirstName;
+
+        [DataMember]
+        public string UserLastName
+        {
+            get { return _userLastName; }
+            set
+            {
+                if (_userLastName != value)
+                {
+                    _userLastName = value;
+                    OnPropertyChanged("UserLastName");
+                }
+            }
+        }
+        private string _userLastName;
+
+        [DataMember]
+        public int Type
+        {
+            get { return _type; }
+            set
+            {
+                if (_type != value)
+                {
+                    _type = value;
+                    OnPropertyChanged("Type");
+                }
+            }
+        }
+        private int _type;
+
+        [DataMember]
+        public string UserComments
+        {
+            get { return _userComments; }
+            set
+            {
+                if (_userComments != value)
+                {
+                    _userComments = value;
+                    OnPropertyChanged("UserComments");
+                }
+            }
+        }
+        private string _userComments;
+
+        [DataMember]
+        public DateTime JournalUpdateDateTime
+        {
+            get { return _journalUpdateDateTime; }
+            set
+            {
+                if (_journalUpdateDateTime != value)
+                {
+                    _journalUpdateDateTime = value;
+                    OnPropertyChanged("JournalUpdateDateTime");
+                }
+            }
+        }
+        private DateTime _journalUpdateDateTime;
+
+        [DataMember]
+        public bool IsPastEvent
+        {
+            get { return _isPastEvent; }
+            set
+            {
+                if (_isPastEvent != value)
+                {
+                    _isPastEvent = value;
+                    OnPropertyChanged("IsPastEvent");
+                }
+            }
+        }
+        private bool _isPastEvent;
+
+        [DataMember]
+        public Guid OwnerSiteUID
+        {
+            get { return _ownerSiteUID; }
+            set
+            {
+                if (_ownerSiteUID != value)
+                {
+                    _ownerSiteUID = value;
+                    OnPropertyChanged("OwnerSiteUID");
+                }
+            }
+        }
+        private Guid _ownerSiteUID;
+
+        [DataMember]
+        public string AdditionalSites
+        {
+            get { return _additionalSites; }
+            set
+            {
+                if (_additionalSites != value)
+                {
+                    _additionalSites = value;
+                    OnPropertyChanged("AdditionalSites");
+                }
+            }
+        }
+        private string _additionalSites;
+
+        [DataMember]
+        public string OwnerSiteName
+        {
+            get { return _ownerSiteName; }
+            set
+            {
+                if (_ownerSiteName != value)
+                {
+                    _ownerSiteName = value;
+                    OnPropertyChanged("OwnerSiteName");
+                }
+            }
+        }
+        private string _ownerSiteName;
+
+        [DataMember]
+        public string AdditionalSitesNames
+        {
+            get { return _additionalSitesNames; }
+            set
+            {
+                if (_additionalSitesNames != value)
+                {
+                    _additionalSitesNames = value;
+                    OnPropertyChanged("AdditionalSitesNames");
+                }
+            }
+        }
+        private string _additionalSitesNames;
+
+        [DataMember]
+        public ObservableCollection<string> RelatedUIDs { get; set; } = new ObservableCollection<string>();
 
         #endregion
 

@@ -1,4 +1,4 @@
-﻿// Self-tracking entity View_CardholderControllerPersonalWP of RALNONO.Common.Entities, with the members of its data contract as 004 declares it.
+﻿// Self-tracking entity View_CardholderControllerPersonalWP of RALNONO.Common.Entities: a row of the database view of that name, with the columns its callers read.
 using System;
 using System.Collections.ObjectModel;
 using System.Collections.Specialized;
@@ -13,23 +13,42 @@ namespace RALNONO.Common.Entities
         #region Primitive Properties
 
         [DataMember]
-        public Guid UID
+        public Guid CardholderUID
         {
-            get { return _uID; }
+            get { return _cardholderUID; }
             set
             {
-                if (_uID != value)
+                if (_cardholderUID != value)
                 {
                     if (ChangeTracker.ChangeTrackingEnabled && ChangeTracker.State != ObjectState.Added)
                     {
-                        throw new InvalidOperationException("The property 'UID' is part of the object's key and cannot be changed. Changes to key properties can only be made when the object is not being tracked or is in the Added state.");
+                        throw new InvalidOperationException("The property 'CardholderUID' is part of the object's key and cannot be changed. Changes to key properties can only be made when the object is not being tracked or is in the Added state.");
                     }
-                    _uID = value;
-                    OnPropertyChanged("UID");
+                    _cardholderUID = value;
+                    OnPropertyChanged("CardholderUID");
                 }
             }
         }
-        private Guid _uID;
+        private Guid _cardholderUID;
+
+        [DataMember]
+        public Guid ControllerUID
+        {
+            get { return _controllerUID; }
+            set
+            {
+                if (_controllerUID != value)
+                {
+                    if (ChangeTracker.ChangeTrackingEnabled && ChangeTracker.State != ObjectState.Added)
+                    {
+                        throw new InvalidOperationException("The property 'ControllerUID' is part of the object's key and cannot be changed. Changes to key properties can only be made when the object is not being tracked or is in the Added state.");
+                    }
+                    _controllerUID = value;
+                    OnPropertyChanged("ControllerUID");
+                }
+            }
+        }
+        private Guid _controllerUID;
 
         #endregion
 

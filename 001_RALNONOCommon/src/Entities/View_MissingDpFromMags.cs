@@ -1,4 +1,4 @@
-﻿// Self-tracking entity View_MissingDpFromMags of RALNONO.Common.Entities, with the members of its data contract as 004 declares it.
+﻿// Self-tracking entity View_MissingDpFromMags of RALNONO.Common.Entities, with the members its callers use.
 using System;
 using System.Collections.ObjectModel;
 using System.Collections.Specialized;

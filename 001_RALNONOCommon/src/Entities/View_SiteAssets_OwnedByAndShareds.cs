@@ -1,4 +1,4 @@
-﻿// Self-tracking entity View_SiteAssets_OwnedByAndShareds of RALNONO.Common.Entities, with the members of its data contract as 004 declares it.
+﻿// Self-tracking entity View_SiteAssets_OwnedByAndShareds of RALNONO.Common.Entities: a row of the database view of that name, with the columns its callers read.
 using System;
 using System.Collections.ObjectModel;
 using System.Collections.Specialized;
@@ -13,23 +13,342 @@ namespace RALNONO.Common.Entities
         #region Primitive Properties
 
         [DataMember]
-        public Guid UID
+        public Guid SiteUID
         {
-            get { return _uID; }
+            get { return _siteUID; }
             set
             {
-                if (_uID != value)
+                if (_siteUID != value)
                 {
                     if (ChangeTracker.ChangeTrackingEnabled && ChangeTracker.State != ObjectState.Added)
                     {
-                        throw new InvalidOperationException("The property 'UID' is part of the object's key and cannot be changed. Changes to key properties can only be made when the object is not being tracked or is in the Added state.");
+                        throw new InvalidOperationException("The property 'SiteUID' is part of the object's key and cannot be changed. Changes to key properties can only be made when the object is not being tracked or is in the Added state.");
                     }
-                    _uID = value;
-                    OnPropertyChanged("UID");
+                    _siteUID = value;
+                    OnPropertyChanged("SiteUID");
                 }
             }
         }
-        private Guid _uID;
+        private Guid _siteUID;
+
+        [DataMember]
+        public Guid AssetUID
+        {
+            get { return _assetUID; }
+            set
+            {
+                if (_assetUID != value)
+                {
+                    if (ChangeTracker.ChangeTrackingEnabled && ChangeTracker.State != ObjectState.Added)
+                    {
+                        throw new InvalidOperationException("The property 'AssetUID' is part of the object's key and cannot be changed. Changes to key properties can only be made when the object is not being tracked or is in the Added state.");
+                    }
+                    _assetUID = value;
+                    OnPropertyChanged("AssetUID");
+                }
+            }
+        }
+        private Guid _assetUID;
+
+        [DataMember]
+        public Guid AssetOwnerSiteUID
+        {
+            get { return _assetOwnerSiteUID; }
+            set
+            {
+                if (_assetOwnerSiteUID != value)
+                {
+                    _assetOwnerSiteUID = value;
+                    OnPropertyChanged("AssetOwnerSiteUID");
+                }
+            }
+        }
+        private Guid _assetOwnerSiteUID;
+
+        [DataMember]
+        public string AssetName
+        {
+            get { return _assetName; }
+            set
+            {
+                if (_assetName != value)
+                {
+                    _assetName = value;
+                    OnPropertyChanged("AssetName");
+                }
+            }
+        }
+        private string _assetName;
+
+        [DataMember]
+        public string AssetType
+        {
+            get { return _assetType; }
+            set
+            {
+                if (_assetType != value)
+                {
+                    _assetType = value;
+                    OnPropertyChanged("AssetType");
+                }
+            }
+        }
+        private string _assetType;
+
+        [DataMember]
+        public bool IsShared
+        {
+            get { return _isShared; }
+            set
+            {
+                if (_isShared != value)
+                {
+                    _isShared = value;
+                    OnPropertyChanged("IsShared");
+                }
+            }
+        }
+        private bool _isShared;
+
+        [DataMember]
+        public Guid? NetworkUID
+        {
+            get { return _networkUID; }
+            set
+            {
+                if (_networkUID != value)
+                {
+                    _networkUID = value;
+                    OnPropertyChanged("NetworkUID");
+                }
+            }
+        }
+        private Guid? _networkUID;
+
+        [DataMember]
+        public Guid? ControllerUID
+        {
+            get { return _controllerUID; }
+            set
+            {
+                if (_controllerUID != value)
+                {
+                    _controllerUID = value;
+                    OnPropertyChanged("ControllerUID");
+                }
+            }
+        }
+        private Guid? _controllerUID;
+
+        [DataMember]
+        public string ControllerName
+        {
+            get { return _controllerName; }
+            set
+            {
+                if (_controllerName != value)
+                {
+                    _controllerName = value;
+                    OnPropertyChanged("ControllerName");
+                }
+            }
+        }
+        private string _controllerName;
+
+        [DataMember]
+        public byte? ControllerStatus
+        {
+            get { return _controllerStatus; }
+            set
+            {
+                if (_controllerStatus != value)
+                {
+                    _controllerStatus = value;
+                    OnPropertyChanged("ControllerStatus");
+                }
+            }
+        }
+        private byte? _controllerStatus;
+
+        [DataMember]
+        public byte? ControllerPurpose
+        {
+            get { return _controllerPurpose; }
+            set
+            {
+                if (_controllerPurpose != value)
+                {
+                    _controllerPurpose = value;
+                    OnPropertyChanged("ControllerPurpose");
+                }
+            }
+        }
+        private byte? _controllerPurpose;
+
+        [DataMember]
+        public bool? IsControllerConnected
+        {
+            get { return _isControllerConnected; }
+            set
+            {
+                if (_isControllerConnected != value)
+                {
+                    _isControllerConnected = value;
+                    OnPropertyChanged("IsControllerConnected");
+                }
+            }
+        }
+        private bool? _isControllerConnected;
+
+        [DataMember]
+        public bool IsGalaxy
+        {
+            get { return _isGalaxy; }
+            set
+            {
+                if (_isGalaxy != value)
+                {
+                    _isGalaxy = value;
+                    OnPropertyChanged("IsGalaxy");
+                }
+            }
+        }
+        private bool _isGalaxy;
+
+        [DataMember]
+        public Guid? GalaxyControllerUID
+        {
+            get { return _galaxyControllerUID; }
+            set
+            {
+                if (_galaxyControllerUID != value)
+                {
+                    _galaxyControllerUID = value;
+                    OnPropertyChanged("GalaxyControllerUID");
+                }
+            }
+        }
+        private Guid? _galaxyControllerUID;
+
+        [DataMember]
+        public int? PendingMessages
+        {
+            get { return _pendingMessages; }
+            set
+            {
+                if (_pendingMessages != value)
+                {
+                    _pendingMessages = value;
+                    OnPropertyChanged("PendingMessages");
+                }
+            }
+        }
+        private int? _pendingMessages;
+
+        [DataMember]
+        public bool FullInitRequired
+        {
+            get { return _fullInitRequired; }
+            set
+            {
+                if (_fullInitRequired != value)
+                {
+                    _fullInitRequired = value;
+                    OnPropertyChanged("FullInitRequired");
+                }
+            }
+        }
+        private bool _fullInitRequired;
+
+        [DataMember]
+        public byte? ControllerType
+        {
+            get { return _controllerType; }
+            set
+            {
+                if (_controllerType != value)
+                {
+                    _controllerType = value;
+                    OnPropertyChanged("ControllerType");
+                }
+            }
+        }
+        private byte? _controllerType;
+
+        [DataMember]
+        public byte UpdateStatus
+        {
+            get { return _updateStatus; }
+            set
+            {
+                if (_updateStatus != value)
+                {
+                    _updateStatus = value;
+                    OnPropertyChanged("UpdateStatus");
+                }
+            }
+        }
+        private byte _updateStatus;
+
+        [DataMember]
+        public int Readers
+        {
+            get { return _readers; }
+            set
+            {
+                if (_readers != value)
+                {
+                    _readers = value;
+                    OnPropertyChanged("Readers");
+                }
+            }
+        }
+        private int _readers;
+
+        [DataMember]
+        public int Inputs
+        {
+            get { return _inputs; }
+            set
+            {
+                if (_inputs != value)
+                {
+                    _inputs = value;
+                    OnPropertyChanged("Inputs");
+                }
+            }
+        }
+        private int _inputs;
+
+        [DataMember]
+        public int Outputs
+        {
+            get { return _outputs; }
+            set
+            {
+                if (_outputs != value)
+                {
+                    _outputs = value;
+                    OnPropertyChanged("Outputs");
+                }
+            }
+        }
+        private int _outputs;
+
+        [DataMember]
+        public int LocalReflexesNum
+        {
+            get { return _localReflexesNum; }
+            set
+            {
+                if (_localReflexesNum != value)
+                {
+                    _localReflexesNum = value;
+                    OnPropertyChanged("LocalReflexesNum");
+                }
+            }
+        }
+        private int _localReflexesNum;
 
         #endregion
 

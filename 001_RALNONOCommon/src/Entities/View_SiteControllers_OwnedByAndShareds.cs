@@ -1,4 +1,4 @@
-﻿// Self-tracking entity View_SiteControllers_OwnedByAndShareds of RALNONO.Common.Entities, with the members of its data contract as 004 declares it.
+﻿// Self-tracking entity View_SiteControllers_OwnedByAndShareds of RALNONO.Common.Entities: a row of the database view of that name, with the columns its callers read.
 using System;
 using System.Collections.ObjectModel;
 using System.Collections.Specialized;
@@ -13,23 +13,87 @@ namespace RALNONO.Common.Entities
         #region Primitive Properties
 
         [DataMember]
-        public Guid UID
+        public Guid SiteUID
         {
-            get { return _uID; }
+            get { return _siteUID; }
             set
             {
-                if (_uID != value)
+                if (_siteUID != value)
                 {
                     if (ChangeTracker.ChangeTrackingEnabled && ChangeTracker.State != ObjectState.Added)
                     {
-                        throw new InvalidOperationException("The property 'UID' is part of the object's key and cannot be changed. Changes to key properties can only be made when the object is not being tracked or is in the Added state.");
+                        throw new InvalidOperationException("The property 'SiteUID' is part of the object's key and cannot be changed. Changes to key properties can only be made when the object is not being tracked or is in the Added state.");
                     }
-                    _uID = value;
-                    OnPropertyChanged("UID");
+                    _siteUID = value;
+                    OnPropertyChanged("SiteUID");
                 }
             }
         }
-        private Guid _uID;
+        private Guid _siteUID;
+
+        [DataMember]
+        public Guid ControllerUID
+        {
+            get { return _controllerUID; }
+            set
+            {
+                if (_controllerUID != value)
+                {
+                    if (ChangeTracker.ChangeTrackingEnabled && ChangeTracker.State != ObjectState.Added)
+                    {
+                        throw new InvalidOperationException("The property 'ControllerUID' is part of the object's key and cannot be changed. Changes to key properties can only be made when the object is not being tracked or is in the Added state.");
+                    }
+                    _controllerUID = value;
+                    OnPropertyChanged("ControllerUID");
+                }
+            }
+        }
+        private Guid _controllerUID;
+
+        [DataMember]
+        public string ControllerName
+        {
+            get { return _controllerName; }
+            set
+            {
+                if (_controllerName != value)
+                {
+                    _controllerName = value;
+                    OnPropertyChanged("ControllerName");
+                }
+            }
+        }
+        private string _controllerName;
+
+        [DataMember]
+        public Guid ControllerOwnerSiteUID
+        {
+            get { return _controllerOwnerSiteUID; }
+            set
+            {
+                if (_controllerOwnerSiteUID != value)
+                {
+                    _controllerOwnerSiteUID = value;
+                    OnPropertyChanged("ControllerOwnerSiteUID");
+                }
+            }
+        }
+        private Guid _controllerOwnerSiteUID;
+
+        [DataMember]
+        public bool IsShared
+        {
+            get { return _isShared; }
+            set
+            {
+                if (_isShared != value)
+                {
+                    _isShared = value;
+                    OnPropertyChanged("IsShared");
+                }
+            }
+        }
+        private bool _isShared;
 
         #endregion
 

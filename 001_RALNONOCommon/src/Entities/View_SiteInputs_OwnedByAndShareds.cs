@@ -1,4 +1,4 @@
-﻿// Self-tracking entity View_SiteInputs_OwnedByAndShareds of RALNONO.Common.Entities, with the members of its data contract as 004 declares it.
+﻿// Self-tracking entity View_SiteInputs_OwnedByAndShareds of RALNONO.Common.Entities: a row of the database view of that name, with the columns its callers read.
 using System;
 using System.Collections.ObjectModel;
 using System.Collections.Specialized;
@@ -13,23 +13,177 @@ namespace RALNONO.Common.Entities
         #region Primitive Properties
 
         [DataMember]
-        public Guid UID
+        public Guid SiteUID
         {
-            get { return _uID; }
+            get { return _siteUID; }
             set
             {
-                if (_uID != value)
+                if (_siteUID != value)
                 {
                     if (ChangeTracker.ChangeTrackingEnabled && ChangeTracker.State != ObjectState.Added)
                     {
-                        throw new InvalidOperationException("The property 'UID' is part of the object's key and cannot be changed. Changes to key properties can only be made when the object is not being tracked or is in the Added state.");
+                        throw new InvalidOperationException("The property 'SiteUID' is part of the object's key and cannot be changed. Changes to key properties can only be made when the object is not being tracked or is in the Added state.");
                     }
-                    _uID = value;
-                    OnPropertyChanged("UID");
+                    _siteUID = value;
+                    OnPropertyChanged("SiteUID");
                 }
             }
         }
-        private Guid _uID;
+        private Guid _siteUID;
+
+        [DataMember]
+        public Guid InputUID
+        {
+            get { return _inputUID; }
+            set
+            {
+                if (_inputUID != value)
+                {
+                    if (ChangeTracker.ChangeTrackingEnabled && ChangeTracker.State != ObjectState.Added)
+                    {
+                        throw new InvalidOperationException("The property 'InputUID' is part of the object's key and cannot be changed. Changes to key properties can only be made when the object is not being tracked or is in the Added state.");
+                    }
+                    _inputUID = value;
+                    OnPropertyChanged("InputUID");
+                }
+            }
+        }
+        private Guid _inputUID;
+
+        [DataMember]
+        public string InputName
+        {
+            get { return _inputName; }
+            set
+            {
+                if (_inputName != value)
+                {
+                    _inputName = value;
+                    OnPropertyChanged("InputName");
+                }
+            }
+        }
+        private string _inputName;
+
+        [DataMember]
+        public Guid InputOwnerSiteUID
+        {
+            get { return _inputOwnerSiteUID; }
+            set
+            {
+                if (_inputOwnerSiteUID != value)
+                {
+                    _inputOwnerSiteUID = value;
+                    OnPropertyChanged("InputOwnerSiteUID");
+                }
+            }
+        }
+        private Guid _inputOwnerSiteUID;
+
+        [DataMember]
+        public bool IsShared
+        {
+            get { return _isShared; }
+            set
+            {
+                if (_isShared != value)
+                {
+                    _isShared = value;
+                    OnPropertyChanged("IsShared");
+                }
+            }
+        }
+        private bool _isShared;
+
+        [DataMember]
+        public bool IsGalaxy
+        {
+            get { return _isGalaxy; }
+            set
+            {
+                if (_isGalaxy != value)
+                {
+                    _isGalaxy = value;
+                    OnPropertyChanged("IsGalaxy");
+                }
+            }
+        }
+        private bool _isGalaxy;
+
+        [DataMember]
+        public Guid ControllerUID
+        {
+            get { return _controllerUID; }
+            set
+            {
+                if (_controllerUID != value)
+                {
+                    _controllerUID = value;
+                    OnPropertyChanged("ControllerUID");
+                }
+            }
+        }
+        private Guid _controllerUID;
+
+        [DataMember]
+        public Guid NetworkUID
+        {
+            get { return _networkUID; }
+            set
+            {
+                if (_networkUID != value)
+                {
+                    _networkUID = value;
+                    OnPropertyChanged("NetworkUID");
+                }
+            }
+        }
+        private Guid _networkUID;
+
+        [DataMember]
+        public string SiteName
+        {
+            get { return _siteName; }
+            set
+            {
+                if (_siteName != value)
+                {
+                    _siteName = value;
+                    OnPropertyChanged("SiteName");
+                }
+            }
+        }
+        private string _siteName;
+
+        [DataMember]
+        public string NetworkName
+        {
+            get { return _networkName; }
+            set
+            {
+                if (_networkName != value)
+                {
+                    _networkName = value;
+                    OnPropertyChanged("NetworkName");
+                }
+            }
+        }
+        private string _networkName;
+
+        [DataMember]
+        public string ControllerName
+        {
+            get { return _controllerName; }
+            set
+            {
+                if (_controllerName != value)
+                {
+                    _controllerName = value;
+                    OnPropertyChanged("ControllerName");
+                }
+            }
+        }
+        private string _controllerName;
 
         #endregion
 

@@ -47,6 +47,20 @@ namespace RALNONO.Common.Data.Services.Bases
         {
         }
 
+        /// <summary>
+        /// Logs an exception that a service operation caught, and makes it the operation's
+        /// response; the service's release function runs when it asks for it.
+        /// </summary>
+        protected void HandleWebServiceException(Exception exception)
+        {
+            _logger.Error("Web service operation failed", exception);
+            Response = new ServiceResponse(exception);
+            if (UseReleaseFunctionOnCatch)
+            {
+                ReleaseAfterCatch(exception);
+            }
+        }
+
         // Извлечение в базовый класс сервисов вызовов Wcf методов получения информации о пользователе и его станции.
         public void SetWcfUserNameAndUID()
         {
@@ -133,7 +147,7 @@ namespace RALNONO.Common.Data.Services.Bases
             WebServiceHelper.SendRefreshMultiUidEntities(uids, entityType, entitySecondType, refreshType, workstationName);
         }
 
-        protected void SendRefreshEntities(IList<Guid> uids, Type entityType, RefreshElementType refreshElementType, bool ignoreWcfUser = false, bool reloadALL = false)
+        protected void SendRefreshEntities(IList<Guid> uids, Type entityType, RefreshElementType refreshElementType = RefreshElementType.Refresh, bool ignoreWcfUser = false, bool reloadALL = false)
         {
             var workstationName = ignoreWcfUser ? string.Empty : WcfWorkstationName;
             WebServiceHelper.SendRefreshEntities(uids.ToList(), entityType, refreshElementType, workstationName, reloadALL);

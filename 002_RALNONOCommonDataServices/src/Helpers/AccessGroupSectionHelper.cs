@@ -1,4 +1,5 @@
 using System;
+using RALNONO.Common.Enums;
 using System.Collections.Generic;
 using System.Linq;
 using RALNONO.Common.Collective.Enums;

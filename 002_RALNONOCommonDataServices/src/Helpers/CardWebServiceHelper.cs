@@ -729,7 +729,7 @@ namespace RALNONO.Common.Data.Services.Helpers
 
             // Launch task
             ActionTaskManager.SendNewAction(taskUID, cardholderToSend, taskType,
-                addParam1: cardCode);
+                addParameter1: cardCode);
 
             // Complete job
             JobResultRegistrator<CompleteTaskTriggerData, CompleteTaskTrigger>.AddTaskJob(taskUID, cardholderJobID, string.Empty);
@@ -773,7 +773,7 @@ namespace RALNONO.Common.Data.Services.Helpers
                 // The task's end step is reported with the cardholders reloaded from the job
                 // results. Errors are logged and swallowed, so the task's screens are not released
                 // here.
-                ActionTaskManager.SendNewAction(taskUID, cardholders, taskType, ActionTypeStep.End, addParam1: addParam1);
+                ActionTaskManager.SendNewAction(taskUID, cardholders, taskType, ActionTypeStep.End, addParameter1: addParam1);
 
                 var cards = cardholders.SelectMany(p => p.Cards).ToList();
                 WebServiceHelper.SendUpdateToAllClients(cards, forceCacheSend: true);

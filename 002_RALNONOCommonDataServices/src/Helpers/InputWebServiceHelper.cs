@@ -181,7 +181,7 @@ namespace RALNONO.Common.Data.Services.Helpers
             {
                 // Normal inputs pass without a controller lookup, so only non-Normal inputs need
                 // their controller in the list.
-                if (input.InputType == (int)InputType.Normal)
+                if (input.InputType == (int)InputTypes.Normal)
                 {
                     validInputs.Add(input);
                     continue;

@@ -1,4 +1,5 @@
 using System;
+using RALNONO.Common.Collective.Enums;
 using System.Data.Entity;
 using System.Data.Entity.Core.Objects;
 using System.Diagnostics;

@@ -91,7 +91,7 @@ namespace RALNONO.Common.Data.Services.Managers
         /// </summary>
         public static void SendNewAction(Guid taskUID, IEnumerable<IEntityWithName> entities,
             ActionTaskType actionTask,
-            ActionTypeStep step, SystemTaskProgressType detailedProgressType = SystemTaskProgressType.NotSet,
+            ActionTypeStep step = ActionTypeStep.Initialized, SystemTaskProgressType detailedProgressType = SystemTaskProgressType.NotSet,
             string addParameter1 = "", TranslatableData detailTextData = null,
             TaskDetailInfo detailInfo = null, string userUIDString = null, bool fromAPI = false)
         {

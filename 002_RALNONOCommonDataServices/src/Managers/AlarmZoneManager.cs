@@ -57,6 +57,27 @@ namespace RALNONO.Common.Data.Services.Managers
             _instance = new AlarmZoneManager();
         }
 
+        /// <summary>
+        /// One pass of the schedule timer: the zones whose weekly-program state or timed manual
+        /// state changed are saved and sent to the clients, and their inputs follow the zone's
+        /// arm state.
+        /// </summary>
+        private void ManageSchedulableEntities()
+        {
+            var now = DateTime.Now;
+            var needToUpdate = new List<InputGroup>();
+            var needToUpdateInputs = new List<InputGroup>();
+            var alarmZones = _repository.Query(p => true, InputGroup.WeeklyProgramName).ToList();
+            ManageZonesUnderWeeklyPrograms(alarmZones, now, needToUpdate, needToUpdateInputs);
+            ManageDurationZones(alarmZones, now, needToUpdate);
+            if (needToUpdate.Any())
+            {
+                _repository.UpdateAll(needToUpdate);
+                WebServiceHelper.SendUpdateToAllClients(needToUpdate, RefreshElementType.Local);
+            }
+            PropageInputArmIfNeeded(needToUpdateInputs);
+        }
+
         private void ManageZonesUnderWeeklyPrograms(IEnumerable<InputGroup> alarmZones, DateTime now, List<InputGroup> needToUpdate, List<InputGroup> needToUpdateInputs)
         {
             var zonesUnderWP = alarmZones.Where(p => p.WeeklyProgram != null).ToList();

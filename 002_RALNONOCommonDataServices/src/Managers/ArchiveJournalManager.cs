@@ -11,7 +11,7 @@ using GalaSoft.MvvmLight.Messaging;
 using log4net;
 using RxTriggers.SignalR.Common.Entities;
 using RxTriggers.SignalR.Common.Triggers;
-using static RxTriggers.SignalR.Common.TriggersCenter;
+using RxTriggers.SignalR.Common;
 using System;
 using System.Collections.Generic;
 using System.Collections.ObjectModel;

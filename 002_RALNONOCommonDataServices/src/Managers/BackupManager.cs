@@ -237,7 +237,7 @@ namespace RALNONO.Common.Data.Services.Managers
             restore.Complete += Restore_Completed;
             ServerConnection connection = GetNewServerConnection(info);
             Server sqlServer = new Server(connection);
-            Database database = sqlServer.Databases[info.DatabaseName];
+            var database = sqlServer.Databases[info.DatabaseName];
             database.Refresh();
             // The restore needs exclusive use. Switching to single user rolls back other sessions'
             // open transactions at once and disconnects them.
@@ -318,7 +318,7 @@ namespace RALNONO.Common.Data.Services.Managers
                     ServerConnectionInfo info = isJournal ? ConnectionStringUpdater.GetJournalConnectionInfo() : ConnectionStringUpdater.GetDatabaseConnectionInfo();
                     connection = GetNewServerConnection(info);
                     Server sqlServer = new Server(connection);
-                    Database database = sqlServer.Databases[info.DatabaseName];
+                    var database = sqlServer.Databases[info.DatabaseName];
                     database.Refresh();
                     // The access mode is altered only when it is not already multi-user, so the
                     // call can be repeated without effect.

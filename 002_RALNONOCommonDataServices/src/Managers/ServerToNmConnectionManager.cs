@@ -1,5 +1,4 @@
 using RALNONO.Common.CustomTypes.Core;
-using RALNONO.Common.Data.Services.Interfaces;
 using RALNONO.NetworksAgent.API.Monitor;
 using System;
 using WcfHelper.Common;

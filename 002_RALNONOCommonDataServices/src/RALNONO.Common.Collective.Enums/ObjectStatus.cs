@@ -1,7 +1,8 @@
 namespace RALNONO.Common.Collective.Enums
 {
-    public enum ObjectStatus
+    /// <summary>The Status byte of a cardholder that is deleted.</summary>
+    public static class ObjectStatus
     {
-        Deleted
+        public const byte Deleted = (byte)CardEnums.CardholderStatus.Deleted;
     }
 }

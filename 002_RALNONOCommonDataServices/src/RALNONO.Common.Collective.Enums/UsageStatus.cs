@@ -1,8 +1,9 @@
 namespace RALNONO.Common.Collective.Enums
 {
-    public enum UsageStatus
+    /// <summary>A controller's Status byte when it is in use or still waiting to be set up.</summary>
+    public static class UsageStatus
     {
-        Active,
-        Pending
+        public const byte Active = (byte)Status.Active;
+        public const byte Pending = (byte)Status.Pending;
     }
 }

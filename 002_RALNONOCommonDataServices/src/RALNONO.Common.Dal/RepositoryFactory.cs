@@ -48,7 +48,7 @@ namespace RALNONO.Common.Dal
         public Func<ICardholderPersonalDetailRepository> CreateCardholderPersonalDetailRepository { get; } = () => new CardholderPersonalDetailRepository();
         public Func<ICardholderCustomizedFieldsRepository> CreateCardholderCustomizedFieldsRepository { get; } = () => new CardholderCustomizedFieldsRepository();
         public Func<ICardFormatRepository> CreateCardFormatRepository { get; } = () => new CardFormatRepository();
-        public Func<IAccessGroupsSecurityGroupsRelationsRepository> CreateAccessGroupSecurityGroupRepository { get; } = () => new AccessGroupsSecurityGroupsRelationsRepository();
+        public Func<IAccessGroupsSecurityGroupsRelationsRepository> CreateAccessGroupSecurityGroupRepository { get; } = () => new AccessGroupSecurityGroupRelationRepository();
         public Func<IJournalRepository> CreateJournalRepository { get; set; } = () => new JournalRepository();
         public Func<IViewCardholderControllerPersonalWpRepository> CreateViewControllerPersonalWpRepository { get; } = () => new ViewCardholderControllerPersonalWpRepository();
         public Func<IViewMissingDpFromMagsRepository> CreateViewMissingDpFromMagsRepository { get; } = () => new ViewMissingDpFromMagsRepository();
@@ -90,6 +90,8 @@ namespace RALNONO.Common.Dal
         public Func<IUsers_PasswordsRepository> CreateUsers_PasswordsRepository { get; } = () => new Users_PasswordsRepository();
 
         public Func<IRepository<CustomizedField>> CreateCustomizedFieldsRepository { get; } = () => new RepositoryBase<CustomizedField>();
+
+        public Func<IProfile_ScreenAuthorizationRepository> CreateProfile_ScreenAuthorizationRepository { get; } = () => new Profile_ScreenAuthorizationRepository();
 
         public void Dispose()
         {

@@ -1,4 +1,6 @@
+using System.Collections.Generic;
 using System.Data.Entity;
+using System.Linq;
 using RALNONO.Common.Dal;
 
 namespace RALNONO.Common.Entities
@@ -54,6 +56,12 @@ namespace RALNONO.Common.Entities
         public DbSet<View_SiteReaders_OwnedByAndShareds> View_SiteReaders_OwnedByAndShareds { get; set; }
         public DbSet<View_SiteControllers_OwnedByAndShareds> View_SiteControllers_OwnedByAndShareds { get; set; }
         public DbSet<View_SiteAssets_OwnedByAndShareds> View_SiteAssets_OwnedByAndShareds { get; set; }
+
+        /// <summary>The database's count of valid cardholders that hold a card (stored procedure SP_GetCountOfValidCardholdersWithCards).</summary>
+        public IEnumerable<int?> SP_GetCountOfValidCardholdersWithCards()
+        {
+            return Database.SqlQuery<int?>("EXEC [SP_GetCountOfValidCardholdersWithCards]").ToList();
+        }
 
         protected override void OnModelCreating(DbModelBuilder modelBuilder)
         {
@@ -123,6 +131,7 @@ namespace RALNONO.Common.Entities
             modelBuilder.Entity<Profiles_AccessGroups>();
             modelBuilder.Entity<Profiles_InputGroups>();
             modelBuilder.Entity<Profiles_SecurityGroups>();
+            modelBuilder.Entity<Profiles_ScreensAuthorization>();
             modelBuilder.Entity<Reader>();
             modelBuilder.Entity<ReaderFunction>();
             modelBuilder.Entity<ScheduledAdditionalReader>();

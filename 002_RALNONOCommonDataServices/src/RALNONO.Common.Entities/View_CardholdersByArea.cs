@@ -4,7 +4,7 @@ using System.Runtime.Serialization;
 namespace RALNONO.Common.Entities
 {
     /// <summary>
-    /// A row of the view View_CardholdersByAreas: a cardholder (UID) and the area it is in.
+    /// A row of the view View_CardholdersByAreas: a cardholder (UID), the area it is in and when it entered it.
     /// </summary>
     [DataContract]
     public class View_CardholdersByArea
@@ -14,5 +14,8 @@ namespace RALNONO.Common.Entities
 
         [DataMember]
         public Guid AreaUID { get; set; }
+
+        [DataMember]
+        public DateTime? LastAreaDate { get; set; }
     }
 }

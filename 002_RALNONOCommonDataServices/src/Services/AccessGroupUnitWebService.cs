@@ -4,7 +4,6 @@ using System.Linq;
 using RALNONO.Common.Attributes.Validation;
 using RALNONO.Common.Collective.Services;
 using RALNONO.Common.Validation;
-using RALNONO.Common.Constants;
 using RALNONO.Common.Data.Services.Bases;
 using RALNONO.Common.Entities;
 using RALNONO.Common.Exceptions;
@@ -28,6 +27,13 @@ namespace RALNONO.Common.Data.Services.Services
         {
             _repositoryFactory = new Dal.RepositoryFactory();
             _repository = _repositoryFactory.CreateAccessGroupUnitRepository();
+        }
+
+        public ServiceResponse DeleteUnits(System.Collections.Generic.IEnumerable<AccessGroupUnit> accessGroupUnits)
+        {
+            var response = new ServiceResponse();
+            _repository.DeleteAll(accessGroupUnits.ToList());
+            return response;
         }
 
         #region IRegisterService Members

@@ -1,6 +1,7 @@
 #region
 
 using RALNONO.Aspects;
+using RxTriggers.SignalR.Common;
 using RALNONO.Common.Audit;
 using RALNONO.Common.CustomTypes;
 using RALNONO.Common.Services;
@@ -13,6 +14,7 @@ using RALNONO.Common.Entities.Validation;
 using RALNONO.Common.Interfaces.WebServices;
 using RALNONO.Common.Interfaces.WebServices.Biometrics;
 using RALNONO.Common.Triggers;
+using RALNONO.Common.CustomTypes.TriggerData;
 using RALNONO.Common.Triggers.ToClient;
 using RALNONO.Contracts;
 using RALNONO.Contracts.Services;
@@ -953,7 +955,7 @@ namespace RALNONO.Common.Data.Services.Services
         /// Controller job completion: a SwitchCardholderBadge job runs CompleteRemoveCards and a
         /// DeleteCards job runs CompleteDeleteCards.
         /// </summary>
-        public override void SpecialCompleteTask(ActionTaskType type, TriggerData.CompleteTaskTriggerData completeTaskTriggerData)
+        public override void SpecialCompleteTask(ActionTaskType type, CompleteTaskTriggerData completeTaskTriggerData)
         {
             base.SpecialCompleteTask(type, completeTaskTriggerData);
 
@@ -967,7 +969,7 @@ namespace RALNONO.Common.Data.Services.Services
             }
         }
 
-        private void CompleteDeleteCards(TriggerData.CompleteTaskTriggerData completeTaskTriggerData)
+        private void CompleteDeleteCards(CompleteTaskTriggerData completeTaskTriggerData)
         {
             Guid taskUID = GetTaskUID(completeTaskTriggerData);
             try
@@ -1002,7 +1004,7 @@ namespace RALNONO.Common.Data.Services.Services
             }
         }
 
-        protected override TranslatableData GetDetailData(Common.Collective.Enums.ActionTaskType type, TriggerData.CompleteTaskTriggerData completeTaskTriggerData)
+        protected override TranslatableData GetDetailData(Common.Collective.Enums.ActionTaskType type, CompleteTaskTriggerData completeTaskTriggerData)
         {
             var jobResult = completeTaskTriggerData.Results.FirstOrDefault();
             if (type == Common.Collective.Enums.ActionTaskType.SwitchCardholderBadge)
@@ -1079,7 +1081,7 @@ namespace RALNONO.Common.Data.Services.Services
             return result;
         }
 
-        private void CompleteRemoveCards(TriggerData.CompleteTaskTriggerData completeTaskTriggerData)
+        private void CompleteRemoveCards(CompleteTaskTriggerData completeTaskTriggerData)
         {
             Guid taskUID = GetTaskUID(completeTaskTriggerData);
 

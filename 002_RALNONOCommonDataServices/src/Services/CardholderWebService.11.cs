@@ -1,4 +1,6 @@
 using System;
+using static RALNONO.Common.Collective.Enums.ReaderEnums;
+using RALNONO.Common.Enums;
 using System.Collections.Generic;
 using System.ComponentModel.Composition;
 using System.Linq;

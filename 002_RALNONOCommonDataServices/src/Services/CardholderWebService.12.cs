@@ -6,7 +6,7 @@ using RALNONO.Common.Entities;
 using RALNONO.Common.Entities.Extensions;
 using RALNONO.Common.Interfaces.Repositories;
 using RALNONO.Common.Interfaces.WebServices;
-using Common.Collective;
+using RALNONO.Common.Collective;
 using RALNONO.Common.Collective.Extensions;
 using RALNONO.Common.Collective.Enums;
 using System.ComponentModel.Composition;

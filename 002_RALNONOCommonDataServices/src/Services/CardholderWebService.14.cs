@@ -1,7 +1,6 @@
 using RALNONO.Common.CustomTypes.RalnonoEntityWrappers;
 using RALNONO.Common.CustomTypes.Editable;
 using RALNONO.Common.CustomTypes.EventArgEntities;
-using RALNONO.Common.Data.Helpers;
 using RALNONO.Common.Data.Services.Managers;
 using RALNONO.Common.DataEntityBuilders;
 using RALNONO.Common.EditableFactories;
@@ -32,10 +31,8 @@ using RALNONO.Common.Entities.Helper;
 using RALNONO.Common.Helpers;
 using RALNONO.Common.Entities.Collections;
 using System.Collections.Concurrent;
-using DateTimeExtensions = RALNONO.Common.CustomTypes.RalnonoEntityWrappers.DateTimeExtensions;
 using RALNONO.Common.Collective.Helpers;
 using RALNONO.Contracts.Calendar;
-using RALNONO.Contracts.Cardholder;
 using WcfHelper.Common;
 using RALNONO.Common.Collective.GlobalReflex.Triggers;
 using log4net;

@@ -1,4 +1,5 @@
 using RALNONO.Common.Collective.Enums;
+using static RALNONO.Common.Collective.Enums.BioEnums;
 using RALNONO.Common.Collective.Extention;
 using RALNONO.Common.CustomTypes.TriggerData;
 using RALNONO.Common.Entities;

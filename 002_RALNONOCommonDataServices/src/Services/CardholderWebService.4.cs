@@ -85,7 +85,7 @@ namespace RALNONO.Common.Data.Services.Services
 
         #region UpdateCardholders
 
-        public ServiceResponse UpdateCardholders(IEnumerable<Cardholder> entities, bool forceDownload)
+        public ServiceResponse UpdateCardholders(IEnumerable<Cardholder> entities, bool forceDownload = false)
         {
             Guid taskUid = Guid.NewGuid();
 

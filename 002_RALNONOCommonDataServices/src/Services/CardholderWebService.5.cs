@@ -1,4 +1,5 @@
 using RALNONO.Common.CustomTypes;
+using RALNONO.Common.Collective.Enums;
 using RALNONO.Common.CustomTypes.Interfaces;
 using RALNONO.Common.CustomTypes.Validation;
 using RALNONO.Common.Data.Services.Managers;
@@ -21,6 +22,7 @@ using System.ServiceModel.Web;
 using log4net;
 using System.Data;
 using RALNONO.Common.Collective.OptionClasses;
+using static RALNONO.Common.Collective.OptionClasses.UsedOptionClasses;
 using RALNONO.Common.Entities.SearchStuffs.BaseClasses;
 using RALNONO.Common.Entities.SiteBase;
 using RALNONO.Common.Helpers;

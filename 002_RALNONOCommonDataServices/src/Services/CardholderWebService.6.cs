@@ -20,7 +20,6 @@ using RALNONO.Common.Collective.Helpers;
 using RALNONO.Common.Collective.Helpers.TimeZones;
 using RALNONO.Common.Collective.OptionClasses;
 using RALNONO.Common.Collective.Services;
-using RALNONO.Common.Constants;
 using RALNONO.Common.Contracts.DataContracts;
 using RALNONO.Common.Contracts.EventArgs;
 using RALNONO.Common.CustomTypes;
@@ -52,7 +51,6 @@ using RALNONO.G6.Contracts;
 using RALNONO.NetworksAgent.API.DTO;
 using RALNONO.NetworksAgent.API.Interfaces;
 using WcfHelper.Common;
-using DownloadOption = RALNONO.Common.Constants.DownloadOption;
 
 namespace RALNONO.Common.Data.Services.Services
 {

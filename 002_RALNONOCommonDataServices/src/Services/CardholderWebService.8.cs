@@ -1,4 +1,5 @@
 using System;
+using static RALNONO.Common.Collective.Enums.CardEnums;
 using System.Collections;
 using System.Collections.Generic;
 using System.ComponentModel.Composition;
@@ -31,7 +32,6 @@ using RALNONO.Common.CustomTypes.ConcurrentQueues;
 using RALNONO.Common.CustomTypes.QueryFilter;
 using RALNONO.Common.CustomTypes.TriggerData;
 using RALNONO.Common.Data.Services.Composition;
-using RALNONO.Common.Data.Services.Exceptions;
 using RALNONO.Common.Data.Services.Helpers;
 using RALNONO.Common.Data.Services.Managers;
 using RALNONO.Common.Data.Services.Services.Biometrics;

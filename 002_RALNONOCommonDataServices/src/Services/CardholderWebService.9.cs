@@ -1,4 +1,5 @@
 using System;
+using TechnologyType = RALNONO.Common.Collective.Enums.CardEnums.TechnologyType;
 using System.Collections.Concurrent;
 using System.Collections.Generic;
 using System.ComponentModel.Composition;
@@ -34,7 +35,7 @@ using RALNONO.Controllers.Helpers;
 using RALNONO.NetworksAgent.API.DTO;
 using RALNONO.NetworksAgent.API.DTO.Cards;
 using RALNONO.NetworksAgent.API.DTO.Security;
-using OData.Filter;
+using RALNONO.OData.Filter;
 using PostSharp.Patterns.Contracts;
 using WcfHelper.Common;
 
@@ -268,7 +269,7 @@ namespace RALNONO.Common.Data.Services.Services
                                 // stored card is reported and removed. A clone of that card is
                                 // then assigned to the inserted holder.
                                 var cardholders = cardholdersToSave.Where(q => q.Cards.Any(p => p.UID == cannotInsert.UID));
-                                cardholders.ForEach(p => ManageIllegalCard(Labels.TheCard_0_IsAlreadyInUseBy_1__, p, cardholdersToSave, base.WebServiceResponse, cannotInsert));
+                                cardholders.ForEach(p => ManageIllegalCard(Labels.TheCard_0_IsAlreadyInUseBy_1__, p, cardholdersToSave, base.Response, cannotInsert));
 
                                 var card = cannotInsert.Clone<Card>();
                                 card.Status = (byte)CardStatus.Active;
@@ -282,7 +283,7 @@ namespace RALNONO.Common.Data.Services.Services
                             else
                             {
                                 invalidCardholders.Add(insertedHolder);
-                                base.WebServiceResponse.Add(new ErrorData
+                                base.Response.Add(new ErrorData
                                 {
                                     SenderType = typeof(Card).AssemblyQualifiedName,
                                     SenderUid = duplicatedCards.UID,

@@ -1,4 +1,5 @@
 using System;
+using static RALNONO.Common.Collective.Enums.CardEnums;
 using System.Collections.Concurrent;
 using System.Collections.Generic;
 using System.ComponentModel.Composition;

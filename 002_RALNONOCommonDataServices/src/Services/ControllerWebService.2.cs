@@ -14,7 +14,7 @@ using RALNONO.Common.Helpers;
 using RALNONO.Common.Interfaces.WebServices;
 using RALNONO.NetworksAgent.API.DTO;
 using WcfHelper.Common;
-using ControllerWebServiceHelper = RALNONO.Common.Data.Services.Helpers.ControllerWebServiceHelper;
+using ControllerWebServiceHelper = RALNONO.Common.Data.Services.Services.ControllerWebServiceHelper;
 
 namespace RALNONO.Common.Data.Services.Services
 {

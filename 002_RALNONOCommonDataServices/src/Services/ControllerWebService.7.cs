@@ -2,7 +2,6 @@ using RALNONO.Common.Audit;
 using RALNONO.Common.CustomTypes.TriggerData;
 using RALNONO.Common.Data.Services.Helpers;
 using RALNONO.Common.Data.Services.Hubs;
-using RALNONO.Common.Data.Services.Interfaces;
 using RALNONO.Common.Data.Services.Managers;
 using RALNONO.Common.Entities;
 using RALNONO.Common.Helpers;
@@ -41,7 +40,6 @@ using RALNONO.Common.Storage;
 using WcfHelper.Common;
 using PostSharp.Aspects;
 using PostSharp.Aspects.Internals;
-using DbOperations = RALNONO.Common.Collective.Enums.DBOperation;
 using Timer = System.Timers.Timer;
 
 namespace RALNONO.Common.Data.Services.Services

@@ -1,11 +1,11 @@
 using RALNONO.Common.Aspects;
 using RALNONO.Common.Collective.Enums;
 using RALNONO.Common.Collective.Services;
+using RALNONO.Common.Collective.Interfaces;
 using RALNONO.Common.CustomTypes.Components;
 using RALNONO.Common.CustomTypes.Structs;
 using RALNONO.Common.Data.Dao.Extensions;
 using RALNONO.Common.Data.Services.Composition;
-using RALNONO.Common.Data.Services.Services.Helpers;
 using RALNONO.Common.Entities;
 using RALNONO.Common.Entities.DTO.FileSync;
 using RALNONO.Common.Helpers;

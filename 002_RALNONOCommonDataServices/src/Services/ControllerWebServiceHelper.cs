@@ -44,6 +44,11 @@ public static partial class ControllerWebServiceHelper
     internal static readonly log4net.ILog _logger = log4net.LogManager.GetLogger(typeof(ControllerWebServiceHelper));
 
     /// <summary>
+    /// The message parameter of a task that is created directly in the failed state.
+    /// </summary>
+    private const string ErrorTask = "Error";
+
+    /// <summary>
     /// The badControllerUIDs.
     /// </summary>
     internal static readonly List<Guid> _badControllerUIDs = new List<Guid>();
@@ -173,7 +178,7 @@ public static partial class ControllerWebServiceHelper
     /// <param name="controllers">The controllers.</param>
     /// <param name="updateStatusType">Type of the entity.</param>
     /// <param name="sendRefreshToClient"></param>
-    public static void ChangeUpdateStatus(IEnumerable<Controller> controllers, UpdateStatusType updateStatusType, bool sendRefreshToClient)
+    public static void ChangeUpdateStatus(IEnumerable<Controller> controllers, UpdateStatusType updateStatusType, bool sendRefreshToClient = true)
     {
         var entitiesToUpdate = new List<Controller>();
         foreach (var controller in controllers)
@@ -233,7 +238,7 @@ public static partial class ControllerWebServiceHelper
     /// <param name="networks">The networks.</param>
     /// <param name="freeze">if set to <c>true</c> [freeze].</param>
     /// <param name="type">The type.</param>
-    public static void FreezeEntireNetworks(IEnumerable<Network> networks, bool freeze, UpdateStatusType type, string userName)
+    public static void FreezeEntireNetworks(IEnumerable<Network> networks, bool freeze = true, UpdateStatusType type = UpdateStatusType.Frozen, string userName = "")
     {
         _logger.InfoFormat("Entering FreezeEntireNetworks({0}, freeze={1}, type={2}", networks.Count(), freeze, type);
 

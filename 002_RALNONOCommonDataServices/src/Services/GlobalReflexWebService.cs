@@ -27,7 +27,6 @@ using RALNONO.Common.Collective.Interfaces;
 using RALNONO.Common.Collective.Services;
 using RALNONO.Common.Collective.Utils;
 using RALNONO.Common.Data.Services.Helpers;
-using RALNONO.Common.Data.Services.Helpers.ServerCommonManager.Manager.Mediators;
 using RALNONO.Common.Data.Services.Managers;
 using RALNONO.Common.Data.Services.OtherServices;
 using RALNONO.Common.Dal.Implementation;

@@ -13,7 +13,7 @@ namespace RALNONO.Common.Data.Services.Services
     {
         public static void InitializeService(DataServiceConfiguration config)
         {
-            config.DataServiceBehavior.MaxProtocolVersion = DataServiceProtocolVersion.V3;            
+            config.DataServiceBehavior.MaxProtocolVersion = DataServiceProtocolVersion.V2;            
             config.SetEntitySetAccessRule("*", EntitySetRights.AllRead);
             config.SetEntitySetPageSize("ExtendedUnionEvents", 100);
             config.SetServiceOperationAccessRule("*", ServiceOperationRights.AllRead);

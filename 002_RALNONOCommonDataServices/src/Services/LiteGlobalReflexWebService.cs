@@ -132,7 +132,7 @@ namespace RALNONO.Common.Data.Services.Services
                                    globalReflexes,
                                    ActionTaskType.InsertGlobalReflexes,
                                    ActionTypeStep.Info,
-                                   progressType: SystemTaskProgressType.UnSpecific,
+                                   detailedProgressType: SystemTaskProgressType.UnSpecific,
                                    alarmZoneName
                                    );
 
@@ -214,7 +214,7 @@ namespace RALNONO.Common.Data.Services.Services
                                    globalReflexes,
                                    ActionTaskType.UpdateGlobalReflexes,
                                    ActionTypeStep.Info,
-                                   progressType: SystemTaskProgressType.UnSpecific,
+                                   detailedProgressType: SystemTaskProgressType.UnSpecific,
                                    alarmZoneName
                                    );
 
@@ -395,7 +395,7 @@ namespace RALNONO.Common.Data.Services.Services
                                clonedReflex,
                                ActionTaskType.DeleteGlobalReflexes,
                                ActionTypeStep.Info,
-                               progressType: SystemTaskProgressType.UnSpecific,
+                               detailedProgressType: SystemTaskProgressType.UnSpecific,
                                alarmZoneName
                                );
                 }

@@ -20,7 +20,7 @@ using RALNONO.Common.Collective.Entities.Paragon600.PG600.SpecialDays;
 using RALNONO.Common.Collective.Enums;
 using RALNONO.Common.Collective.OptionClasses;
 using RALNONO.Common.Collective.OptionClasses.OptionParameters;
-using RALNONO.Common.Collective.OptionClasses.UsedOptionClasses;
+using static RALNONO.Common.Collective.OptionClasses.UsedOptionClasses;
 using RALNONO.Common.Collective.Proxy;
 using RALNONO.Common.Collective.Services;
 using RALNONO.Common.Collective.TaskDefinitions.CollectiveParameters;

@@ -28,6 +28,11 @@ namespace RALNONO.Common.Data.Services.Services
         internal readonly IProcessRepository _repository;
         private static readonly ILog _logger = LogManager.GetLogger(typeof(ProcessWebService));
 
+        protected override IEnumerable<GR_ActionsGroup> GetEntitiesFromUIDs(IEnumerable<Guid> uids)
+        {
+            return _repository.Query(p => uids.Contains(p.UID)).ToList();
+        }
+
         #region public method
 
         public ProcessWebService()

@@ -1,4 +1,5 @@
 using RALNONO.Common.Collective.Services;
+using RALNONO.Common.Collective.Enums;
 using RALNONO.Common.Data.Services.Bases;
 using RALNONO.Common.Dal;
 using RALNONO.Common.Entities;

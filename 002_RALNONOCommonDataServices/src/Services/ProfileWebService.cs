@@ -11,6 +11,7 @@ using RALNONO.Common.Interfaces.Repositories;
 using RALNONO.Common.Interfaces.WebServices;
 
 using AutoMapper;
+using Profile = RALNONO.Common.Entities.Profile;
 
 using LogicNP.CryptoLicensing;
 

@@ -1,7 +1,6 @@
 using System;
 using System.ComponentModel.Composition;
 using RALNONO.Common.Interfaces.WebServices;
-using RALNONO.Common.Data.Interfaces.Services;
 using RALNONO.Common.Entities;
 using RALNONO.Common.Helpers;
 using log4net;
@@ -14,7 +13,6 @@ using RALNONO.Common.Interfaces;
 using RALNONO.Common.BackgroundServices.Caching;
 using Newtonsoft.Json;
 using Newtonsoft.Json.Linq;
-using RALNONO.Common.Data.Exceptions;
 using System.ComponentModel;
 
 namespace RALNONO.Common.Data.Services.Services
@@ -36,6 +34,15 @@ namespace RALNONO.Common.Data.Services.Services
         /// Reader Function Unique Id
         /// </summary>
         public Guid UID { get; set; }
+
+        protected override System.Collections.Generic.IEnumerable<ReaderFunction> GetEntitiesFromUIDs(System.Collections.Generic.IEnumerable<Guid> uids)
+        {
+            using (var repository = _repositoryFactory.CreateReaderFunctionRepository())
+            {
+                var list = new System.Collections.Generic.List<Guid>(uids);
+                return new System.Collections.Generic.List<ReaderFunction>(repository.Query(p => list.Contains(p.UID)));
+            }
+        }
 
         public Guid GetUID()
         {

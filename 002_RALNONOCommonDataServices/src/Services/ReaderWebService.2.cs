@@ -126,7 +126,7 @@ namespace RALNONO.Common.Data.Services.Services
 			}
 			// An input without both a delay time and a delay type, or with momentary activation,
 			// yields null as well.
-			if (input == null || !input.DelayTime.HasValue || !input.DelayType.HasValue || input.DelayType.Value == (byte)DelayType.MomentarilyActivation)
+			if (input == null || !input.DelayTime.HasValue || !input.DelayType.HasValue || input.DelayType.Value == (byte)Collective.Enums.DelayTypes.MomentarilyActivation)
 			{
 				return null;
 			}

@@ -28,14 +28,8 @@ using RALNONO.NetworksAgent.API.Messages.Schedules.Reader;
 using log4net;
 using RxTriggers.SignalR.Net.Server.Triggers;
 using WcfHelper.Common;
-using AD = RALNONO.Common.CustomTypes.AddJob;
-using CTP = RALNONO.Common.CustomTypes.PassageLog;
-using CTS = RALNONO.Common.CustomTypes.ScheduledReader;
 using CTT = RALNONO.Common.CustomTypes.TriggerData;
 using DT = RALNONO.Common.Dal.DatabaseTypes;
-using G6 = RALNONO.Common.CustomTypes.Globals.G6.Constants;
-using RSC = RALNONO.NetworksAgent.API.DTO.Cards.ReturnScheduledCardholder;
-using SC = RALNONO.Common.CustomTypes.Globals.SignalRTriggers.Constants;
 using WSH = RALNONO.Common.Data.Services.Services.WebServiceHelper;
 
 namespace RALNONO.Common.Data.Services.Services {

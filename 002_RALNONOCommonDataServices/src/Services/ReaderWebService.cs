@@ -206,6 +206,17 @@ namespace RALNONO.Common.Data.Services.Services
             return GetPlannedNumberOfCardholdersForReader(readerUID);
         }
 
+        /// <summary>
+        /// Completes a deletion that no network agent job carried: the same steps, with an empty
+        /// reader job result (no lift job to finish, no access groups to send again).
+        /// </summary>
+        public void CompleteDeleteOperation(IList<Guid> uids, string userName)
+        {
+            var completeTaskTriggerData = new CompleteTaskTriggerData();
+            completeTaskTriggerData.Results.Add(new ReaderJobResult());
+            CompleteDeleteOperation(completeTaskTriggerData, uids, userName);
+        }
+
         public void CompleteDeleteOperation(CompleteTaskTriggerData completeTaskTriggerData, IList<Guid> uids, string userName)
         {
             // Security levels, card format and bio device reader are included with each reader

@@ -140,6 +140,16 @@ namespace RALNONO.Common.Data.Services.Services
             return response;
         }
 
+        public ServiceResponse InsertScheduledMags(IEnumerable<ScheduledMAG> scheduledMags)
+        {
+            return SaveScheduledMags(scheduledMags.ToList());
+        }
+
+        public ServiceResponse UpdateScheduledMags(IEnumerable<ScheduledMAG> scheduledMags, bool forceDownload = false)
+        {
+            return SaveScheduledMags(scheduledMags.ToList(), forceDownload);
+        }
+
         public ServiceResponse SaveScheduledMags(IList<ScheduledMAG> additionalMags, bool forceDownload=false)
         {
             ServiceResponse response = new ServiceResponse();

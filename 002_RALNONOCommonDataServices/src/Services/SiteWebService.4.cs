@@ -26,7 +26,7 @@ using AutoMapper;
 using log4net;
 using RxTriggers.SignalR.Common.Entities;
 using RxTriggers.SignalR.Common.Triggers;
-using UserHelper = RALNONO.Common.Data.Services.Helpers.UserHelper;
+using UserHelper = RALNONO.Common.Data.Services.Services.UserHelper;
 
 namespace RALNONO.Common.Data.Services.Services
 {

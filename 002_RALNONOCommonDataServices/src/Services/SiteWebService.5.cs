@@ -23,7 +23,7 @@ using RALNONO.Common.Dal;
 using static RALNONO.Common.Collective.Constants;
 using RALNONO.Common.Collective.Enums;
 using RALNONO.Common.Collective.Extention;
-using RALNONO.Common.Collective.OptionClasses.UsedOptionClasses;
+using static RALNONO.Common.Collective.OptionClasses.UsedOptionClasses;
 using RALNONO.Common.Collective.Services;
 using RALNONO.Common.CustomTypes.TriggerData;
 

@@ -41,7 +41,6 @@ using log4net;
 using RxTriggers.SignalR.Common;
 using RxTriggers.SignalR.Common.Entities;
 using RxTriggers.SignalR.Common.Triggers;
-using IUser = RALNONO.Common.Entities.IUser;
 using InputGroup = RALNONO.Common.Entities.InputGroup;
 
 namespace RALNONO.Common.Data.Services.Services

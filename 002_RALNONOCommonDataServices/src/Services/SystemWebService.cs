@@ -53,7 +53,6 @@ namespace RALNONO.Common.Data.Services.Services
     using RALNONO.Common.Triggers;
     using RALNONO.Common.Triggers.ToClient;
     using RALNONO.Common.Triggers.FromControllers;
-    using BackupHelper = RALNONO.Common.Data.Services.Helpers.BackupHelper;
     using System.Collections.Concurrent;
     using System.Collections.Generic;
     using System.Data;

@@ -57,7 +57,7 @@ namespace RALNONO.Common.Data.Services.Services {
 		/// An empty list returns before firing, so clients receive nothing; a null list throws when
 		/// Any is called.
 		/// </summary>
-		public static void SendRefreshEntities (IList<Guid> uids, Type entityType, RefreshElementType refreshElementType, string ignoreUserName = "", bool reloadAll = false) {
+		public static void SendRefreshEntities (IList<Guid> uids, Type entityType, RefreshElementType refreshElementType = RefreshElementType.Refresh, string ignoreUserName = "", bool reloadAll = false) {
 			var refreshData = new List<RefreshData> ();
 			var elementTypeString = entityType.AssemblyQualifiedName;
 			if (!uids.Any ()) {

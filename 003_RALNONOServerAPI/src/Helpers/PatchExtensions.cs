@@ -29,6 +29,21 @@ namespace RALNONO.Server.API.Helpers
         }
 
         /// <summary>
+        /// The patch without its changes of [NonEditable] properties.
+        /// </summary>
+        public static Delta<T> ExcludeNonEditable<T>(this Delta<T> delta) where T : class
+        {
+            var nonEditable = NonEditableProperties(typeof(T));
+            var result = new Delta<T>();
+            foreach (var name in delta.GetChangedPropertyNames().Where(n => !nonEditable.Contains(n)))
+            {
+                delta.TryGetPropertyValue(name, out var value);
+                result.TrySetPropertyValue(name, value);
+            }
+            return result;
+        }
+
+        /// <summary>
         /// True when the value is the default of the type: null, or the zero value of a value type.
         /// </summary>
         public static bool IsDefaultValue(this Type type, object value)

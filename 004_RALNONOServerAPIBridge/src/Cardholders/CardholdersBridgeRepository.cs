@@ -75,7 +75,7 @@ namespace RALNONO.Server.API.Bridge.Cardholders
             {
                 res.Success = false;
                 res.ErrorMessages.Add(new ErrorMessage(ErrorMessageCodes.General_EndPointException, ""));
-                res.OtherInfo = e.ToJson();
+                res.OtherInfo = e;
             }
             catch (Exception ex)
             {

@@ -53,7 +53,7 @@ namespace RALNONO.Server.API.Bridge.Cards
             {
                 res.Success = false;
                 res.ErrorMessages.Add(new ErrorMessage(ErrorMessageCodes.UnableConnectServer, ""));
-                res.OtherInfo = e.ToJson();
+                res.OtherInfo = e;
             }
             catch (Exception ex)
             {

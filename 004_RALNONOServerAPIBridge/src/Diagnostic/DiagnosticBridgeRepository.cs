@@ -130,12 +130,15 @@ namespace RALNONO.Server.API.Bridge.Diagnostic
             switch (relayControlType)
             {
                 case API_RelayControlType.Normal:
+                case API_RelayControlType.CloseRelay:
                     type = RelayControlType.Normal;
                     break;
                 case API_RelayControlType.AlwaysActivated:
+                case API_RelayControlType.OpenRelay:
                     type = RelayControlType.AlwaysActivated;
                     break;
                 case API_RelayControlType.ActivateDuringSpecificTime:
+                case API_RelayControlType.OpenRelayFor:
                     type = RelayControlType.ActivateDuringSpecificTime;
                     break;
                 case API_RelayControlType.AlwaysDeactivated:

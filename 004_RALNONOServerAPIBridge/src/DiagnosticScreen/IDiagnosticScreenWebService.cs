@@ -638,7 +638,7 @@ namespace RALNONO.Server.API.Bridge.DiagnosticScreen {
             } catch (EndpointNotFoundException e) {
                 response.Success = false;
                 response.ErrorMessages.Add(new ErrorMessage(ErrorMessageCodes.ServiceConnectionError));
-                response.OtherInfo = e.ToJson();
+                response.OtherInfo = e;
             } catch (Exception e) {
                 response.Success = false;
                 response.ErrorMessages.Add(new ErrorMessage(ErrorMessageCodes.ErrorCommunicatingWithService, e.Message));
@@ -672,7 +672,7 @@ namespace RALNONO.Server.API.Bridge.DiagnosticScreen {
             var requestRes = new ServiceResponse();
             try {
                 ApiAuditHelper.AddUsernameToChannel(_diagnosticScreenWebService as IClientChannel, HttpContext);
-                Input[] inputs = new Input[0];
+                Input[] inputs = Mapper.Map<Input[]>(inputsDto);
                 System.Collections.Generic.Dictionary<System.Guid, DigitalInputStatus> res = await this._diagnosticScreenWebService.GetInputStatusAsync(inputs);
                 response.OtherInfo = res.ToDictionary(item => item.Key, item => Enum.Parse<API_DigitalInputStatus>(item.Value.ToString()));
                 response.Success = true;

@@ -58,7 +58,7 @@ namespace RALNONO.Server.API.Bridge.SoftwareWebService
             {
                 var workstations = await _systemWebService.GetWorkstationsAsync();
 
-                response.OtherInfo = workstations;
+                response.OtherInfo = workstations.Select(name => new Interface.Dto.API_Workstation { Name = name });
                 response.Success = true;
             }
             catch (EndpointNotFoundException e)

@@ -26,6 +26,8 @@ namespace RALNONO.Common.Collective.OptionClasses
             [DataMember] public NumericOptionsParameter MinUppercaseLetters { get; set; }
             [DataMember] public NumericOptionsParameter MinLowercaseLetters { get; set; }
             [DataMember] public NumericOptionsParameter MinSpecialChars { get; set; }
+            /// <summary>Whether entities locked for editing are released after a delay.</summary>
+            [DataMember] public BoolOptionsParameter AutomaticUnlockEntitiesAfterDelay { get; set; }
 
             public override void SetDefaults()
             {
@@ -35,12 +37,14 @@ namespace RALNONO.Common.Collective.OptionClasses
                 MinUppercaseLetters = new NumericOptionsParameter("MinUppercaseLetters", 1);
                 MinLowercaseLetters = new NumericOptionsParameter("MinLowercaseLetters", 1);
                 MinSpecialChars = new NumericOptionsParameter("MinSpecialChars", 0);
+                AutomaticUnlockEntitiesAfterDelay = new BoolOptionsParameter("AutomaticUnlockEntitiesAfterDelay", true);
             }
 
             public override bool AnyMemberNull()
             {
                 return EnforcePasswordPolicy == null || PasswordMinLength == null || MinDigits == null
-                       || MinUppercaseLetters == null || MinLowercaseLetters == null || MinSpecialChars == null;
+                       || MinUppercaseLetters == null || MinLowercaseLetters == null || MinSpecialChars == null
+                       || AutomaticUnlockEntitiesAfterDelay == null;
             }
         }
 

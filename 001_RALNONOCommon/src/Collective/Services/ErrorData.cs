@@ -1,5 +1,6 @@
 // One message of a ServiceResponse (data contract as 004's clients declare it).
 using System;
+using System.Collections.Generic;
 using System.Runtime.Serialization;
 
 namespace RALNONO.Common.Collective.Services
@@ -12,6 +13,10 @@ namespace RALNONO.Common.Collective.Services
 
         [DataMember]
         public ErrorType ErrorType { get; set; }
+
+        /// <summary>Names that the message lists, one a line.</summary>
+        [DataMember]
+        public List<string> EnumerationList { get; set; }
 
         [DataMember]
         public string Message { get; set; }

@@ -1,9 +1,9 @@
-﻿// Repository of Process entities, as IRepositoryFactory hands it out.
+﻿// Repository of processes (action groups, GR_ActionsGroup), as IRepositoryFactory hands it out.
 using RALNONO.Common.Entities;
 
 namespace RALNONO.Common.Interfaces.Repositories
 {
-    public interface IProcessRepository : IRepository<Process>
+    public interface IProcessRepository : IRepository<GR_ActionsGroup>
     {
     }
 }

@@ -3,6 +3,7 @@ using System.Collections.Generic;
 using System.Globalization;
 using System.IO;
 using System.Linq;
+using RALNONO.Common.Collective.OptionClasses;
 
 namespace RALNONO.Aspects.Helpers
 {
@@ -43,6 +44,30 @@ namespace RALNONO.Aspects.Helpers
         public List<string> GetCultureNativeNames(IEnumerable<string> cultureNames)
         {
             return cultureNames.Select(n => new CultureInfo(n).NativeName).ToList();
+        }
+
+        /// <summary>
+        /// Puts the language of that native name in the options' translation languages, in place
+        /// of the plain "English" entry that stands for it when it is an English culture.
+        /// </summary>
+        public void SetDefaultCultureInOptions(string nativeName, OptionBox optionBox)
+        {
+            var values = optionBox?.Language?.TranslateTo?.ValuesList;
+            if (string.IsNullOrEmpty(nativeName) || values == null)
+            {
+                return;
+            }
+
+            var culture = CultureInfo.GetCultures(CultureTypes.AllCultures).FirstOrDefault(c => c.NativeName == nativeName);
+            if (culture != null && culture.TwoLetterISOLanguageName == "en")
+            {
+                values.RemoveAll(v => v == UsedOptionClasses.LanguageGroup.English);
+            }
+
+            if (!values.Contains(nativeName))
+            {
+                values.Insert(0, nativeName);
+            }
         }
     }
 }

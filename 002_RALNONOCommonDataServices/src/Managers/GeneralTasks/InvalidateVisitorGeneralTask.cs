@@ -4,7 +4,7 @@ using RALNONO.Common.Aspects;
 using RALNONO.Common.Audit;
 using RALNONO.Common.Collective.Enums;
 using RALNONO.Common.Collective.OptionClasses;
-using RALNONO.Common.Collective.OptionClasses.UsedOptionClasses;
+using static RALNONO.Common.Collective.OptionClasses.UsedOptionClasses;
 using RALNONO.Common.Dal;
 using RALNONO.Common.Data.Services.Services;
 using RALNONO.Common.Entities;
@@ -87,7 +87,7 @@ namespace RALNONO.Common.Data.Services.Managers.GeneralTasks
                 p.Status = 0;
             });
 
-            ActionTaskManager.SendNewAction(Guid.NewGuid(), cards, ActionTaskType.CardAsFree, systemTaskProgressType: SystemTaskProgressType.NonBlockingSystemInProcess);
+            ActionTaskManager.SendNewAction(Guid.NewGuid(), cards, ActionTaskType.CardAsFree, detailedProgressType: SystemTaskProgressType.NonBlockingSystemInProcess);
 
             var cardWebService = Composition.MefServiceLocator.GetInstance<ICardWebService>();
             cardWebService.UpdateCards(cards, false, false);
@@ -113,7 +113,7 @@ namespace RALNONO.Common.Data.Services.Managers.GeneralTasks
                 p.ToDateValid = null;
             });
 
-            ActionTaskManager.SendNewAction(Guid.NewGuid(), cardholders, ActionTaskType.InvalidateVisitors, systemTaskProgressType: SystemTaskProgressType.NonBlockingSystemInProcess);
+            ActionTaskManager.SendNewAction(Guid.NewGuid(), cardholders, ActionTaskType.InvalidateVisitors, detailedProgressType: SystemTaskProgressType.NonBlockingSystemInProcess);
 
             var cardholderWebService = Composition.MefServiceLocator.GetInstance<ICardholderWebService>();
             // The audit entry is made for the admin user with the owner site of the first

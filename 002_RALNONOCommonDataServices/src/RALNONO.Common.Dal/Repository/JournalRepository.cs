@@ -82,7 +82,7 @@ namespace RALNONO.Common.Dal.Repository
         /// </summary>
         public IEnumerable<Guid> PropagateConfimToPrecedentEvents(Guid alarmUID)
         {
-            var events = _context.AlarmEventsLogs.Where(p => p.AlarmUID == alarmUID && !p.IsConfirmed).ToList();
+            var events = _context.AlarmEventsLogs.Where(p => p.AlarmUID == alarmUID && p.IsConfirmed != true).ToList();
             events.ForEach(p => p.IsConfirmed = true);
             _context.SaveChanges();
             return events.Select(p => p.UID).ToList();
@@ -94,7 +94,7 @@ namespace RALNONO.Common.Dal.Repository
         /// </summary>
         public IEnumerable<Guid> PropagateAcknowledgeToPrecedentEvents(Guid alarmUID)
         {
-            var events = _context.AlarmEventsLogs.Where(p => p.AlarmUID == alarmUID && !p.IsAcknowledged && !p.IsConfirmed).ToList();
+            var events = _context.AlarmEventsLogs.Where(p => p.AlarmUID == alarmUID && p.IsAcknowledged != true && p.IsConfirmed != true).ToList();
             events.ForEach(p => p.IsAcknowledged = true);
             _context.SaveChanges();
             return events.Select(p => p.UID).ToList();
@@ -106,7 +106,7 @@ namespace RALNONO.Common.Dal.Repository
         /// </summary>
         public Tuple<IEnumerable<Guid>, IEnumerable<Guid>> PropagateAllConfirm()
         {
-            var events = _context.AlarmEventsLogs.Where(p => !p.IsConfirmed).ToList();
+            var events = _context.AlarmEventsLogs.Where(p => p.IsConfirmed != true).ToList();
             events.ForEach(p => p.IsConfirmed = true);
             _context.SaveChanges();
             return Tuple.Create<IEnumerable<Guid>, IEnumerable<Guid>>(

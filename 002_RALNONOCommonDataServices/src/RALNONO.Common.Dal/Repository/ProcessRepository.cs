@@ -3,7 +3,7 @@ using RALNONO.Common.Interfaces.Repositories;
 
 namespace RALNONO.Common.Dal.Repository
 {
-    public class ProcessRepository : RepositoryBase<Process>, IProcessRepository
+    public class ProcessRepository : RepositoryBase<GR_ActionsGroup>, IProcessRepository
     {
     }
 }

@@ -1,8 +1,18 @@
+using RALNONO.NetworksAgent.API.DTO.Cards;
+using RALNONO.NetworksAgent.API.DTO;
+using RALNONO.Common.Data;
+using RALNONO.Common.Collective.Enums;
+using System.Collections.Generic;
+using System;
 using RALNONO.Common.Entities;
 
 namespace RALNONO.NetworksAgent.API.DTO
 {
     public class AccessGroupForLiftJobResult : JobResult
     {
+        public List<AccessGroup> AccessGroupsToDelete { get; set; }
+
+        public bool DeleteAfterJob { get; set; }
+
     }
 }

@@ -1,8 +1,18 @@
+using RALNONO.NetworksAgent.API.DTO.Cards;
+using RALNONO.NetworksAgent.API.DTO;
+using RALNONO.Common.Data;
+using RALNONO.Common.Collective.Enums;
+using System.Collections.Generic;
+using System;
 using RALNONO.Common.Entities;
 
 namespace RALNONO.NetworksAgent.API.DTO
 {
     public class BuildCardholderResult : JobResult
     {
+        public List<Guid> DetachedCardUIDs { get; set; }
+
+        public Reader ReaderThatWasDeleted { get; set; }
+
     }
 }

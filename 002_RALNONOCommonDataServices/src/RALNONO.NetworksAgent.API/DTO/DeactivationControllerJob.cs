@@ -1,3 +1,9 @@
+using RALNONO.NetworksAgent.API.DTO.Cards;
+using RALNONO.NetworksAgent.API.DTO;
+using RALNONO.Common.Data;
+using RALNONO.Common.Collective.Enums;
+using System.Collections.Generic;
+using System;
 using RALNONO.Common.Entities;
 
 namespace RALNONO.NetworksAgent.API.DTO
@@ -5,6 +11,10 @@ namespace RALNONO.NetworksAgent.API.DTO
     /// <summary>A job that the server hands to the network agent.</summary>
     public class DeactivationControllerJob : Job
     {
+        public Controller Controller { get; set; }
+
+        public bool ClearController { get; set; }
+
         public override JobResult GenerateDefaultResult()
         {
             return new DeactivationControllerJobResult();

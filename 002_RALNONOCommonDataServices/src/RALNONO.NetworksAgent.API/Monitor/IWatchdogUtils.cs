@@ -1,7 +1,7 @@
 // Stand-in for the watchdog service's contract (a host not rebuilt here): the members the server calls.
 using System;
 using System.ServiceModel;
-using RALNONO.Common.Collective.OptionClasses;
+using RALNONO.Common.Helpers;
 
 namespace RALNONO.NetworksAgent.API.Monitor
 {

@@ -117,7 +117,7 @@ namespace RALNONO.Common.Data.Services.Services.Biometrics
             // The card format of the first biometric reader found decides the code style for all
             // generated codes.
             var reader = readerRepo.Query(s => s.IsBioReader, Reader.CardFormatName).FirstOrDefault();
-            bool isDecimal = reader != null && reader.CardFormat.CardCodePosition == (int)CardCodePosition.Decimal;
+            bool isDecimal = reader != null && reader.CardFormat.CardCodePosition == (int)CardholderEnums.CardCodePositionOptions.Decimal;
             // The non-decimal path takes the first 6 hex characters of a new GUID.
             string candidate = isDecimal ? GetDecimalCardCode() : Guid.NewGuid().ToString().Substring(0, 6);
             var counter = 1;

@@ -7,11 +7,12 @@ namespace RxTriggers.SignalR.Common
 {
     public static class TriggersCenter
     {
-        private static readonly ConcurrentDictionary<Type, ITrigger> _triggers = new ConcurrentDictionary<Type, ITrigger>();
+        // Lazy, so that a trigger is made once even when two threads ask for it together.
+        private static readonly ConcurrentDictionary<Type, Lazy<ITrigger>> _triggers = new ConcurrentDictionary<Type, Lazy<ITrigger>>();
 
         public static ITrigger GetTriggerByType(Type type, bool trackTriggering = false)
         {
-            var trigger = _triggers.GetOrAdd(type, t => (ITrigger)Activator.CreateInstance(t));
+            var trigger = _triggers.GetOrAdd(type, t => new Lazy<ITrigger>(() => (ITrigger)Activator.CreateInstance(t))).Value;
             if (trackTriggering && trigger is TriggerBase triggerBase)
             {
                 triggerBase.TrackTriggering = true;
@@ -28,7 +29,7 @@ namespace RxTriggers.SignalR.Common
         {
             foreach (var trigger in _triggers.Values)
             {
-                (trigger as TriggerBase)?.UnregisterClient(clientName);
+                (trigger.Value as TriggerBase)?.UnregisterClient(clientName);
             }
         }
     }

@@ -1,4 +1,4 @@
-﻿// Enum of RALNONO.Common.Collective.Enums.CardEnums, members as the callers use them (numbers kept where 004's data contracts or 005's API_ enums show them).
+﻿// Enum of RALNONO.Common.Collective.Enums.CardEnums: a cardholder's status. Validated, Invalidated and Archived have 005's numbers; Valid and Invalid are the names the server's callers use for the first two.
 using System.Runtime.Serialization;
 
 namespace RALNONO.Common.Collective.Enums
@@ -13,7 +13,17 @@ namespace RALNONO.Common.Collective.Enums
             [EnumMember]
             Invalidated = 1,
             [EnumMember]
-            Archived = 2
+            Archived = 2,
+            [EnumMember]
+            Valid = 0,
+            [EnumMember]
+            Invalid = 1,
+            [EnumMember]
+            Deleted = 3,
+            [EnumMember]
+            Saved = 4,
+            [EnumMember]
+            TemporaryMultipleAccess = 5
         }
     }
 }

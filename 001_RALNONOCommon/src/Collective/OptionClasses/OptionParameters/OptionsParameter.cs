@@ -35,11 +35,40 @@ namespace RALNONO.Common.Collective.OptionClasses.OptionParameters
         public UriOptionsParameter(string name, string defaultValue) : base(name, defaultValue) { }
     }
 
+    /// <summary>A number; when it stands for a value of an enum (a baud rate, for example) it also keeps that value's name.</summary>
     [DataContract]
     public class NumericOptionsParameter : OptionsParameter<decimal>
     {
         public NumericOptionsParameter() { }
         public NumericOptionsParameter(string name, decimal defaultValue) : base(name, defaultValue) { }
+
+        [DataMember]
+        public string EnumTypeName { get; set; }
+
+        [DataMember]
+        public string EnumValueName { get; set; }
+
+        public void SetValueFromEnum(Enum value)
+        {
+            EnumTypeName = value.GetType().AssemblyQualifiedName;
+            EnumValueName = value.ToString();
+            Value = Convert.ToDecimal(value);
+        }
+
+        /// <summary>Brings the number back to the enum value it names, where it names one.</summary>
+        public void SetEnumValue()
+        {
+            var enumType = EnumTypeName == null ? null : Type.GetType(EnumTypeName);
+            if (enumType != null && !string.IsNullOrEmpty(EnumValueName) && Enum.IsDefined(enumType, EnumValueName))
+            {
+                Value = Convert.ToDecimal(Enum.Parse(enumType, EnumValueName));
+            }
+        }
+
+        public int GetEnumIntValue()
+        {
+            return (int)Value;
+        }
     }
 
     [DataContract]

@@ -1,3 +1,9 @@
+using RALNONO.NetworksAgent.API.DTO.Cards;
+using RALNONO.NetworksAgent.API.DTO;
+using RALNONO.Common.Data;
+using RALNONO.Common.Collective.Enums;
+using System.Collections.Generic;
+using System;
 using RALNONO.Common.Entities;
 
 namespace RALNONO.NetworksAgent.API.DTO.Cards
@@ -5,6 +11,10 @@ namespace RALNONO.NetworksAgent.API.DTO.Cards
     /// <summary>A job that the server hands to the network agent.</summary>
     public class CardholdersJob : Job
     {
+        public List<Cardholder> Cardholders { get; set; }
+
+        public BioInfoForJobs BiometricInfo { get; set; }
+
         public override JobResult GenerateDefaultResult()
         {
             return new CardholderJobResult();

@@ -1,4 +1,4 @@
-namespace RALNONO.Common.Data.Services
+namespace RALNONO.Common.Entities
 {
     public enum VisitVisitorVisitStatus
     {

@@ -6,7 +6,7 @@ using RALNONO.Common.Interfaces.Repositories;
 
 namespace RALNONO.Common.Dal.Repository
 {
-    public class AccessGroupsSecurityGroupsRelationsRepository : RepositoryBase<AccessGroups_SecurityGroups>, IAccessGroupsSecurityGroupsRelationsRepository
+    public class AccessGroupSecurityGroupRelationRepository : RepositoryBase<AccessGroups_SecurityGroups>, IAccessGroupsSecurityGroupsRelationsRepository
     {
 
         public List<Guid> GetReaderUIDsOfMagUID(Guid magUID)

@@ -1,0 +1,7 @@
+namespace RALNONO.Common.Dal.DatabaseTypes
+{
+    public enum ReaderVerificationType
+    {
+        None
+    }
+}

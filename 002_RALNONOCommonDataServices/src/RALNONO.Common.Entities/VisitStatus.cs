@@ -1,0 +1,8 @@
+namespace RALNONO.Common.Entities
+{
+    public enum VisitStatus
+    {
+        Completed,
+        Started
+    }
+}

@@ -1,0 +1,8 @@
+using RxTriggers.SignalR.Common.Triggers;
+
+namespace RALNONO.Common.Triggers.ToClient
+{
+    public class FreezeClientQueryTrigger : TriggerBase
+    {
+    }
+}
