@@ -254,6 +254,7 @@ namespace RALNONO.Server.API.Tests
 
         [Theory]
         [InlineData("Logout", "", "Logout", "operationData=null")]
+        [InlineData("Login", ",\"username\":\"guard\",\"password\":\"pw\"", "Login", "<UserName>guard</UserName>")]
         [InlineData("BringToFront", "", "BringToFront", "operationData=null")]
         [InlineData("Close", ",\"period\":3,\"periodType\":\"Minutes\"", "Close", "<PeriodBeforeClose>3</PeriodBeforeClose>")]
         [InlineData("DisplayMessage", ",\"message\":\"Hello\",\"title\":\"Note\"", "DisplayMessage", "<Message>Hello</Message>")]

@@ -12,7 +12,7 @@ namespace RALNONO.Common.CustomTypes
         /// </summary>
         /// <param name="message">Desired translation.</param>
         /// <param name="parameters">Translation parameters.</param>
-        public TranslatableData(string message, string[] parameters)
+        public TranslatableData(string message, params string[] parameters)
         {
             Message = message;
             // A null parameter array is stored as an empty array, so consumers of objects built

@@ -7,6 +7,7 @@ using RALNONO.Common.Entities;
 using RALNONO.Common.Helpers;
 using RALNONO.Common.Triggers.FromControllers;
 using RALNONO.Journal.Dal;
+using RALNONO.Common.Dal;
 using GalaSoft.MvvmLight.Messaging;
 using log4net;
 using RxTriggers.SignalR.Common.Entities;

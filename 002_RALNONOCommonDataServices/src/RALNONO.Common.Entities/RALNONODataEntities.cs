@@ -126,7 +126,6 @@ namespace RALNONO.Common.Entities
             modelBuilder.Entity<Network>();
             modelBuilder.Entity<Output>();
             modelBuilder.Entity<PersistedJob>();
-            modelBuilder.Entity<Process>();
             modelBuilder.Entity<Profile>();
             modelBuilder.Entity<Profiles_AccessGroups>();
             modelBuilder.Entity<Profiles_InputGroups>();

@@ -46,6 +46,11 @@ namespace RALNONO.Common.Data.Services.Services
 {
     public partial class ControllerWebService : BaseWebService<Controller>, IControllerWebService
     {
+        /// <summary>
+        /// The retry aspect that ActivateControllersInNM applies by hand around its Network Monitor call.
+        /// </summary>
+        private readonly RALNONO.Aspects.CommonAspects.RetryAspect secondRetryAspect = new RALNONO.Aspects.CommonAspects.RetryAspect();
+
         public void RefreshControllerInfoFromChildren(IEnumerable<Guid> inputUIDs, IEnumerable<Guid> outputUIDs, IEnumerable<Guid> readerUIDs, IEnumerable<Guid> gxGroupUIDs)
         {
             IEnumerable<Guid> controllerUIDs;

@@ -573,7 +573,7 @@ namespace RALNONO.Common.Data.Services.Services
                     if (isStoredProcedure)
                     {
                         
-                        using (var db = new Journal.Dal.Journal8Db())
+                        using (var db = new RALNONO.Journal.Dal.Journal8Db())
                         {
                             var sqlResult = db.Database.ExecuteSqlCommand(script);
                             _logger.Info(string.Format("STORED PROCEDURE RESULT (JOURNAL)= {0}", sqlResult));

@@ -98,7 +98,7 @@ namespace RALNONO.Server.API.Controllers
                 Password = password,
 
             };
-            return await ActivateGuiOperation(parameters, API_GuiOperation.UserLogin, data);
+            return await ActivateGuiOperation(parameters, API_GuiOperation.Login, data);
         }
 
         [HttpPost]

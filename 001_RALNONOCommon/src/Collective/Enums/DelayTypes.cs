@@ -13,6 +13,8 @@ namespace RALNONO.Common.Collective.Enums
         [EnumMember]
         NoDelay = 2,
         [EnumMember]
-        Intrusion = 3
+        Intrusion = 3,
+        [EnumMember]
+        MomentarilyActivation = 4
     }
 }

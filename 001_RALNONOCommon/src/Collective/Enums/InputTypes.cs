@@ -7,6 +7,8 @@ namespace RALNONO.Common.Collective.Enums
     public enum InputTypes
     {
         [EnumMember]
-        IntrusionAlarm = 0
+        IntrusionAlarm = 0,
+        [EnumMember]
+        Normal = 1
     }
 }

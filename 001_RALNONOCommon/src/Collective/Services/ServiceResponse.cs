@@ -86,5 +86,35 @@ namespace RALNONO.Common.Collective.Services
         {
             CaptionFormatString = captionString;
         }
+
+        /// <summary>
+        /// Joins the answer of a further operation into this one: its errors and failed items are
+        /// added, the affected entities counted, and the first caption and error type kept.
+        /// </summary>
+        public static ServiceResponse operator +(ServiceResponse left, ServiceResponse right)
+        {
+            if (left == null)
+            {
+                return right;
+            }
+            if (right == null)
+            {
+                return left;
+            }
+            var result = new ServiceResponse
+            {
+                AffectedEntityNumber = left.AffectedEntityNumber + right.AffectedEntityNumber,
+                CaptionFormatString = left.CaptionFormatString ?? right.CaptionFormatString,
+                CaptionParameters = left.CaptionFormatString != null ? left.CaptionParameters : right.CaptionParameters,
+                ErrorMessages = (left.ErrorMessages ?? new List<ErrorData>()).Concat(right.ErrorMessages ?? new List<ErrorData>()).ToList(),
+                ErrorOccurred = left.ErrorOccurred || right.ErrorOccurred,
+                ErrorType = left.ErrorType != ServiceResponseErrorType.None ? left.ErrorType : right.ErrorType,
+                FailedUidList = (left.FailedUidList ?? new List<Guid>()).Concat(right.FailedUidList ?? new List<Guid>()).ToList(),
+                SendWorkstationName = left.SendWorkstationName ?? right.SendWorkstationName,
+                SenderUserName = left.SenderUserName ?? right.SenderUserName,
+                SenderUserUID = left.SenderUserUID != Guid.Empty ? left.SenderUserUID : right.SenderUserUID
+            };
+            return result;
+        }
     }
 }

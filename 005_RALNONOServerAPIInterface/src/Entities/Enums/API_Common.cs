@@ -218,8 +218,7 @@ namespace RALNONO.Server.API.Interface.Entities.Enums
 		BringToFront = 3,
 		PlaySound = 4,
 		Close = 5,
-		OpenWindow = 6,
-		UserLogin = 7
+		OpenWindow = 6
 	}
 
 	public enum API_IdType : byte
