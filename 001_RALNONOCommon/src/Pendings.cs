@@ -84,5 +84,38 @@ namespace RALNONO.Common
 
         [Description("InitAllIncludeRebuildingInternalCardholderTable")]
         InitAllTableIncludingClearCardholderTable = 4194304,
+
+        [Description("None")]
+        Empty = None,
+
+        [Description("Input")]
+        Inputs = Input,
+
+        [Description("Output")]
+        Outputs = Output,
+
+        [Description("DailyAndWeeklyPrograms")]
+        DailyAndWeeklyPrograms = DailyProgram | WeeklyProgram,
+
+        [Description("InitAllIncludeRebuildingInternalCardholderTable")]
+        ClearCardholderTable = InitAllTableIncludingClearCardholderTable,
+
+        [Description("AccessGroups")]
+        AccessGroups = 8388608,
+
+        [Description("Delete")]
+        Delete = 16777216,
+
+        [Description("JustDetected")]
+        JustDetected = 33554432,
+
+        [Description("ExecuteLearn")]
+        ExecuteLearn = 67108864,
+
+        [Description("InputBypassSettings")]
+        InputBypassSettings = 134217728,
+
+        [Description("LowLevelHardAndLowLevelSchedules")]
+        LowLevelHardAndLowLevelSchedules = 268435456,
     }
 }

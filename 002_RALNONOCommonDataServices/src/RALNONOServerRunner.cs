@@ -1500,7 +1500,7 @@ namespace RALNONO.Common.Data.Services
                 // secured.
                 if (input.LastEventType != null 
                     && 
-                    (input.LastEventType.Value == (byte)LogEventTypeAlarm.EvtAlarm) 
+                    (input.LastEventType.Value == (int)LogEventTypeAlarm.EvtAlarm) 
                     && 
                     (eventType != LogEventTypeAlarm.EvtTempSecure) 
                     && (eventType != LogEventTypeAlarm.EvtPermSecure))
@@ -1525,7 +1525,7 @@ namespace RALNONO.Common.Data.Services
                     // Issue #197664: C2P Supervisor Alarm Manager (SAM):  Only the last Secure/Unknown event is reflected in the EventFilter
                     // do not log this sequence..
                     if (input.LastEventType.HasValue)
-                        if ((input.LastEventType.Value == (byte)LogEventTypeAlarm.EvtSecure) && (eventType == LogEventTypeAlarm.EvtUnknown))
+                        if ((input.LastEventType.Value == (int)LogEventTypeAlarm.EvtSecure) && (eventType == LogEventTypeAlarm.EvtUnknown))
                         {
                             return;
                         }

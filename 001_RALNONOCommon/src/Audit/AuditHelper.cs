@@ -15,7 +15,7 @@ using RALNONO.Common.Interfaces.Repositories;
 
 namespace RALNONO.Common.Audit;
 
-public class AuditHelper
+public static class AuditHelper
 {
     #region Fields
 
@@ -88,7 +88,7 @@ public class AuditHelper
         }
     }
 
-    public static bool AuditCollectionForUser<T>(IEnumerable<T> collection, Func<T, string> getLoggingProperty,
+    public static bool AuditCollectionForUser<T>(this IEnumerable<T> collection, Func<T, string> getLoggingProperty,
         AuditOperations operation, string userId, string userName, Guid ownerSiteUID, string ownerSiteName,
         string additionalSiteUIDs = null, string additionalSitesNames = null, bool ignoreAdditionalSitesForSubSite = false)
     {

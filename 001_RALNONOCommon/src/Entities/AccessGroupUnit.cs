@@ -797,7 +797,12 @@ namespace RALNONO.Common.Entities
             this.StartTracking();
         }
         #endregion
-        public virtual object Clone()
+        object System.ICloneable.Clone()
+        {
+            return Clone();
+        }
+
+        public virtual AccessGroupUnit Clone()
         {
             // A new instance gets a fresh UID here, which is then overwritten with the source UID;
             // the change is allowed because a new tracker is not yet tracking or is Added.

@@ -875,7 +875,12 @@ namespace RALNONO.Common.Entities
         /// CreateAlsoMag are not copied. AcceptChanges resets the state the setters left, so the
         /// copy starts out Unchanged.
         /// </summary>
-        public virtual object Clone()
+        object System.ICloneable.Clone()
+        {
+            return Clone();
+        }
+
+        public virtual AccessGroup Clone()
         {
             var newAg = new AccessGroup();
             newAg.UID = this.UID;

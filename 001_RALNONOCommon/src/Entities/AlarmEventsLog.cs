@@ -10,7 +10,7 @@ using RALNONO.Common.Collective.Interfaces;
 namespace RALNONO.Common.Entities
 {
     [DataContract(IsReference = true)]
-    public partial class AlarmEventsLog : IObjectWithChangeTracker, INotifyPropertyChanged, IRelatedUIDs
+    public partial class AlarmEventsLog : IObjectWithChangeTracker, INotifyPropertyChanged, IRelatedUIDs, IEntity
     {
         #region Primitive Properties
 
@@ -335,6 +335,11 @@ namespace RALNONO.Common.Entities
 
         [DataMember]
         public ObservableCollection<string> RelatedUIDs { get; set; } = new ObservableCollection<string>();
+
+        public Guid GetUID()
+        {
+            return UID;
+        }
 
         #endregion
 

@@ -137,6 +137,12 @@ namespace RALNONO.Common.Entities
             get { return DataErrorInfoSupport.Error; }
         }
 
+        /// <summary>Whether the card is marked for deletion.</summary>
+        public bool Deleted
+        {
+            get { return ChangeTracker.State == ObjectState.Deleted; }
+        }
+
         [DataMember]
         public bool IsNew
         {
@@ -816,7 +822,12 @@ namespace RALNONO.Common.Entities
             this.StartTracking();
         }
 
-        public virtual object Clone()
+        object System.ICloneable.Clone()
+        {
+            return Clone();
+        }
+
+        public virtual Card Clone()
         {
             // The clone copies scalars only, with no navigations. AcceptChanges leaves it
             // Unchanged, so it does not count as edited.

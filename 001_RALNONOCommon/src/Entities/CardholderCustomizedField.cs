@@ -966,7 +966,12 @@ namespace RALNONO.Common.Entities {
         /// Creates a copy of the scalar properties with its changes accepted.
         /// </summary>
         /// <returns>Object</returns>
-        public virtual object Clone()
+        object System.ICloneable.Clone()
+        {
+            return Clone();
+        }
+
+        public virtual CardholderCustomizedField Clone()
         {
             // No required cloning of nested and navigation properties.
     

@@ -614,6 +614,12 @@ namespace RALNONO.Common.Entities
             return UID;
         }
 
+        /// <summary>Trims the controller's texts before it is stored, as ObjectPreparer does for the other entities.</summary>
+        public void PrepareObject()
+        {
+            CustomTypes.Core.ObjectPreparer.PrepareObject(this);
+        }
+
         public bool IsActive()
         {
             var _isActive = Status == (int) ControllerStatus.Active || Status == (int) ControllerStatus.Activating;

@@ -307,7 +307,12 @@ namespace RALNONO.Common.Entities
         /// <summary>
         /// Creates a new object that is a copy of the current instance.
         /// </summary>
-        public virtual object Clone()
+        object System.ICloneable.Clone()
+        {
+            return Clone();
+        }
+
+        public virtual GR_Action Clone()
         {
             // The parameterless constructor draws a new Guid; it is overwritten just below with
             // this record's UID, which is allowed because the new copy is not tracked yet.

@@ -336,7 +336,12 @@ namespace RALNONO.Common.Entities
         /// <summary>
         /// Creates a new object that is a copy of the current instance.
         /// </summary>
-        public virtual object Clone()
+        object System.ICloneable.Clone()
+        {
+            return Clone();
+        }
+
+        public virtual GR_ActionsGroup Clone()
         {
             GR_ActionsGroup cloned = new GR_ActionsGroup();
             cloned.UID = this.UID;

@@ -534,7 +534,12 @@ namespace RALNONO.Common.Entities
         /// Creates a new instance with the same values of all the properties of the current instance.
         /// </summary>
         /// <returns>The new instance with the values copied from the current instance.</returns>
-        public virtual object Clone()
+        object System.ICloneable.Clone()
+        {
+            return Clone();
+        }
+
+        public virtual GR_Reflex Clone()
         {
             var clone = new GR_Reflex();
             clone.UID = this.UID;

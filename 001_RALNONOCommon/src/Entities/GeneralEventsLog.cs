@@ -278,6 +278,26 @@ namespace RALNONO.Common.Entities
 
         #endregion
 
+        #region Constructors
+
+        public GeneralEventsLog()
+        {
+        }
+
+        /// <summary>A new journal row of the event type, now: the exception, if any, goes into the technical information.</summary>
+        public GeneralEventsLog(Collective.Enums.LogEvents.LogEventTypeGeneral eventType, Exception exception = null,
+            Collective.Enums.LogEvents.LogEventGeneralSubType subType = Collective.Enums.LogEvents.LogEventGeneralSubType.None, string additionalInformation = null)
+        {
+            UID = Guid.NewGuid();
+            DateTime = DateTime.Now;
+            Type = (int)eventType;
+            OperationSubType = (byte)subType;
+            AdditionalInformation = additionalInformation;
+            TechnicalInformation = exception?.ToString();
+        }
+
+        #endregion
+
         #region Navigation Properties
 
         #endregion

@@ -11,7 +11,7 @@ namespace RALNONO.Common.Entities
     [DataContract(IsReference = true)]
     [KnownType(typeof(Controllers_Holidays))]
     [KnownType(typeof(Site))]
-    public partial class Holiday : IObjectWithChangeTracker, INotifyPropertyChanged, IEntityWithNameAndUID, IEntity, IUniqueEntity
+    public partial class Holiday : IObjectWithChangeTracker, INotifyPropertyChanged, IEntityWithNameAndUID, IEntity, IUniqueEntity, RALNONO.Common.Interfaces.IEntityWithNameUidAndUpdateStatus
     {
         #region Primitive Properties
 

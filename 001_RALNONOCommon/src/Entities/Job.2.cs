@@ -7,10 +7,16 @@ namespace RALNONO.Common.Entities
 {
     /// <summary>
     /// Implicit numbering from zero, so Add is the default action.
+    /// The names after ReplaceAll are those the web services use: new actions at the end, the others
+    /// other names of the same actions.
     /// </summary>
     public enum JobActionType 
     {
-        Add, Update, Delete, InitController, ReplaceAll
+        Add, Update, Delete, InitController, ReplaceAll,
+        LiftLagDeletion, Write,
+        Create = Add, Insert = Add,
+        UPDATE = Update, Modify = Update, Edited = Update,
+        DELETE = Delete
     }
 
     /// <summary>
@@ -52,7 +58,9 @@ namespace RALNONO.Common.Entities
         [EnumMember]
         Normal = 0,
         [EnumMember]
-        High = 1
+        High = 1,
+        /// <summary>Another name of Normal, which the web services give to jobs of many cardholders.</summary>
+        Low = Normal
     }
     /// <summary>
     /// Each Past_ value is the live status plus 512, e.g. Past_Error = 2 + 512 = 514.
@@ -71,11 +79,17 @@ namespace RALNONO.Common.Entities
         InProcessSecondPart = 9,
         WaitForPending = 10,
         PrePending = 11,
+        SendingToNm = 12,
 
         /// <summary>
         /// No Past_ counterpart exists for FatalError or PrePending.
         /// </summary>
         FatalError = 127,
+
+        /// <summary>
+        /// The bound of the live statuses: the journal maintenance moves older jobs past it by 256.
+        /// </summary>
+        PreDoneOffsetPast = 256,
 
         Past_Complete = 512,
         Past_InProcess = 513,

@@ -11,6 +11,7 @@ namespace RALNONO.Common.Entities
         Unchanged = 1,
         Added = 2,
         Modified = 4,
-        Deleted = 8
+        Deleted = 8,
+        New = Added
     }
 }

@@ -1027,7 +1027,12 @@ namespace RALNONO.Common.Entities
         /// AcceptChanges leaves the clone unchanged, so the copy is not saved as a new or modified
         /// row.
         /// </summary>
-        public virtual object Clone()
+        object System.ICloneable.Clone()
+        {
+            return Clone();
+        }
+
+        public virtual Output Clone()
         {
             // The parameterless constructor sets a new Guid, which the next line overwrites with
             // this output's UID while the clone is still untracked.

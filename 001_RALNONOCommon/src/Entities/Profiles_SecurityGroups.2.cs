@@ -363,7 +363,12 @@ namespace RALNONO.Common.Entities
         /// Navigation properties are not maintained; the related objects
         /// (if present) are not copied.
         /// </returns>
-        public virtual object Clone()
+        object System.ICloneable.Clone()
+        {
+            return Clone();
+        }
+
+        public virtual Profiles_SecurityGroups Clone()
         {
             // The copy gets only keys and the flag. Links to Profile and SecurityGroup are not
             // copied.

@@ -2979,7 +2979,12 @@ namespace RALNONO.Common.Entities
         /// The copy keeps the same UID. AcceptChanges leaves it looking unmodified despite all the
         /// setter calls, each of which would otherwise mark it Modified.
         /// </summary>
-        public virtual object Clone()
+        object System.ICloneable.Clone()
+        {
+            return Clone();
+        }
+
+        public virtual Reader Clone()
         {
             var clone = new Reader();
             clone.UID = UID;

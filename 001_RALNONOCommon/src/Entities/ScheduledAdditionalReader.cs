@@ -633,7 +633,12 @@ namespace RALNONO.Common.Entities
 		/// <summary>
 		/// Clone of single object not navigation properties
 		/// </summary>
-		public virtual object Clone()
+		object System.ICloneable.Clone()
+		{
+		    return Clone();
+		}
+
+		public virtual ScheduledAdditionalReader Clone()
 		{
 			ScheduledAdditionalReader entity = new ScheduledAdditionalReader();
 			entity.UID = this.UID;

@@ -1141,7 +1141,12 @@ namespace RALNONO.Common.Entities
         /// Copies only scalar values, and the clone keeps the same UID. AcceptChanges leaves it
         /// looking unchanged, with no relationships.
         /// </summary>
-        public virtual object Clone()
+        object System.ICloneable.Clone()
+        {
+            return Clone();
+        }
+
+        public virtual SecurityGroup Clone()
         {
             var clone = new SecurityGroup();
             clone.UID = UID;

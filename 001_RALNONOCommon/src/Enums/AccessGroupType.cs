@@ -3,6 +3,8 @@ namespace RALNONO.Common.Enums {
     /// Implicit values 0 to 3; Door is the default.
     /// </summary>
     public enum AccessGroupType   {
-        Door, Lift, Park, ELSGW
+        Door, Lift, Park, ELSGW,
+        // Other names of Lift that the web services use.
+        LIFT = Lift, LiftAG = Lift
     }
 }

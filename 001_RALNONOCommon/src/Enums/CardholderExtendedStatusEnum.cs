@@ -15,6 +15,8 @@ namespace RALNONO.Common.Enums {
         OnTemporaryMag = 1,
         WithLimitedSizeScheduledMag = 2,
         WithLimitedSizeScheduledReader = 4,
-        WithLongCardCode = 8
+        WithLongCardCode = 8,
+        /// <summary>The name the cardholder service reads the scheduled-group flag under.</summary>
+        UnDownloadedMag = OnTemporaryMag
     }
 }

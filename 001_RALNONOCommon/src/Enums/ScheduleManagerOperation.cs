@@ -5,6 +5,10 @@ namespace RALNONO.Common.Enums
     /// </summary>
     public enum ScheduleManagerOperation
     {
-        CompletefDeleteOfScheduledReaders, CompleteDeleteOfScheduledMags
+        CompletefDeleteOfScheduledReaders, CompleteDeleteOfScheduledMags,
+        // The names the server and the scheduled services read: the additional readers' operation
+        // is their deletion, the groups' one the end of their valid time.
+        AdditionalReader = CompletefDeleteOfScheduledReaders, Delete = CompletefDeleteOfScheduledReaders,
+        ValidTimeExpired = CompleteDeleteOfScheduledMags
     }
 }

@@ -4,7 +4,7 @@ using RALNONO.Common.Collective.Interfaces;
 
 namespace RALNONO.Common.Interfaces
 {
-    public interface IEntityWithNameUidAndUpdateStatus : IEntityWithNameAndUID, IEntityWithUpdateStatus
+    public interface IEntityWithNameUidAndUpdateStatus : IEntityWithNameAndUID, IEntityWithUpdateStatus, IEntityWithNameAndUpdateStatus
     {
     }
 }

@@ -111,11 +111,12 @@ namespace RALNONO.Common.Data.Services.Bases
             service.WcfWorkstationName = WcfWorkstationName;
         }
 
-        protected void SendClientCacheUpdate(IEnumerable<IEntity> entities, RefreshElementType refreshType = RefreshElementType.Refresh, bool ignoreWcfUser = false, bool usingReloadAll = false, bool propagateAnywhere = false, List<string> RelatedSitesUIDs = null)
+        protected void SendClientCacheUpdate(IEnumerable<IEntity> entities, RefreshElementType refreshType = RefreshElementType.Refresh, bool alsoSendToSender = false, bool usingReloadAll = false, bool propagateAnywhere = false, List<string> RelatedSitesUIDs = null,
+            bool fromMagAttachment = false, bool isNewEntry = false, bool broadcastToAll = false, bool sendViaClientWebService = true, bool sendViaTcp = true)
         {
-            // An empty workstation name is passed when ignoreWcfUser is set, so the calling
-            // workstation receives the refresh as well.
-            var workstationName = ignoreWcfUser ? string.Empty : WcfWorkstationName;
+            // An empty workstation name is passed when alsoSendToSender or broadcastToAll is set,
+            // so the calling workstation receives the refresh as well.
+            var workstationName = alsoSendToSender || broadcastToAll ? string.Empty : WcfWorkstationName;
             // Nothing is sent for an empty set. Any enumerates the sequence, so a lazy source is
             // evaluated again in the helper.
             if (!entities.Any())
@@ -147,7 +148,7 @@ namespace RALNONO.Common.Data.Services.Bases
             WebServiceHelper.SendRefreshMultiUidEntities(uids, entityType, entitySecondType, refreshType, workstationName);
         }
 
-        protected void SendRefreshEntities(IList<Guid> uids, Type entityType, RefreshElementType refreshElementType = RefreshElementType.Refresh, bool ignoreWcfUser = false, bool reloadALL = false)
+        protected void SendRefreshEntities(IEnumerable<Guid> uids, Type entityType, RefreshElementType refreshElementType = RefreshElementType.Refresh, bool ignoreWcfUser = false, bool reloadALL = false, bool isPlural = false)
         {
             var workstationName = ignoreWcfUser ? string.Empty : WcfWorkstationName;
             WebServiceHelper.SendRefreshEntities(uids.ToList(), entityType, refreshElementType, workstationName, reloadALL);

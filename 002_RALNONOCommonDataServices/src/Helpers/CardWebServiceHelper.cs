@@ -552,8 +552,12 @@ namespace RALNONO.Common.Data.Services.Helpers
             SendDiscardErrorEntities(discardedEntities, delete);
         }
 
-        public static void SendDiscardErrorEntities(IEnumerable<IEntity> discardedEntities, bool delete = false)
+        public static void SendDiscardErrorEntities(IEnumerable<IEntity> discardedEntities, bool delete = false, bool logErrors = false)
         {
+            if (logErrors)
+            {
+                _logger.ErrorFormat("Discarding {0} entities: {1}", discardedEntities.Count(), string.Join(", ", discardedEntities.Select(p => p.GetUID())));
+            }
             var refreshType = RefreshElementType.Cache;
             if (delete)
             {

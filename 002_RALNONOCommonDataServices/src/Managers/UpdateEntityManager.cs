@@ -89,7 +89,7 @@ namespace RALNONO.Common.Data.Services.Managers
         /// <param name="workstationName">The workstation name of the sender</param>
         /// <param name="cascadeWithDescendants">IF This value is FALSE it is from child to Parent, if True from Parent to Children.</param>
         public static void PrepareEntitiesAndUpdateGui(Guid taskUID, IEnumerable<IEntityWithUpdateStatus> entities,
-            UpdateStatusType action, string workstationName, bool cascadeWithDescendants = false,
+            UpdateStatusType action, string workstationName = "", bool cascadeWithDescendants = false,
             bool withoutTask = false)
         {
             Contract.Assert(entities != null);
@@ -333,7 +333,7 @@ namespace RALNONO.Common.Data.Services.Managers
                 refreshData.OldStatusType);
         }
 
-        public static void SendRefreshToGui(IEnumerable<IEntity> entities, bool freeze, string workstationName)
+        public static void SendRefreshToGui(IEnumerable<IEntity> entities, bool freeze = false, string workstationName = "")
         {
             var triggerData = new TriggerData();
 

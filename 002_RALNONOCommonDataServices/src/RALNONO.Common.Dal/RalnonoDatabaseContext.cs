@@ -8,6 +8,7 @@ using ManualEvent = RALNONO.Common.Entities.DTO.ManualEvent;
 using GridReportTemplate = RALNONO.Common.Entities.DTO.GridReportTemplate;
 using NetwokAgent = RALNONO.Common.Entities.DTO.NetwokAgent;
 using Reader = RALNONO.Common.Entities.DTO.Reader;
+using Area = RALNONO.Common.Entities.DTO.Area;
 using GR_Action = RALNONO.Common.Entities.GR_Action;
 using GR_Reflex = RALNONO.Common.Entities.GR_Reflex;
 using Network = RALNONO.Common.Entities.Network;
@@ -55,7 +56,6 @@ namespace RALNONO.Common.Dal
         public DbSet<Reader> Readers { get; set; }
         public DbSet<ReportsTemplates> ReportsTemplates { get; set; }
         public DbSet<SecurityLevel> SecurityLevels { get; set; }
-        public DbSet<View_SiteAreas_Sharings> View_SiteAreas_Sharings { get; set; }
         public DbSet<View_SiteControllers_Sharings> View_SiteControllers_Sharings { get; set; }
         public DbSet<View_SiteHolidays_Sharings> View_SiteHolidays_Sharings { get; set; }
         public DbSet<View_SiteInputGroups_Sharings> View_SiteInputGroups_Sharings { get; set; }
@@ -80,9 +80,13 @@ namespace RALNONO.Common.Dal
             modelBuilder.Entity<ManualEvent>().HasKey(p => p.UID);
             modelBuilder.Entity<NetwokAgent>().HasKey(p => p.UID);
             modelBuilder.Entity<Reader>().HasKey(p => p.UID);
+            modelBuilder.Entity<Area>().HasKey(p => p.UID);
+            modelBuilder.Entity<Area>().HasMany(p => p.InReaders).WithOptional(p => p.InArea).HasForeignKey(p => p.ToAreaUID);
+            modelBuilder.Entity<Area>().HasMany(p => p.OutReaders).WithOptional(p => p.OutArea).HasForeignKey(p => p.FromAreaUID);
+            modelBuilder.Entity<Area>().HasMany(p => p.SharedSites).WithMany()
+                .Map(m => m.ToTable("View_SiteAreas_Sharings").MapLeftKey("AreaUID").MapRightKey("SiteUID"));
             modelBuilder.Entity<LogicalView>().ToTable("LogicalView").HasKey(p => p.id);
             modelBuilder.Entity<GenericInformation>().HasKey(p => p.UID);
-            modelBuilder.Entity<View_SiteAreas_Sharings>().HasKey(p => new { p.SiteUID, p.AreaUID });
             modelBuilder.Entity<View_SiteControllers_Sharings>().HasKey(p => new { p.SiteUID, p.ControllerUID });
             modelBuilder.Entity<View_SiteHolidays_Sharings>().HasKey(p => new { p.SiteUID, p.HolidayUID });
             modelBuilder.Entity<View_SiteInputGroups_Sharings>().HasKey(p => new { p.SiteUID, p.InputGroupUID });

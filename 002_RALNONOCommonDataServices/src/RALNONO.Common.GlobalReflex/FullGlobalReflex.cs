@@ -21,9 +21,9 @@ namespace RALNONO.Common.GlobalReflex.GR.ReflexTypes
         }
 
         /// <summary>Runs the reflex once as a test for the user; the engine that runs its actions is not here, so the test is logged.</summary>
-        public void Test(RunOn runOn, User user, Guid userUID, string workstationName)
+        public void Test(RunOn runOn, string userName, Guid userUID, string workstationName)
         {
-            _logger.InfoFormat("Test of global reflex {0} ({1}) on {2} by {3} from {4}", Name, UID, runOn, user?.UserName ?? userUID.ToString(), workstationName);
+            _logger.InfoFormat("Test of global reflex {0} ({1}) on {2} by {3} from {4}", Name, UID, runOn, string.IsNullOrEmpty(userName) ? userUID.ToString() : userName, workstationName);
         }
     }
 }

@@ -2,6 +2,7 @@ using System;
 using System.Collections.Generic;
 using RALNONO.Common.Collective.Enums;
 using RALNONO.Common.Entities;
+using Area = RALNONO.Common.Entities.DTO.Area;
 
 namespace RALNONO.Contracts.Data.TriggerData
 {

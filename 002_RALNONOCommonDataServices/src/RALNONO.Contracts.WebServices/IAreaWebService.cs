@@ -23,6 +23,7 @@ using RALNONO.Common.Triggers;
 using RALNONO.Contracts.Data.TriggerData;
 using RALNONO.NetworksAgent.API.Interfaces;
 using Reader = RALNONO.Common.Entities.DTO.Reader;
+using Area = RALNONO.Common.Entities.DTO.Area;
 using RxTriggers.SignalR.Common.Entities;
 using RxTriggers.SignalR.Common.Triggers;
 using RxTriggers.SignalR.Common;

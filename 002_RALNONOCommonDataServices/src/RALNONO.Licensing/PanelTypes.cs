@@ -1,9 +1,9 @@
 namespace RALNONO.Licensing
 {
-    /// <summary>The controller types (Controller.Type) of the intrusion panels that the licence counts as Galaxy.</summary>
+    /// <summary>The controller types (Controller.Type) of the intrusion panels that the licence counts as Galaxy; numbered after ControllerType's last value so that no other controller type matches.</summary>
     public enum PanelTypes
     {
-        Edge,
+        Edge = 305,
         EdgeLift,
         MOD4,
         MOD8,

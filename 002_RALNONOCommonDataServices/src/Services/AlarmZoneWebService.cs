@@ -36,7 +36,7 @@ using ActiveAlarmForInput = RALNONO.Common.Collective.Enums.InputEnums.ActiveAla
 namespace RALNONO.Common.Data.Services.Services
 {
     [Export(typeof(IAlarmZoneWebService))]
-    public class AlarmZoneWebService : BaseWebService<InputGroup>, IAlarmZoneWebService
+    public class AlarmZoneWebService : BaseWebService<InputGroup>, IAlarmZoneWebService, RALNONO.Common.Interfaces.INamesCheckable
     {
         private static readonly ILog _logger = LogManager.GetLogger(typeof (AlarmZoneWebService));
         internal readonly IAlarmZoneRepository _repository;

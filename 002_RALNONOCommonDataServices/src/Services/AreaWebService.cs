@@ -37,6 +37,7 @@ using RxTriggers.SignalR.Common;
 using RxTriggers.SignalR.Common.Entities;
 using RxTriggers.SignalR.Common.Triggers;
 using Reader = RALNONO.Common.Entities.DTO.Reader;
+using Area = RALNONO.Common.Entities.DTO.Area;
 using IAreaWebService = RALNONO.Contracts.WebServices.IAreaWebService;
 using WcfHelper.Common;
 

@@ -73,7 +73,7 @@ namespace RALNONO.Common.Data.Services.Services
         /// </summary>
         /// <param name="forceDownload">this parameter is true if we need to update the mags (Security groud or Personal weekly)</param>
         private ServiceResponse UpdateCardholdersWithTask(Guid taskUID, IEnumerable<Cardholder> entities,
-            bool forceDownload, Guid dependJobUID, bool fromMagAttachment, InserCardholderMode insertCardholderMode)
+            bool forceDownload, Guid dependJobUID = default(Guid), bool fromMagAttachment = false, InserCardholderMode insertCardholderMode = InserCardholderMode.UpdateCardholders)
         {
             bool containLPR = false;
             List<Guid> doorProcessingUIDs = new List<Guid>();
@@ -284,10 +284,10 @@ namespace RALNONO.Common.Data.Services.Services
             if (entitiesList.Count == 1 && hasOnlyVirtuaLSGs)
             {
                 var cardholder = entitiesList.First();
-                var cards = cardholder.Cards.ToList();
+                var cardholderCards = cardholder.Cards.ToList();
                 NeutralizeChangeTrackerForCardholder(cardholder);
                 cardholder.MarkAsModified();
-                foreach (var card in cards)
+                foreach (var card in cardholderCards)
                 {
                     card.Status = (byte)AccessStatus.Valid;
                     cardholder.Cards.Add(card);

@@ -27,6 +27,7 @@ using RALNONO.Common.Entities.Enums;
 using RALNONO.Common.Collective.Extentions;
 using RALNONO.Common.Collective.Extention;
 using RALNONO.Common.Entities.Extensions;
+using BioDevCardholder = RALNONO.Common.Entities.BioDevCardholder;
 
 namespace RALNONO.Common.Data.Services.Services
 {
@@ -98,9 +99,18 @@ namespace RALNONO.Common.Data.Services.Services
         {
             var taskUid = Guid.NewGuid();
             // This overload differs only in the mag-scan flag and insert mode.
-            var response = UpdateCardholdersWithTask(taskUid, entities, forceDownload, isScanningFromMags: true,
+            var response = UpdateCardholdersWithTask(taskUid, entities, forceDownload, fromMagAttachment: true,
                 insertCardholderMode: InserCardholderMode.UpdateCardholdersFromMag);
             return response;
+        }
+
+        /// <summary>
+        /// UpdateCardholdersFromMags in the form that the pieces of this service call it; the event
+        /// data is always refreshed.
+        /// </summary>
+        public ServiceResponse UpdateCardholdersFromMags(IEnumerable<Cardholder> entities, bool forceDownload = false, bool doNotRefreshEventData = false)
+        {
+            return UpdateCardholdersFromMags(entities, forceDownload);
         }
 
         #endregion //UpdateCardholders
@@ -118,6 +128,14 @@ namespace RALNONO.Common.Data.Services.Services
         /// left after the visitor and user filters. Screens are released on each early return
         /// except the final empty-jobs path.
         /// </summary>
+        /// <summary>
+        /// RemoveAndDeleteCardholdersWithTask for the cardholders alone, in the given mode.
+        /// </summary>
+        public ServiceResponse RemoveAndDeleteCardholdersWithTask(Guid taskUID, List<Guid> cardholdersToDeleteUIDs, CardholderDeleteMode cardholderDeleteMode, Guid? dependUID = null)
+        {
+            return RemoveAndDeleteCardholdersWithTask(taskUID, cardholdersToDeleteUIDs, null, cardholderDeleteMode);
+        }
+
         public ServiceResponse RemoveAndDeleteCardholdersWithTask(Guid taskUID, List<Guid> cardholdersToDeleteUIDs, List<Tuple<Guid, Guid>> cardholdersAndCardsUIDs = null, CardholderDeleteMode deleteMode = CardholderDeleteMode.RemoveAndDelete)
         {
             var jobsToDo = new List<Job>();

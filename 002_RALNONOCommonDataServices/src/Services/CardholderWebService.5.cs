@@ -43,6 +43,7 @@ using RALNONO.AccessControlSystem.Common.Filters;
 using RALNONO.Common.Entities.Series;
 using RALNONO.Common.Entities.Reports.CustomReports;
 using WcfHelper.Common;
+using Area = RALNONO.Common.Entities.Area;
 
 namespace RALNONO.Common.Data.Services.Services
 {

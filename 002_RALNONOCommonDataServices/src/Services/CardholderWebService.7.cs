@@ -273,8 +273,10 @@ namespace RALNONO.Common.Data.Services.Services
 		}
 
 		private void ExitCardUpdateOperation(Guid taskUID, IEnumerable<Cardholder> cardholdersToSave,
-											 IEnumerable<Cardholder> entities, bool cancel)
+											 IEnumerable<Cardholder> entities, bool cancel = false, bool acknowledgeSuccess = true)
 		{
+			// An operation that ends without acknowledging success is handled as cancelled.
+			cancel = cancel || !acknowledgeSuccess;
 			// Locks are always released; client entities are refreshed only on cancel, presumably
 			// because a normal end sends its own updates elsewhere.
 			RemoveCardholdersFromLock(cardholdersToSave);

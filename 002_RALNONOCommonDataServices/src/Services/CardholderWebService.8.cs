@@ -55,6 +55,7 @@ using RALNONO.Common.Helpers.Extensions;
 using RALNONO.Journal.Dal1;
 using RALNONO.NetworksAgent.API;
 using AutoMapper;
+using BioDevCardholder = RALNONO.Common.Entities.BioDevCardholder;
 
 namespace RALNONO.Common.Data.Services.Services
 {
@@ -71,7 +72,7 @@ namespace RALNONO.Common.Data.Services.Services
         /// </summary>
         /// <param name="cardholders"></param>
         /// <param name="taskUID"></param>
-        private ServiceResponse InsertCardholdersWithTask(IEnumerable<Cardholder> cardholders, Guid taskUID, bool fromGroup)
+        private ServiceResponse InsertCardholdersWithTask(IEnumerable<Cardholder> cardholders, Guid taskUID, bool fromGroup = false)
         {
             var response = new ServiceResponse();
             WebServiceHelper.PrepareServiceResponse(response, cardholders, "Saving_0_", "Saving_0_NewCardholders");

@@ -477,7 +477,7 @@ namespace RALNONO.Common.Data.Services.Services
         }
 
         [Log(LogBehavior.LogOnException)]
-        private void SendBuildJobByChunks(IEnumerable<Guid> uids, Guid taskUID, Guid dependJobUID)
+        private void SendBuildJobByChunks(IEnumerable<Guid> uids, Guid taskUID, Guid dependJobUID = default(Guid))
         {
             List<Guid> cardIDList = uids.ToList();
             var cardListJob = new BuildListCardholderJob();

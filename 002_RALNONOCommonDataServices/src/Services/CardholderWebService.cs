@@ -43,6 +43,7 @@ using RxTriggers.SignalR.Common.Entities;
 using RxTriggers.SignalR.Common.Triggers;
 using RxTriggers.SignalR.Common.Triggers.EventTriggers;
 using WcfHelper.Common;
+using Area = RALNONO.Common.Entities.Area;
 
 namespace RALNONO.Common.Data.Services.Services
 {

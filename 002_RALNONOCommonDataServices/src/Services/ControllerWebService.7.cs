@@ -211,7 +211,7 @@ namespace RALNONO.Common.Data.Services.Services
                         // UpdateControllerPendingFlags, so the database call above still sees the
                         // old value.
                         controller.FullInitRequired = false;
-                        controller.TaskStatus = (byte)TaskStatus.None;
+                        controller.TaskStatus = (byte)ControllerTaskStatus.None;
                         controller.MarkAsModified();
                     }
                     //Update the controllers statuses to Unknown in the Database

@@ -26,6 +26,10 @@ namespace RALNONO.Common.Data.Services.Services
 
         internal static readonly ILog _logger = LogManager.GetLogger(typeof(ControllerWebService));
 
+        public ControllerWebService() : base(_logger)
+        {
+        }
+
         #endregion
 
         private void ReloadAllNetworksNow()

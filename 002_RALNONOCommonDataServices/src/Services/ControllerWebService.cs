@@ -39,7 +39,7 @@ namespace RALNONO.Common.Data.Services.Services
 	[Export(typeof(IControllerWebService))]
 	[PartCreationPolicy(CreationPolicy.NonShared)]
 	[AspNetCompatibilityRequirements(RequirementsMode = AspNetCompatibilityRequirementsMode.Allowed)]
-	public partial class ControllerWebService : BaseWebService<Controller>, IControllerWebService
+	public partial class ControllerWebService : BaseWebService<Controller>, IControllerWebService, RALNONO.Common.Interfaces.INamesCheckable
 	{
 		#region Parameters
 
@@ -400,7 +400,7 @@ namespace RALNONO.Common.Data.Services.Services
 		/// Check hardware of the Controllers and try to create a connection if not exist(as background task)
 		/// work only in fact. Not db
 		/// </summary>
-		public void CheckConnection(Guid[] controllerUIDs)
+		public void CheckConnection(params Guid[] controllerUIDs)
 		{
 			if (!controllerUIDs.Any())
 			{

@@ -1030,7 +1030,7 @@ public static partial class ControllerWebServiceHelper
     /// Sends the controller trigger for children.
     /// </summary>
     /// <param name="controllerUIDs">The controller UI ds.</param>
-    public static void SendControllerTriggerForChildren(List<Guid> controllerUIDs)
+    public static void SendControllerTriggerForChildren(IEnumerable<Guid> controllerUIDs)
     {
         ControllerStateChangedForChildrenTriggerData data = new ControllerStateChangedForChildrenTriggerData();
         Dictionary<Guid, Tuple<byte, bool>> infosControllers; //<UID,status + isconnected> 
@@ -1383,7 +1383,7 @@ public static partial class ControllerWebServiceHelper
         }
     }
 
-    private static void PrepareTriggerDataForControllerChildren(List<Guid> controllerUIDs, ControllerStateChangedForChildrenTriggerData triggerData, Dictionary<Guid, ControllerStatusForChild> controllerStatusDictionary)
+    private static void PrepareTriggerDataForControllerChildren(IEnumerable<Guid> controllerUIDs, ControllerStateChangedForChildrenTriggerData triggerData, Dictionary<Guid, ControllerStatusForChild> controllerStatusDictionary)
     {
         using (var repository = RepositoryFactory.CreateReaderRepository())
         {

@@ -46,6 +46,10 @@ namespace RALNONO.Common.Data.Services.Services
         #region fields
 
         private static readonly ILog _logger = LogManager.GetLogger(typeof(DiagnosticWebService));
+
+        public DiagnosticWebService() : base(_logger)
+        {
+        }
         private readonly IControllersRepository _controllersRepository;
 
         /// <summary>

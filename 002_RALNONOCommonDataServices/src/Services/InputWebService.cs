@@ -26,7 +26,7 @@ namespace RALNONO.Common.Data.Services.Services
 
     [System.ComponentModel.Composition.Export(typeof(IInputWebService))]
     [System.ServiceModel.Activation.AspNetCompatibilityRequirements(RequirementsMode = System.ServiceModel.Activation.AspNetCompatibilityRequirementsMode.Allowed)]
-    public class InputWebService : BaseWebService<Input>, IInputWebService
+    public class InputWebService : BaseWebService<Input>, IInputWebService, RALNONO.Common.Interfaces.INamesCheckable
     {
         #region Data members
 

@@ -312,7 +312,7 @@ namespace RALNONO.Common.Data.Services.Services
             return accessGroup.AccessGroups_SecurityGroups.Any();
         }
 
-        public static void LockScreens(bool lockScreens)
+        public static void LockScreens(bool lockScreens = true)
         {
             _processMagTrigger.Fire(new TriggerData
                 { 

@@ -47,6 +47,7 @@ using log4net;
 using WcfHelper.Common;
 using WcfHelper.Common.Parameters;
 using WcfHelper.Common.Parameters.Interfaces;
+using Area = RALNONO.Common.Entities.Area;
 
 namespace RALNONO.Common.Data.Services.Services
 {

@@ -242,7 +242,7 @@ namespace RALNONO.Common.Data.Services.Services
 		/// once. An empty reader list never starts a job and yields Guid.Empty, so callers can't
 		/// track it.
 		/// </summary>
-		private Guid SendUpdateToNM(IEnumerable<Reader> readers, JobActionType actionType, bool downloadAlsoCrisisLevel, string serialNumberReaderToClear, string childSerialNumberReaderToClear, BioEnums.BioReaderInitMode initBioReader = BioEnums.BioReaderInitMode.None, IEnumerable<Guid> accessGroupUIDs = null, IList<Guid> readerUIDsWithChangedFunction = null)
+		private Guid SendUpdateToNM(IEnumerable<Reader> readers, JobActionType actionType = JobActionType.Add, bool downloadAlsoCrisisLevel = false, string serialNumberReaderToClear = null, string childSerialNumberReaderToClear = null, BioEnums.BioReaderInitMode bioReaderInitMode = BioEnums.BioReaderInitMode.None, IEnumerable<Guid> agUidsToBeDownloadedInReader = null, IList<Guid> readerUIDsWithChangedFunction = null)
 		{
 			var jobUID = Guid.Empty;
 
@@ -257,8 +257,8 @@ namespace RALNONO.Common.Data.Services.Services
 				if (readerList.Any())
 				{
 					var actionTaskType = actionType == JobActionType.Write ? ActionTaskType.ReadersWrite : ActionTaskType.ReadersRead;
-					accessGroupUIDs = accessGroupUIDs ?? new List<Guid>();
-					var job = new ReadersJob { Readers = readerList, JobActionType = actionType, JobUID = jobUID, AccessGroupUIDs = accessGroupUIDs.Distinct().ToList(), ReaderUidsWithFunctionChanged = readerUIDsWithChangedFunction?.ToList() ?? new List<Guid>()};
+					agUidsToBeDownloadedInReader = agUidsToBeDownloadedInReader ?? new List<Guid>();
+					var job = new ReadersJob { Readers = readerList, JobActionType = actionType, JobUID = jobUID, AccessGroupUIDs = agUidsToBeDownloadedInReader.Distinct().ToList(), ReaderUidsWithFunctionChanged = readerUIDsWithChangedFunction?.ToList() ?? new List<Guid>()};
 					if (!string.IsNullOrEmpty(serialNumberReaderToClear))
 						job.SerialNumberReaderToClear = serialNumberReaderToClear;
 					if (!string.IsNullOrEmpty(childSerialNumberReaderToClear))
@@ -289,7 +289,7 @@ namespace RALNONO.Common.Data.Services.Services
 						}
 					}
 
-					job.SendBioReaderInit = initBioReader;
+					job.SendBioReaderInit = bioReaderInitMode;
 
 					// Biometric pending status is set only when exactly one reader is sent;
 					// multi-reader jobs never mark it.

@@ -274,7 +274,7 @@ namespace RALNONO.Common.Data.Services.Services {
             return controllers;
         }
 
-        private void SendCardholderJobForDeletedOrNewReaders(IList<Reader> readers, IList<Controller> controllers, IEnumerable<Guid> accessGroupUIDs, Guid dependJobUID)
+        private void SendCardholderJobForDeletedOrNewReaders(IList<Reader> readers, IList<Controller> controllers, IEnumerable<Guid> accessGroupUIDs, Guid dependJobUID = default(Guid))
         {
             // Null or empty access groups mean no cardholder can be affected, so no job is sent to
             // any controller.

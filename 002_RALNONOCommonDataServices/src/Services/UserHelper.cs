@@ -115,6 +115,11 @@ namespace RALNONO.Common.Data.Services.Services
             }
         }
 
+        public static IEnumerable<Guid> GetSharedAlarmZones(Guid siteUID)
+        {
+            return GetSharedAlarmZones(new[] { siteUID });
+        }
+
         public static IEnumerable<Guid> GetSharedAlarmZones(IEnumerable<Guid> siteUIDs)
         {
             using (var dbContext = GetDb())

@@ -34,6 +34,7 @@ using RALNONO.Common.Triggers;
 using RALNONO.Common.Triggers.ToClient;
 using RALNONO.NetworksAgent.API.Interfaces;
 using RALNONO.NetworksAgent.API.Interfaces.Jobs;
+using Area = RALNONO.Common.Entities.Area;
 
 namespace RALNONO.Common.Data.Services.Services {
 	public static class WebServiceHelper {
@@ -182,6 +183,18 @@ namespace RALNONO.Common.Data.Services.Services {
 			SendClientCacheUpdate (entities, refreshType);
 		}
 
+		/// <summary>
+		/// An update of the entities: through the client cache update when forceCacheSend is set,
+		/// else to every client directly.
+		/// </summary>
+		public static void SendUpdateToAllClients (IEnumerable<IEntity> entities, bool forceCacheSend) {
+			if (forceCacheSend) {
+				SendClientCacheUpdate (entities);
+			} else {
+				SendUpdateToAllClients (entities, RefreshElementType.Update, false);
+			}
+		}
+
 		#endregion NM Call
 
 		#region Check Entity
@@ -190,7 +203,7 @@ namespace RALNONO.Common.Data.Services.Services {
 		/// Returns true only when no system operation runs, or when the single-entity exception
 		/// above applies; the location-rules error is added but does not return early.
 		/// </summary>
-		public static bool CheckEntitiesIfChangesAreAllowed (IEnumerable<IEntity> entities, ServiceResponse response, bool preventEventOneEntity = false) {
+		public static bool CheckEntitiesIfChangesAreAllowed (IEnumerable<IEntity> entities, ServiceResponse response, bool preventEventOneEntity = false, bool changesMadeByUser = true) {
 			var systemWebService = MefServiceLocator.GetInstance<ISystemWebService> ();
 			var waitingOperation = systemWebService.IsSystemOperationRunning ();
 			var opResult = waitingOperation == WaitingOperationType.None;
@@ -203,10 +216,10 @@ namespace RALNONO.Common.Data.Services.Services {
 				response.ErrorMessages.Add (new ErrorData { Message = "ThisOperationIsNotAllowedWhileUpdatingMultipleAccessGroup", ErrorType = ErrorType.Error, SenderUid = sampleEntity.GetUID (), SenderType = sampleEntity.GetType ().AssemblyQualifiedName });
 			}
 			if ( (waitingOperation & WaitingOperationType.UpdatingCardForms) == WaitingOperationType.UpdatingCardForms) {
-				// During a card form update a single-entity change is let through unless
-				// preventEventOneEntity is set; this overrides the result even if other operations
-				// are running.
-				if (entities.Count () == 1 && !preventEventOneEntity) {
+				// During a card form update a single-entity change made by a user is let through
+				// unless preventEventOneEntity is set; this overrides the result even if other
+				// operations are running.
+				if (entities.Count () == 1 && !preventEventOneEntity && changesMadeByUser) {
 					opResult = true;
 				}
 				else {
@@ -366,7 +379,9 @@ namespace RALNONO.Common.Data.Services.Services {
 
 		[Using (typeof (SaveChangesTransactionAspect))]
 		[MethodImpl (MethodImplOptions.NoInlining)]
-		public static void ProcessJobWithoutTask (Job job, Func<Guid, IEnumerable<IEntityWithName>, Guid, ActionTaskType, int> callbackFunctionIfNoNM = null, ActionTaskType actionTaskType = ActionTaskType.NoTask, Guid taskUID = new Guid ()) {
+		public static void ProcessJobWithoutTask (Job job, Func<Guid, IEnumerable<IEntityWithName>, Guid, ActionTaskType, int> callbackFunctionIfNoNM = null, ActionTaskType actionTaskType = ActionTaskType.NoTask, Guid taskUID = new Guid (), Action<Job> inject = null) {
+			// inject, when given, completes the job before it is stored and sent.
+			inject?.Invoke (job);
 			// The job is persisted before transmission so a failed send still leaves a stored job;
 			// the save and the send share the transaction opened by the aspect.
 			SaveJobWithoutSending (job);

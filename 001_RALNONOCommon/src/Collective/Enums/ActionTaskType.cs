@@ -644,8 +644,8 @@ namespace RALNONO.Common.Collective.Enums
         VideoCameraDeleting = 317,
         [EnumMember]
         VideoCameraModifying = 318,
-        [EnumMember]
-        NONE = 319,
+        /// <summary>No task, as a controller's TaskStatus byte holds it: another name of NoType.</summary>
+        NONE = NoType,
         [EnumMember]
         LOADING = 320,
         [EnumMember]

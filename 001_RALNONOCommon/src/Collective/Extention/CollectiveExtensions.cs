@@ -1,4 +1,4 @@
-// Extension methods of RALNONO.Common.Collective.Extention: sequences, strings, flag enums, enum descriptions, alarm states and logging, as the callers use them.
+// Extension methods of RALNONO.Common.Collective.Extention: null checks, strings, flag enums and enum descriptions, as the callers use them.
 using System;
 using System.Collections.Generic;
 using System.ComponentModel;
@@ -9,31 +9,9 @@ namespace RALNONO.Common.Collective.Extention
 {
     public static class CollectiveExtensions
     {
-        public static void ForEach<T>(this IEnumerable<T> source, Action<T> action)
+        public static bool IsNull(this object value)
         {
-            foreach (var item in source)
-            {
-                action(item);
-            }
-        }
-
-        public static void AddRange<T>(this ICollection<T> collection, IEnumerable<T> items)
-        {
-            foreach (var item in items)
-            {
-                collection.Add(item);
-            }
-        }
-
-        /// <summary>True when the sequence holds no element (that matches the predicate).</summary>
-        public static bool NotAny<T>(this IEnumerable<T> source)
-        {
-            return !source.Any();
-        }
-
-        public static bool NotAny<T>(this IEnumerable<T> source, Func<T, bool> predicate)
-        {
-            return !source.Any(predicate);
+            return value == null;
         }
 
         public static bool IsNullOrEmpty(this string value)

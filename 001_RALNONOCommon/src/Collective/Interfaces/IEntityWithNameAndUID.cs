@@ -3,7 +3,7 @@ using System;
 
 namespace RALNONO.Common.Collective.Interfaces
 {
-    public interface IEntityWithNameAndUID : IEntityWithName, IEntityWithUID
+    public interface IEntityWithNameAndUID : IEntityWithName, IEntityWithUID, IEntity
     {
     }
 }

@@ -15,10 +15,13 @@ namespace RALNONO.Common.Collective.OptionClasses
         [DataMember] public UsedOptionClasses.SqlGroup Sql { get; set; }
         [DataMember] public UsedOptionClasses.GapbGroup Gapb { get; set; }
         [DataMember] public UsedOptionClasses.CommunicationSettingGroup CommunicationSettings { get; set; }
+        [DataMember] public UsedOptionClasses.VisitorGroup Visitor { get; set; }
+        [DataMember] public UsedOptionClasses.SystemLogGroup SystemLog { get; set; }
+        [DataMember] public UsedOptionClasses.MaintenanceGroup Maintenance { get; set; }
 
         private OptionsParameterGroup[] Groups
         {
-            get { return new OptionsParameterGroup[] { Server, GeneralDefinition, Language, JournalArchive, Sql, Gapb, CommunicationSettings }; }
+            get { return new OptionsParameterGroup[] { Server, GeneralDefinition, Language, JournalArchive, Sql, Gapb, CommunicationSettings, Visitor, SystemLog, Maintenance }; }
         }
 
         /// <summary>Makes this box's groups the shared instances that the server reads.</summary>
@@ -31,6 +34,9 @@ namespace RALNONO.Common.Collective.OptionClasses
             if (Sql != null) UsedOptionClasses.SqlGroup.Instance = Sql;
             if (Gapb != null) UsedOptionClasses.GapbGroup.Instance = Gapb;
             if (CommunicationSettings != null) UsedOptionClasses.CommunicationSettingGroup.Instance = CommunicationSettings;
+            if (Visitor != null) UsedOptionClasses.VisitorGroup.Instance = Visitor;
+            if (SystemLog != null) UsedOptionClasses.SystemLogGroup.Instance = SystemLog;
+            if (Maintenance != null) UsedOptionClasses.MaintenanceGroup.Instance = Maintenance;
         }
 
         /// <summary>Fills this box with the shared instances.</summary>
@@ -43,6 +49,9 @@ namespace RALNONO.Common.Collective.OptionClasses
             Sql = UsedOptionClasses.SqlGroup.Instance;
             Gapb = UsedOptionClasses.GapbGroup.Instance;
             CommunicationSettings = UsedOptionClasses.CommunicationSettingGroup.Instance;
+            Visitor = UsedOptionClasses.VisitorGroup.Instance;
+            SystemLog = UsedOptionClasses.SystemLogGroup.Instance;
+            Maintenance = UsedOptionClasses.MaintenanceGroup.Instance;
         }
 
         /// <summary>True when a group, or a parameter of a group, is missing.</summary>

@@ -1,7 +1,9 @@
 // The option groups the server reads, each with one shared instance that the option box fills.
+using System;
 using System.Collections.Generic;
 using System.Linq;
 using System.Runtime.Serialization;
+using RALNONO.Common.Collective.Enums;
 using RALNONO.Common.Collective.OptionClasses.OptionParameters;
 
 namespace RALNONO.Common.Collective.OptionClasses
@@ -218,6 +220,91 @@ namespace RALNONO.Common.Collective.OptionClasses
             }
         }
 
+        [DataContract]
+        public class VisitorGroup : OptionsParameterGroup
+        {
+            public static VisitorGroup Instance { get; set; } = CreateDefault();
+
+            public static VisitorGroup CreateDefault()
+            {
+                var group = new VisitorGroup { Name = "Visitor" };
+                group.SetDefaults();
+                return group;
+            }
+
+            /// <summary>Whether visitors are invalidated every day, at the time of day of InvalidateTime.</summary>
+            [DataMember] public BoolOptionsParameter HasAutomaticDailyInvalidation { get; set; }
+            [DataMember] public DateTimeOptionsParameter InvalidateTime { get; set; }
+            /// <summary>What the daily invalidation does with a visitor: a value of the visitors' invalidate-action enum.</summary>
+            [DataMember] public NumericOptionsParameter InvalidateAction { get; set; }
+
+            public override void SetDefaults()
+            {
+                HasAutomaticDailyInvalidation = new BoolOptionsParameter("HasAutomaticDailyInvalidation", false);
+                InvalidateTime = new DateTimeOptionsParameter("InvalidateTime", DateTime.MinValue);
+                InvalidateAction = new NumericOptionsParameter("InvalidateAction", 0);
+            }
+
+            public override bool AnyMemberNull()
+            {
+                return HasAutomaticDailyInvalidation == null || InvalidateTime == null || InvalidateAction == null;
+            }
+        }
+
+        [DataContract]
+        public class SystemLogGroup : OptionsParameterGroup
+        {
+            public static SystemLogGroup Instance { get; set; } = CreateDefault();
+
+            public static SystemLogGroup CreateDefault()
+            {
+                var group = new SystemLogGroup { Name = "SystemLog" };
+                group.SetDefaults();
+                return group;
+            }
+
+            /// <summary>The main server's log level, a LogLevelType value.</summary>
+            [DataMember] public NumericOptionsParameter MainServerLogSettingLevel { get; set; }
+
+            public override void SetDefaults()
+            {
+                MainServerLogSettingLevel = new NumericOptionsParameter("MainServerLogSettingLevel", (int)LogLevelType.INFO);
+            }
+
+            public override bool AnyMemberNull()
+            {
+                return MainServerLogSettingLevel == null;
+            }
+        }
+
+        [DataContract]
+        public class MaintenanceGroup : OptionsParameterGroup
+        {
+            public static MaintenanceGroup Instance { get; set; } = CreateDefault();
+
+            public static MaintenanceGroup CreateDefault()
+            {
+                var group = new MaintenanceGroup { Name = "Maintenance" };
+                group.SetDefaults();
+                return group;
+            }
+
+            /// <summary>Whether the services are restarted every night, at the time of day of RestartTime.</summary>
+            [DataMember] public BoolOptionsParameter RestartServicesEveryNight { get; set; }
+            [DataMember] public DateTimeOptionsParameter RestartTime { get; set; }
+
+            public override void SetDefaults()
+            {
+                RestartServicesEveryNight = new BoolOptionsParameter("RestartServicesEveryNight", false);
+                RestartTime = new DateTimeOptionsParameter("RestartTime", DateTime.MinValue);
+            }
+
+            public override bool AnyMemberNull()
+            {
+                return RestartServicesEveryNight == null || RestartTime == null;
+            }
+        }
+
         public static class OptionDefaultSetter
         {
             /// <summary>Gives the box every group with its default values and makes them the shared instances.</summary>
@@ -230,6 +317,9 @@ namespace RALNONO.Common.Collective.OptionClasses
                 box.Sql = SqlGroup.CreateDefault();
                 box.Gapb = GapbGroup.CreateDefault();
                 box.CommunicationSettings = CommunicationSettingGroup.CreateDefault();
+                box.Visitor = VisitorGroup.CreateDefault();
+                box.SystemLog = SystemLogGroup.CreateDefault();
+                box.Maintenance = MaintenanceGroup.CreateDefault();
                 box.SetSingletonInstances();
             }
 
@@ -243,6 +333,9 @@ namespace RALNONO.Common.Collective.OptionClasses
                 box.Sql = Restore(box.Sql, SqlGroup.CreateDefault);
                 box.Gapb = Restore(box.Gapb, GapbGroup.CreateDefault);
                 box.CommunicationSettings = Restore(box.CommunicationSettings, CommunicationSettingGroup.CreateDefault);
+                box.Visitor = Restore(box.Visitor, VisitorGroup.CreateDefault);
+                box.SystemLog = Restore(box.SystemLog, SystemLogGroup.CreateDefault);
+                box.Maintenance = Restore(box.Maintenance, MaintenanceGroup.CreateDefault);
             }
 
             private static T Restore<T>(T group, System.Func<T> createDefault) where T : OptionsParameterGroup

@@ -14,5 +14,11 @@ namespace RALNONO.Common.CustomTypes.TriggerData
          ,Remove
          ,RenameOrUpdate
          ,Convert
+         // The names the web services fire the trigger with.
+         ,Create = AddLag
+         ,Removed = Remove
+         ,Delete = Remove
+         ,Modified = RenameOrUpdate
+         ,ConvertedToMag = Convert
     }
 }

@@ -15,7 +15,9 @@ namespace RALNONO.Common.CustomTypes.TriggerData
             /// <summary>
             /// ConfirmAll may not use AlarmUIDs.
             /// </summary>
-            ConfirmAll
+            ConfirmAll,
+            /// <summary>The name the events service fires an acknowledgement under.</summary>
+            Desactivate = Acknowledge
         }
 
         public List<Guid> AlarmUIDs { get;set; }        

@@ -9,6 +9,7 @@ namespace RALNONO.Common.CustomTypes.TriggerData
     /// </summary>
     public enum ChangeMode
     {
-        Update = 0, Rename, Delete
+        Update = 0, Rename, Delete,
+        AddOrUpdate = Update
     }
 }

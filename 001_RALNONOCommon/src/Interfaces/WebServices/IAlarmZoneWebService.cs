@@ -44,7 +44,7 @@ namespace RALNONO.Common.Interfaces.WebServices
         /// when a controller event reports a zone change.
         /// </summary>
         [OperationContract]
-        void UpdateAlarmZoneStatusFromControllerEvent(IEnumerable<Guid> alarmZoneUIDs, string readerName, AlarmZoneEnums.AlarmZoneActionType alarmZoneActionType, byte delayMinutes, byte delaySeconds);
+        void UpdateAlarmZoneStatusFromControllerEvent(IEnumerable<Guid> alarmZoneUIDs, string readerName, AlarmZoneEnums.AlarmZoneActionType alarmZoneActionType, byte delayMinutes = 0, byte delaySeconds = 0);
 
         /// <summary>
         /// The result comes back wrapped in a ServiceResponse, not as a typed list.

@@ -24,6 +24,18 @@ namespace RALNONO.Common.Entities.DTO
 
         public virtual SecurityLevel SecurityLevel1 { get; set; }
 
+        public Guid? ToAreaUID { get; set; }
+
+        public virtual Area InArea { get; set; }
+
+        public Guid? FromAreaUID { get; set; }
+
+        public virtual Area OutArea { get; set; }
+
+        public byte ActualLevel { get; set; }
+
+        public byte PreviousLevel { get; set; }
+
         [NotMapped]
         public bool IsOutOfSiteArea { get; set; }
 

@@ -12,8 +12,8 @@ namespace RALNONO.NetworksAgent.API.Configuration
     {
         [OperationContract] void OmitInputs(Guid controllerUID, List<int> inputNumbers);
         [OperationContract] void UnOmitInputs(Guid controllerUID, List<int> inputNumbers);
-        [OperationContract] Tuple<bool, string> OmitOneInput(Guid controllerUID, int inputNumber);
-        [OperationContract] Tuple<bool, string> UnOmitOneInput(Guid controllerUID, int inputNumber);
+        [OperationContract] Tuple<bool, GalaxyEnums.GalaxyOmitState> OmitOneInput(Guid controllerUID, int inputNumber);
+        [OperationContract] Tuple<bool, GalaxyEnums.GalaxyOmitState> UnOmitOneInput(Guid controllerUID, int inputNumber);
         [OperationContract] void RefreshControllerInputs(Guid controllerUID);
         [OperationContract] void RefreshGroupsOfController(Guid controllerUID);
         [OperationContract] void RefreshInputStates(Guid inputUID);

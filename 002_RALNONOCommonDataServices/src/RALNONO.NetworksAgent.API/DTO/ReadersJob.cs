@@ -11,7 +11,7 @@ namespace RALNONO.NetworksAgent.API.DTO
     /// <summary>A job that the server hands to the network agent.</summary>
     public class ReadersJob : Job
     {
-        public List<Reader> Readers { get; set; }
+        public IList<Reader> Readers { get; set; }
 
         public JobActionType JobActionType { get; set; }
 
@@ -23,7 +23,7 @@ namespace RALNONO.NetworksAgent.API.DTO
 
         public string ChildSerialNumberReaderToClear { get; set; }
 
-        public bool SendBioReaderInit { get; set; }
+        public BioEnums.BioReaderInitMode SendBioReaderInit { get; set; }
 
         public Dictionary<Guid, bool> RefreshReaderDictionary { get; set; } = new Dictionary<Guid, bool>();
 

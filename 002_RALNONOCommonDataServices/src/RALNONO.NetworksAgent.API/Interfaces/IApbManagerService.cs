@@ -11,6 +11,6 @@ namespace RALNONO.NetworksAgent.API.Interfaces
         [OperationContract] void ClearGlobalApbInArea(Guid areaUID);
         [OperationContract] void ReDownloadAllRelevantReaders();
         [OperationContract] void RefreshCommunicationMode();
-        [OperationContract] void SendApbLevelToCardholders(List<Guid> cardholderUIDs, Guid areaUID, bool reset = false);
+        [OperationContract] void SendApbLevelToCardholders(IEnumerable<Guid> cardholderUIDs, Guid? areaUID, bool reset = false);
     }
 }

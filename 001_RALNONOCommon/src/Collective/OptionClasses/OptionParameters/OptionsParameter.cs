@@ -65,6 +65,12 @@ namespace RALNONO.Common.Collective.OptionClasses.OptionParameters
             }
         }
 
+        /// <summary>The number as the value of its enum, to be cast to that enum.</summary>
+        public int EnumValue
+        {
+            get { return (int)Value; }
+        }
+
         public int GetEnumIntValue()
         {
             return (int)Value;

@@ -11,7 +11,7 @@ namespace RALNONO.NetworksAgent.API.DTO.Cards
     /// <summary>A job that the server hands to the network agent.</summary>
     public class UpdateCardholdersJob : Job
     {
-        public List<Cardholder> Cardholders { get; set; }
+        public IEnumerable<Cardholder> Cardholders { get; set; }
 
         public bool DeleteCardLowTable { get; set; }
 
