@@ -1,4 +1,4 @@
-// The write forms of IRepository<T> that the web services call with named options; every repository write is saved and kept as it is at once.
+// The write forms of IRepository<T> that the web services call with named options; the repositories save each write at once, so these hand on to the plain writes.
 using System;
 using System.Collections.Generic;
 using RALNONO.Common.Interfaces.Repositories;
@@ -8,8 +8,9 @@ namespace RALNONO.Common
     public static class RepositoryExtensions
     {
         /// <summary>
-        /// Inserts the entities. The repositories save every write at once and insert the entities
-        /// with the identifiers and change state they carry, so the options ask for nothing more.
+        /// Inserts the entities. The repositories save every write at once, and keep the
+        /// identifiers and the change state that the entities carry, so the options ask for
+        /// nothing more.
         /// </summary>
         public static void InsertAll<TEntity>(this IRepository<TEntity> repository, IEnumerable<TEntity> entities, bool dontAudit = false,
             bool saveChanges = true, bool generateIdentifier = true, bool persistChangeState = false)

@@ -175,6 +175,12 @@ namespace RALNONO.Common.Collective
             public const short InternalRelayNumber = 16;
         }
 
+        public static class Biometric
+        {
+            /// <summary>The scan quality a reset biometric reader gets: that of a new reader.</summary>
+            public const byte DefaultScanQuality = 0;
+        }
+
         public static class GenericInformation
         {
             /// <summary>The key of the stored option box.</summary>

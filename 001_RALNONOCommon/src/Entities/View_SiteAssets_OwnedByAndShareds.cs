@@ -1,8 +1,10 @@
 ﻿// Self-tracking entity View_SiteAssets_OwnedByAndShareds of RALNONO.Common.Entities: a row of the database view of that name, with the columns its callers read.
 using System;
+using System.Collections.Generic;
 using System.Collections.ObjectModel;
 using System.Collections.Specialized;
 using System.ComponentModel;
+using System.ComponentModel.DataAnnotations.Schema;
 using System.Runtime.Serialization;
 
 namespace RALNONO.Common.Entities
@@ -291,7 +293,8 @@ namespace RALNONO.Common.Entities
         private byte _updateStatus;
 
         [DataMember]
-        public int Readers
+        [NotMapped]
+        public Tuple<IEnumerable<Guid>, int> Readers
         {
             get { return _readers; }
             set
@@ -303,10 +306,11 @@ namespace RALNONO.Common.Entities
                 }
             }
         }
-        private int _readers;
+        private Tuple<IEnumerable<Guid>, int> _readers;
 
         [DataMember]
-        public int Inputs
+        [NotMapped]
+        public Tuple<IEnumerable<Guid>, int> Inputs
         {
             get { return _inputs; }
             set
@@ -318,10 +322,11 @@ namespace RALNONO.Common.Entities
                 }
             }
         }
-        private int _inputs;
+        private Tuple<IEnumerable<Guid>, int> _inputs;
 
         [DataMember]
-        public int Outputs
+        [NotMapped]
+        public Tuple<IEnumerable<Guid>, int> Outputs
         {
             get { return _outputs; }
             set
@@ -333,9 +338,10 @@ namespace RALNONO.Common.Entities
                 }
             }
         }
-        private int _outputs;
+        private Tuple<IEnumerable<Guid>, int> _outputs;
 
         [DataMember]
+        [NotMapped]
         public int LocalReflexesNum
         {
             get { return _localReflexesNum; }

@@ -88,8 +88,9 @@ namespace RALNONO.Common.Collective.Services
         }
 
         /// <summary>
-        /// Joins the answer of a further operation into this one: its errors and failed items are
-        /// added, the affected entities counted, and the first caption and error type kept.
+        /// Joins the answer of a further operation into the left one, which is returned: the
+        /// right one's errors and failed items are added and its affected entities counted; the
+        /// left one's caption and error type stay where it has them.
         /// </summary>
         public static ServiceResponse operator +(ServiceResponse left, ServiceResponse right)
         {
@@ -101,20 +102,23 @@ namespace RALNONO.Common.Collective.Services
             {
                 return left;
             }
-            var result = new ServiceResponse
+            left.AffectedEntityNumber += right.AffectedEntityNumber;
+            if (left.CaptionFormatString == null)
             {
-                AffectedEntityNumber = left.AffectedEntityNumber + right.AffectedEntityNumber,
-                CaptionFormatString = left.CaptionFormatString ?? right.CaptionFormatString,
-                CaptionParameters = left.CaptionFormatString != null ? left.CaptionParameters : right.CaptionParameters,
-                ErrorMessages = (left.ErrorMessages ?? new List<ErrorData>()).Concat(right.ErrorMessages ?? new List<ErrorData>()).ToList(),
-                ErrorOccurred = left.ErrorOccurred || right.ErrorOccurred,
-                ErrorType = left.ErrorType != ServiceResponseErrorType.None ? left.ErrorType : right.ErrorType,
-                FailedUidList = (left.FailedUidList ?? new List<Guid>()).Concat(right.FailedUidList ?? new List<Guid>()).ToList(),
-                SendWorkstationName = left.SendWorkstationName ?? right.SendWorkstationName,
-                SenderUserName = left.SenderUserName ?? right.SenderUserName,
-                SenderUserUID = left.SenderUserUID != Guid.Empty ? left.SenderUserUID : right.SenderUserUID
-            };
-            return result;
+                left.CaptionFormatString = right.CaptionFormatString;
+                left.CaptionParameters = right.CaptionParameters;
+            }
+            if (left.ErrorType == ServiceResponseErrorType.None)
+            {
+                left.ErrorType = right.ErrorType;
+            }
+            left.ErrorOccurred = left.ErrorOccurred || right.ErrorOccurred;
+            foreach (var errorData in right.ErrorMessages ?? new List<ErrorData>())
+            {
+                left.Add(errorData);
+            }
+            left.FailedUidList = (left.FailedUidList ?? new List<Guid>()).Concat(right.FailedUidList ?? new List<Guid>()).ToList();
+            return left;
         }
     }
 }

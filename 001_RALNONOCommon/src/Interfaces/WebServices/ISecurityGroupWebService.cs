@@ -27,7 +27,7 @@ namespace RALNONO.Common.Interfaces.WebServices
         /// <summary>
         /// Not an OperationContract, so only server-side code can call it.
         /// </summary>
-        void SendTaskMessage(Guid jobUID, IEnumerable<SecurityGroup> mags, bool skipNormalMessaging);
+        void SendTaskMessage(Guid jobUID, IEnumerable<SecurityGroup> mags, bool skipNormalMessaging = false);
 
         [OperationContract]
         void CheckNumberOfConnectedCards(Guid uid);

@@ -17,6 +17,9 @@ namespace RxTriggers.SignalR.Common.Triggers
 
         public string Name { get; set; }
 
+        /// <summary>The actions run, in order, on each fire.</summary>
+        public List<ActionBase> Actions { get; } = new List<ActionBase>();
+
         /// <summary>When set, each fire is written to the trace.</summary>
         internal bool TrackTriggering { get; set; }
 
@@ -30,6 +33,11 @@ namespace RxTriggers.SignalR.Common.Triggers
             if (TrackTriggering)
             {
                 Trace.WriteLine($"{Name ?? GetType().Name} fired {data.DataTypeName}");
+            }
+
+            foreach (var action in Actions)
+            {
+                Run(action.Execute, data, null);
             }
 
             _subject.OnNext(data);
