@@ -27,6 +27,16 @@ namespace RALNONO.Common.Entities
     [EntitySetAttribute("BioDevReaders")]
     public class BioDevReader : INotifyPropertyChanged, IEntityWithNameAndUID, IObjectWithChangeTracker, ICloneable
     {
+        /// <summary>Not stored: what was found wrong in the reader's data, shown to the user.</summary>
+        public string WrongDataInfo { get; set; }
+
+        /// <summary>Not stored: typed view over the IPAddress string; an empty address reads as 0.0.0.0.</summary>
+        public System.Net.IPAddress IPAddressProp
+        {
+            get { return System.Net.IPAddress.Parse(string.IsNullOrEmpty(IPAddress) ? "0.0.0.0" : IPAddress); }
+            set { IPAddress = value.ToString(); }
+        }
+
         #region Public Properties
 
         /// <summary>

@@ -1,7 +1,8 @@
 namespace RALNONO.Common.Collective.Enums
 {
-    public enum HardwareTypeId
+    /// <summary>The hardware type numbers that the ComSync rows are kept by (IControllersRepository.EmptyComSyncTable takes the number).</summary>
+    public static class HardwareTypeId
     {
-        LineFeed
+        public const int LineFeed = 0;
     }
 }

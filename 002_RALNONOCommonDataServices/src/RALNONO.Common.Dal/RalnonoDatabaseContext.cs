@@ -72,9 +72,28 @@ namespace RALNONO.Common.Dal
         protected override void OnModelCreating(DbModelBuilder modelBuilder)
         {
             RalnonoModel.Configure(modelBuilder);
+            // This context reads these tables through the DTO classes, so the entities of the same
+            // names stay out of its model (a model holds one type per simple name).
+            modelBuilder.Ignore<RALNONO.Common.Entities.Actions_Groups>();
+            modelBuilder.Ignore<RALNONO.Common.Entities.Area>();
+            modelBuilder.Ignore<RALNONO.Common.Entities.CustomizedField>();
+            modelBuilder.Ignore<RALNONO.Common.Entities.Department>();
+            modelBuilder.Ignore<RALNONO.Common.Entities.GridReportTemplate>();
+            modelBuilder.Ignore<RALNONO.Common.Entities.ManualEvent>();
+            modelBuilder.Ignore<RALNONO.Common.Entities.NetwokAgent>();
+            modelBuilder.Ignore<RALNONO.Common.Entities.Reader>();
+            // A cardholder's biometric record, customized fields and personal details share its key.
+            modelBuilder.Entity<RALNONO.Common.Entities.BioDevCardholder>().HasRequired(p => p.Cardholder).WithOptional(p => p.BioDevCardholder);
+            modelBuilder.Entity<CardholderCustomizedField>().HasRequired(p => p.Cardholder).WithOptional(p => p.CardholderCustomizedField);
+            modelBuilder.Entity<CardholderPersonalDetail>().HasRequired(p => p.Cardholder).WithOptional(p => p.CardholderPersonalDetail);
             modelBuilder.Entity<ReportsTemplates>().HasKey(p => p.UID);
             modelBuilder.Entity<Actions_Groups>().HasKey(p => p.UID);
             modelBuilder.Entity<CustomizedField>().HasKey(p => p.UID);
+            // The kinds of customized field share the table, told apart by its Discriminator column.
+            modelBuilder.Entity<RALNONO.Common.Entities.DTO.Types.CustomizedTypes.StringCustomizedField>();
+            modelBuilder.Entity<RALNONO.Common.Entities.DTO.Types.CustomizedTypes.BooleanCustomizedField>();
+            modelBuilder.Entity<RALNONO.Common.Entities.DTO.Types.CustomizedTypes.DateTimeCustomizedField>();
+            modelBuilder.Entity<RALNONO.Common.Entities.DTO.Types.CustomizedTypes.NumberCustomizedField>();
             modelBuilder.Entity<Department>().HasKey(p => p.UID);
             modelBuilder.Entity<GridReportTemplate>().HasKey(p => p.UID);
             modelBuilder.Entity<ManualEvent>().HasKey(p => p.UID);

@@ -33,7 +33,7 @@ namespace RALNONO.Common.Data.Services.Services
         private void UpdateCardholdersWithoutCards(List<Cardholder> cardholdersToSave)
         { 
             var cloned = new List<Cardholder>();
-            cardholdersToSave.ForEach(p => cloned.Add(EntityCloner.CloneCardholder(p, cloneCards: false)));
+            cardholdersToSave.ForEach(p => cloned.Add(EntityCloner.CloneCardholder(p, withCards: false)));
             CardholdersRepository.UpdateAll(cloned);
         }
 

@@ -411,7 +411,7 @@ namespace RALNONO.Common.Data.Services.Services
                     var uid = cardholder.UID;
 
                     // check if this is a special scheduled mag, meaning that we want to find a mag that was already sent and marked downloaded
-                    if (cardholder.ExtendedStatus.HasFlag(CardholderExtendedStatusEnum.UnDownloadedMag))
+                    if (((CardholderExtendedStatusEnum)cardholder.ExtendedStatus).HasFlag(CardholderExtendedStatusEnum.UnDownloadedMag))
                     {
                         var currMag = magRepo.Query(p => p.CardholderUID == uid && p.Status == (int)ScheduleMagType.MagShouldBeDownloadedImmediately).FirstOrDefault();
                         if (currMag != null)

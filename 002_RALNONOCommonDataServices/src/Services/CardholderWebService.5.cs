@@ -160,7 +160,7 @@ namespace RALNONO.Common.Data.Services.Services
 
             foreach (var cardholder in cardholders)
             {
-                cardholder.Status = CardEnums.CardholderStatus.Archived;
+                cardholder.Status = (byte)CardEnums.CardholderStatus.Archived;
                 // Archived cardholders are taken out of every area, and area counts are
                 // recalculated after saving.
                 cardholder.InsideAreaUID = Area.UnlocatedUID;
@@ -287,29 +287,29 @@ namespace RALNONO.Common.Data.Services.Services
                         // since a new card has no stored status.
                         if (card.ChangeTracker.State != ObjectState.Added)
                         {
-                            if (card.Status == CardEnums.CardStatus.Lost)
+                            if (card.Status == (byte)CardEnums.CardStatus.Lost)
                             {
                                 ManageIllegalCard("TheCard_0_IsMarkedAsLostAndCannotBeAttachedTo_1", cardholder, cardholders, response, card);
                             }
 
-                            if (card.Status == CardEnums.CardStatus.Canceled)
+                            if (card.Status == (byte)CardEnums.CardStatus.Canceled)
                             {
                                 ManageIllegalCard("TheCard_0_IsMarkedAs_Canceled_AndCannotBeAttachedTo_1_", cardholder, cardholders,
                                                 response, card);
                             }
 
-                            if (card.Status == CardEnums.CardStatus.Stolen)
+                            if (card.Status == (byte)CardEnums.CardStatus.Stolen)
                             {
                                 ManageIllegalCard("TheCard_0_IsMarkedAsStolenAndCannotBeAttachedTo_1", cardholder, cardholders,
                                                 response, card);
                             }
                         }
 
-                        if (card.Status == CardEnums.CardStatus.Free)
+                        if (card.Status == (byte)CardEnums.CardStatus.Free)
                         {
                             _logger.InfoFormat("Card {0} was Free and now is set to 'Used' for cardholder {1}", card.CardCode, cardholder.Name);
 
-                            card.Status = CardEnums.CardStatus.Used;
+                            card.Status = (byte)CardEnums.CardStatus.Used;
                             // True means some card went from Free to Used; a later duplicate
                             // resets it to false.
                             result = true;

@@ -205,6 +205,15 @@ namespace RALNONO.Common.Data.Services.Services
             webService.UpdateOutputs(currentOutputs, true);
         }
 
+        public ServiceResponse DeleteEntity(string serviceName, Reader reader)
+        {
+            using (var readerRepository = _repositoryFactory.CreateReaderRepository())
+            {
+                readerRepository.DeleteAll(new[] { reader });
+            }
+            return new ServiceResponse();
+        }
+
         public void DownloadReadersForController(Guid uid)
         {
             IEnumerable<Reader> currentReaders;

@@ -96,7 +96,7 @@ namespace RALNONO.Common.Data.Services.Services
             // Processes are marked deleted before cloning so the clones carry the deleted state
             // into DeleteAll and the background task.
             processesForDelete.ForEach(r => r.MarkAsDeleted());
-            processesForDelete.ForEach(p => clonedProcess.Add(Clone(p)));
+            processesForDelete.ForEach(p => clonedProcess.Add(Cloner.Clone(p)));
             // The clones, not the loaded instances, are deleted and queued, so the task receives
             // the same snapshot that was removed.
             _repository.DeleteAll(clonedProcess, false);

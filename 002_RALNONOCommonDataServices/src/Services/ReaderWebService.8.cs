@@ -194,7 +194,7 @@ namespace RALNONO.Common.Data.Services.Services
             {
                 var isRemove = (bool)(removeObject);
                 var agWebService = MefServiceLocator.GetInstance<IAccessGroupWebService>();
-                agWebService.UpdateAccessGroups(ags, isRemove, needDefaultAgExceptSchedules: false);
+                agWebService.UpdateAccessGroups(ags, isRemove, forceDownload: false);
             }, remove);
         }
 

@@ -730,7 +730,7 @@ namespace RALNONO.Common.Data.Services.Services
             List<string> controllerList;
             using (var controllerRepository = _repositoryFactory.CreateControllerRepository())
             {
-                controllerList = controllerRepository.Query(p => p.UpdateStatus == UpdateStatusType.UnderInitialization)
+                controllerList = controllerRepository.Query(p => p.UpdateStatus == (byte)UpdateStatusType.UnderInitialization)
                                                      .Select(q => q.Name).ToList();
             }
             return controllerList;

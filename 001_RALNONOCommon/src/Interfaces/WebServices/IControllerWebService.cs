@@ -74,6 +74,9 @@ namespace RALNONO.Common.Interfaces.WebServices
         [OperationContract]
         ServiceResponse DeleteControllersByUid(IEnumerable<Guid> controllersUids);
 
+        /// <summary>Deletes, on behalf of the named service, an entity that a controller holds (a slave reader).</summary>
+        ServiceResponse DeleteEntity(string serviceName, Reader reader);
+
         /// <summary>
         /// workstationName defaults to an empty string when the caller omits it.
         /// </summary>

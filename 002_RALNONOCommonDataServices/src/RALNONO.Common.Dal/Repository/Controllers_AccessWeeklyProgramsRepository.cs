@@ -12,7 +12,7 @@ namespace RALNONO.Common.Dal.Repository
         public int GetAccessWeeklyProgramNumber(Guid weeklyProgramUID, Guid controllerUID)
         {
             var row = Set.FirstOrDefault(p => p.WeeklyProgramUID == weeklyProgramUID && p.ControllerUID == controllerUID);
-            return row == null ? -1 : row.MemoryLocation;
+            return row == null ? -1 : row.MemoryLoacation;
         }
     }
 }

@@ -17,7 +17,7 @@ namespace RALNONO.Common.Dal.Repository
         /// </summary>
         public int GetNextEmptyPlaceFromDatabase(int max, Guid uid, out bool isHole)
         {
-            var used = Set.Where(p => p.ControllerUID == uid && p.CardLocation != null).Select(p => p.CardLocation.Value).OrderBy(p => p).ToList();
+            var used = Set.Where(p => p.ControllerUID == uid).Select(p => p.MemoryLocation).OrderBy(p => p).ToList();
             var place = 1;
             foreach (var location in used)
             {
@@ -39,7 +39,7 @@ namespace RALNONO.Common.Dal.Repository
         /// <summary>The free card places of the controller between its used ones.</summary>
         public SP_GetEmptyPlaces_Result[] GetEmptyPlaces(Guid controlerUID)
         {
-            var used = new HashSet<int>(Set.Where(p => p.ControllerUID == controlerUID && p.CardLocation != null).Select(p => p.CardLocation.Value));
+            var used = new HashSet<int>(Set.Where(p => p.ControllerUID == controlerUID).Select(p => p.MemoryLocation));
             var last = used.Count == 0 ? 0 : used.Max();
             return Enumerable.Range(1, last).Where(p => !used.Contains(p)).Select(p => new SP_GetEmptyPlaces_Result { CardLocation = p }).ToArray();
         }

@@ -21,7 +21,7 @@ namespace RALNONO.Common.Dal.Repository
         /// <summary>The stored jobs that wait for the given job.</summary>
         public IEnumerable<Guid> GetDepends(Guid jobGuid)
         {
-            return Set.Where(p => p.DependOn == jobGuid).Select(p => p.UID).ToList();
+            return Set.Where(p => p.DependsOn == jobGuid).Select(p => p.UID).ToList();
         }
 
         /// <summary>Writes the job's current status and data into its stored row.</summary>
