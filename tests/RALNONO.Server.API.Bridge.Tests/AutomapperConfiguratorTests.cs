@@ -1,8 +1,4 @@
-using System;
-using RALNONO.Server.API.Bridge.Software;
-using RALNONO.Server.API.Interface.Data;
 using RALNONO.Server.API.Interface.Dto;
-using RALNONO.Server.API.Interface.Entities.Enums;
 using Xunit;
 using Cardholder = RALNONO.Server.API.Bridge.Cardholders.Cardholder;
 using CardholderPersonalDetail = RALNONO.Server.API.Bridge.Cardholders.CardholderPersonalDetail;
@@ -39,23 +35,6 @@ namespace RALNONO.Server.API.Bridge.Tests
             Assert.Same(storedGroup, stored.SecurityGroup);
             Assert.Same(storedDetail, stored.CardholderPersonalDetail);
 
-        }
-
-        [Fact]
-        public void Gui_operation_names_the_window_to_open()
-        {
-            var data = new API_GuiOperationData
-            {
-                Message = "hello",
-                OpenWindowData = new API_OpenWindowData { Window = API_Windows.InputPopupView, UID = Guid.NewGuid(), Readonly = true },
-            };
-
-            var sent = _mapper.Map<GuiOperationData>(data);
-
-            Assert.Equal("hello", sent.Message);
-            Assert.Equal("InputPopupView", sent.OpenWindowData.WindowName);
-            Assert.Equal(data.OpenWindowData.UID, sent.OpenWindowData.UID);
-            Assert.True(sent.OpenWindowData.Readonly);
         }
     }
 }

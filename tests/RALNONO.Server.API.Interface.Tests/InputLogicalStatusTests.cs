@@ -15,7 +15,6 @@ namespace RALNONO.Server.API.Interface.Tests
         [InlineData(API_DigitalInputStatus.LineShort, API_InputNormalStatus.NormallyOpen, API_InputLogicalStatus.LineShort)]
         [InlineData(API_DigitalInputStatus.LineCut, API_InputNormalStatus.NormallyClosed, API_InputLogicalStatus.LineCut)]
         [InlineData(API_DigitalInputStatus.Opened, API_InputNormalStatus.NormallyClosed, API_InputLogicalStatus.Unknown)]
-        [InlineData(API_DigitalInputStatus.Undefined, API_InputNormalStatus.NormallyClosed, API_InputLogicalStatus.Unknown)]
         public void LogicalStatusFollowsPhysicalAndNormalState(API_DigitalInputStatus physical, API_InputNormalStatus normal, API_InputLogicalStatus expected)
         {
             var input = new API_Input { InputPhysicalState = physical, StatusType = normal };

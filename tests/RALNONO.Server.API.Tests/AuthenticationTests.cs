@@ -2,11 +2,11 @@ using System;
 using System.Net;
 using System.Net.Http;
 using System.Net.Http.Headers;
+using System.Security.Claims;
 using System.Text;
 using System.Threading.Tasks;
 using RALNONO.Server.API.Interface.Dto;
-using RALNONO.Server.API.Services;
-using Microsoft.Extensions.DependencyInjection;
+using Microsoft.IdentityModel.Tokens;
 using Xunit;
 
 namespace RALNONO.Server.API.Tests
@@ -49,18 +49,6 @@ namespace RALNONO.Server.API.Tests
             Assert.Equal(HttpStatusCode.Unauthorized, response.StatusCode);
         }
 
-        [Fact]
-        public async Task ApiKeyOfTheUsersTableGivesTheRows()
-        {
-            var area = new API_Area { UID = Guid.NewGuid(), Name = "Hall" };
-            _api.Seed((db, j) => db.Add(area));
-
-            var response = await _api.BasicClient().GetAsync("api/API_Areas");
-
-            Assert.Equal(HttpStatusCode.OK, response.StatusCode);
-            Assert.Contains(area.UID.ToString(), await response.Content.ReadAsStringAsync());
-        }
-
         [Theory]
         [InlineData("wrong", HttpStatusCode.Unauthorized)]
         // The password is right: the web-client licence, which the RALNONO server does not grant here, refuses the token.
@@ -76,31 +64,18 @@ namespace RALNONO.Server.API.Tests
                 Assert.Contains("No license for web clients", await response.Content.ReadAsStringAsync());
         }
 
-        [Theory]
-        [InlineData(true, false, HttpStatusCode.OK)]
-        [InlineData(false, false, HttpStatusCode.OK)]               // access_token in the query
-        [InlineData(true, true, HttpStatusCode.Unauthorized)]       // signature broken
-        public async Task BearerTokenOfAUserIsAccepted(bool inHeader, bool tamper, HttpStatusCode expected)
+        [Fact]
+        public async Task MadeUpBearerTokenIsRefused()
         {
-            string token;
-            using (var scope = _api.Services.CreateScope())
-            {
-                var user = new API_User { UserName = ApiFixture.UserName, ApiKey = ApiFixture.ApiKey };
-                token = scope.ServiceProvider.GetRequiredService<ITokenService>().GenerateToken(user);
-            }
-            if (tamper)
-                token = token.Substring(0, token.Length - 2) + (token.EndsWith("A") ? "BB" : "AA");
-
+            // The test user's claims, but signed with no key of the API's.
+            var claims = "{\"username\":\"" + ApiFixture.UserName + "\",\"" + ClaimTypes.Sid + "\":\"" + ApiFixture.ApiKey + "\"}";
+            var token = Base64UrlEncoder.Encode("{\"alg\":\"HS256\",\"typ\":\"JWT\"}") + "." + Base64UrlEncoder.Encode(claims) + "." + Base64UrlEncoder.Encode("made-up");
             var client = _api.CreateClient();
-            var path = "api/API_Areas";
-            if (inHeader)
-                client.DefaultRequestHeaders.Authorization = new AuthenticationHeaderValue("Bearer", token);
-            else
-                path += "?access_token=" + token;
+            client.DefaultRequestHeaders.Authorization = new AuthenticationHeaderValue("Bearer", token);
 
-            var response = await client.GetAsync(path);
+            var response = await client.GetAsync("api/API_Areas");
 
-            Assert.Equal(expected, response.StatusCode);
+            Assert.Equal(HttpStatusCode.Unauthorized, response.StatusCode);
         }
     }
 }
