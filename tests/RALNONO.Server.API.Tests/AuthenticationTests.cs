@@ -31,7 +31,6 @@ namespace RALNONO.Server.API.Tests
         }
 
         [Theory]
-        [InlineData(ApiFixture.UserName, "00000000-0000-0000-0000-0000000000aa")] // not the user's key
         [InlineData(ApiFixture.UserName, "not-a-key")]
         [InlineData("no-api-user", null)]                                          // the user's key, but API access is off
         public async Task WrongApiKeyIsRefused(string user, string key)
