@@ -1187,10 +1187,10 @@ namespace RALNONO.Common.Data.Services
             var servicesManager = WcfHelper.Common.ServicesManager.Default;
             UpdateEntityManager.Init();
 
-            servicesManager.LoadService<CardWebService>();
+            servicesManager.LoadService<CardWebService>(TransferMode.Buffered);
             servicesManager.LoadService<CardholderWebService>();
             servicesManager.LoadService<ControllerWebService>();
-            servicesManager.LoadService<InputWebService>();
+            servicesManager.LoadService<InputWebService>(TransferMode.Buffered);
             servicesManager.LoadService<LocalReflexWebService>();
             servicesManager.LoadService<NetworkWebService>();
             servicesManager.LoadService<OutputWebService>();

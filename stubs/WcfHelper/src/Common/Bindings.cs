@@ -8,14 +8,15 @@ namespace WcfHelper.Common
 {
     internal static class Bindings
     {
-        public static Binding Create(BindingType bindingType)
+        /// <param name="transferMode">How net.tcp carries the messages; the other transports buffer them.</param>
+        public static Binding Create(BindingType bindingType, TransferMode transferMode = TransferMode.Streamed)
         {
             switch (bindingType)
             {
                 case BindingType.NetTcp:
                     return new NetTcpBinding(SecurityMode.None)
                     {
-                        TransferMode = TransferMode.Streamed,
+                        TransferMode = transferMode,
                         MaxReceivedMessageSize = int.MaxValue,
                         MaxBufferSize = int.MaxValue,
                         ReaderQuotas = XmlDictionaryReaderQuotas.Max

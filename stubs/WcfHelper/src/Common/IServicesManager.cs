@@ -7,7 +7,8 @@ namespace WcfHelper.Common
     public interface IServicesManager
     {
         /// <summary>Hosts the service at this server's addresses, one endpoint for each of its service contracts.</summary>
-        void LoadService<T>();
+        /// <param name="transferMode">How its net.tcp endpoints carry the messages: as its clients do.</param>
+        void LoadService<T>(TransferMode transferMode = TransferMode.Streamed);
 
         string GetServiceAddress<T>(BindingType bindingType);
 

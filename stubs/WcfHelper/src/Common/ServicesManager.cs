@@ -17,7 +17,7 @@ namespace WcfHelper.Common
         /// <summary>The types of the services hosted in this process.</summary>
         internal static IEnumerable<Type> LoadedServiceTypes => ((ServicesManager)Default)._hosts.Keys;
 
-        public void LoadService<T>()
+        public void LoadService<T>(TransferMode transferMode = TransferMode.Streamed)
         {
             var self = XmlServicesConfiguration.Instance.SelfDefinition;
             var bindingTypes = new List<BindingType>();
@@ -33,7 +33,7 @@ namespace WcfHelper.Common
                 foreach (var bindingType in bindingTypes)
                 {
                     // One binding for all the contracts of a transport, so that they share one listener.
-                    var binding = Bindings.Create(bindingType);
+                    var binding = Bindings.Create(bindingType, transferMode);
                     foreach (var contract in contracts)
                     {
                         host.AddServiceEndpoint(contract, binding, contract.Name);
