@@ -21,6 +21,7 @@ namespace RALNONO.Common.Data.Services.Services
         // This method is called only once to initialize service-wide policies.
         public static void InitializeService(DataServiceConfiguration config)
         {
+            // V2: the framework's System.Data.Services knows no V3 (WCF Data Services 5 has it; no registry serves that).
             config.DataServiceBehavior.MaxProtocolVersion = DataServiceProtocolVersion.V2;
 
             config.SetEntitySetAccessRule("*", EntitySetRights.AllRead);
