@@ -31,7 +31,8 @@ namespace RALNONO.Common.Data.Services.Tests
             {
                 File.WriteAllText(licenseFile, "SOME-LICENCE-CODE");
                 var provider = new LocalFileLicenseProvider(licenseFile, "validation-key");
-                var calculator = new LicenseCalculator { LicenseProvider = provider };
+                var calculator = new LicenseCalculator();
+                // Joined as RALNONOServerRunner joins them: the provider gives itself to its calculator.
                 provider.LicenseCalculator = calculator;
 
                 Assert.False(provider.SetLicenseIfValid(provider.GetLicense()));

@@ -17,9 +17,6 @@ namespace RALNONO.Licensing.Common
         string GetLicenseStringCode();
 
         [OperationContract]
-        string GetMachineCode(bool lastVersion);
-
-        [OperationContract]
         void SetNewLicense(string licenseCode);
 
         [OperationContract]

@@ -38,12 +38,6 @@ namespace RALNONO.Licensing.Common
             return LocalProvider?.CurrentLicense?.LicenseCode ?? string.Empty;
         }
 
-        /// <summary>The licensing library's stand-in gives no machine code.</summary>
-        public string GetMachineCode(bool lastVersion)
-        {
-            return string.Empty;
-        }
-
         public void SetNewLicense(string licenseCode)
         {
             if (LocalProvider == null || !LocalProvider.SetNewLicense(licenseCode))

@@ -1,4 +1,5 @@
 using System;
+using RALNONO.Licensing.Crypto;
 
 namespace RALNONO.Licensing.Contracts
 {
@@ -7,6 +8,12 @@ namespace RALNONO.Licensing.Contracts
     {
         /// <summary>The current state of an element ("Readers" → "12", "Bio" → "True" …).</summary>
         string GetCurrentState(string element);
+
+        /// <summary>The provider that it belongs to, whose licence and limits its checks read.</summary>
+        LocalFileLicenseProvider LicenseProvider { get; set; }
+
+        /// <summary>The licence in force, whose status and expiry it checks.</summary>
+        License CurrentLicense { get; set; }
 
         event EventHandler StateChanged;
     }

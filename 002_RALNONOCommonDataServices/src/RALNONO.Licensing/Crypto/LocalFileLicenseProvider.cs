@@ -28,6 +28,8 @@ namespace RALNONO.Licensing.Crypto
                 AppConfigHelper.GetKeyValueOrDefault("LicenseValidationKey", string.Empty)));
 
         private readonly string _validationKey;
+        private ILicenseCalculator _licenseCalculator;
+        private License _currentLicense;
 
         public LocalFileLicenseProvider(string licenseFilePath, string validationKey)
         {
@@ -42,9 +44,33 @@ namespace RALNONO.Licensing.Crypto
 
         public string LicenseFilePath { get; private set; }
 
-        public ILicenseCalculator LicenseCalculator { get; set; }
+        /// <summary>Set, the calculator is given this provider and the licence in force.</summary>
+        public ILicenseCalculator LicenseCalculator
+        {
+            get { return _licenseCalculator; }
+            set
+            {
+                _licenseCalculator = value;
+                if (value != null)
+                {
+                    value.LicenseProvider = this;
+                    value.CurrentLicense = CurrentLicense;
+                }
+            }
+        }
 
-        public License CurrentLicense { get; private set; }
+        public License CurrentLicense
+        {
+            get { return _currentLicense; }
+            private set
+            {
+                _currentLicense = value;
+                if (LicenseCalculator != null)
+                {
+                    LicenseCalculator.CurrentLicense = value;
+                }
+            }
+        }
 
         public ITrigger LicenseViolationTrigger => TriggersCenter.GetTriggerByType(typeof(LicenseViolationTrigger), true);
 
