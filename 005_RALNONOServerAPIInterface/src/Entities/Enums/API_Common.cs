@@ -132,9 +132,9 @@ namespace RALNONO.Server.API.Interface.Entities.Enums
 		Validated	= 0,
 		Invalidated = 1,
 		Archived	= 2,
-		Future = 3,
-		Expired = 4,
-		Deleted = 5
+		Deleted = 3,
+		Future = 6,
+		Expired = 7
 	}
 
 	public enum API_ControllerPurpose : byte

@@ -1,4 +1,4 @@
-﻿// Enum of RALNONO.Common.Collective.Enums.CardEnums: a cardholder's status. Validated, Invalidated and Archived have 005's numbers; Valid and Invalid are the names the server's callers use for the first two.
+﻿// Enum of RALNONO.Common.Collective.Enums.CardEnums: a cardholder's status. Validated, Invalidated, Archived and Deleted have 005's numbers; Valid and Invalid are the names the server's callers use for the first two.
 using System.Runtime.Serialization;
 
 namespace RALNONO.Common.Collective.Enums
