@@ -24,6 +24,11 @@ namespace RALNONO.Common.Dal
                 .Configure(c => c.HasKey(c.ClrType.GetProperties()
                     .Where(p => p.PropertyType == typeof(System.Guid) && p.Name.EndsWith("UID"))
                     .Select(p => p.Name)));
+            // The records that extend a cardholder or a reader are its dependents: they share its UID.
+            modelBuilder.Entity<BioDevCardholder>().HasRequired(p => p.Cardholder).WithOptional(p => p.BioDevCardholder);
+            modelBuilder.Entity<CardholderPersonalDetail>().HasRequired(p => p.Cardholder).WithOptional(p => p.CardholderPersonalDetail);
+            modelBuilder.Entity<CardholderCustomizedField>().HasRequired(p => p.Cardholder).WithOptional(p => p.CardholderCustomizedField);
+            modelBuilder.Entity<BioDevReader>().HasRequired(p => p.Reader).WithOptional(p => p.BioDevReader);
             // A cardholder's fingerprints travel with it to the biometric readers; they are no table.
             modelBuilder.Ignore<FingerprintGroup>();
             modelBuilder.Ignore<FingerprintPlaceholder>();

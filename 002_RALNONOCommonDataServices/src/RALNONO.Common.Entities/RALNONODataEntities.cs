@@ -79,7 +79,7 @@ namespace RALNONO.Common.Entities
             modelBuilder.Entity<View_SiteReaders_OwnedByAndShareds>().HasKey(p => new { p.SiteUID, p.ReaderUID });
             modelBuilder.Entity<View_SiteControllers_OwnedByAndShareds>().HasKey(p => new { p.SiteUID, p.ControllerUID });
             modelBuilder.Entity<View_SiteAssets_OwnedByAndShareds>().HasKey(p => new { p.SiteUID, p.AssetUID });
-            // The entities that the repositories reach through Set<T>() only.
+            // The entities that the repositories reach through Set<T>() only; those without a UID are keyed on their key members.
             modelBuilder.Entity<AccessGroup>();
             modelBuilder.Entity<AccessGroupUnit>();
             modelBuilder.Entity<AccessGroups_SecurityGroups>();
@@ -98,7 +98,7 @@ namespace RALNONO.Common.Entities
             modelBuilder.Entity<CardholderType>();
             modelBuilder.Entity<CardholdersGrid>();
             modelBuilder.Entity<Controller>();
-            modelBuilder.Entity<ControllerPurposeConfig>();
+            modelBuilder.Entity<ControllerPurposeConfig>().HasKey(p => new { p.ControllerType, p.Purpose });
             modelBuilder.Entity<Controllers_AccessWeeklyPrograms>();
             modelBuilder.Entity<Controllers_Cards>();
             modelBuilder.Entity<Controllers_DailyPrograms>();
@@ -109,7 +109,7 @@ namespace RALNONO.Common.Entities
             modelBuilder.Entity<CustomizedField>();
             modelBuilder.Entity<DailyProgram>();
             modelBuilder.Entity<Department>();
-            modelBuilder.Entity<DownloadJobView>();
+            modelBuilder.Entity<DownloadJobView>().HasKey(p => new { p.ControllerUID, p.CardLocation, p.CardUID, p.ReaderUID, p.AccessGroupUnitUID, p.ControllerStatus });
             modelBuilder.Entity<GR_Action>();
             modelBuilder.Entity<GR_ActionsGroup>();
             modelBuilder.Entity<GR_Reflex>();
@@ -141,13 +141,13 @@ namespace RALNONO.Common.Entities
             modelBuilder.Entity<User>();
             modelBuilder.Entity<Users_Passwords>();
             modelBuilder.Entity<VideoConfiguration>();
-            modelBuilder.Entity<View_ActiveScenarioReaders>();
-            modelBuilder.Entity<View_BioInfoFromCards>();
-            modelBuilder.Entity<View_CardControllerMessage>();
-            modelBuilder.Entity<View_CardholderControllerPersonalWP>();
-            modelBuilder.Entity<View_Cardholders_Controllers>();
-            modelBuilder.Entity<View_DownloadCardholdersToBioReaders>();
-            modelBuilder.Entity<View_FilteredCardholderController>();
+            modelBuilder.Entity<View_ActiveScenarioReaders>().HasKey(p => p.ReaderUID);
+            modelBuilder.Entity<View_BioInfoFromCards>().HasKey(p => new { p.CardUID, p.ReaderUID });
+            modelBuilder.Entity<View_CardControllerMessage>().HasKey(p => new { p.CardUID, p.CardholderUID, p.CardCode, p.ReaderUID, p.NeedEscort, p.IsSupervisor, p.ActualAntipassbackLevel, p.NoAntiPassback, p.KeepCardOnMotorizedReader, p.GrantAccessForSupervisor, p.NoAccessDuringHoliday, p.MessageIsWaiting, p.ResetAPBLevelWhenDownload, p.PinCode, p.PersonalCrisisLevel, p.CardStatus, p.CardholderStatus });
+            modelBuilder.Entity<View_CardholderControllerPersonalWP>().HasKey(p => new { p.CardholderUID, p.ControllerUID });
+            modelBuilder.Entity<View_Cardholders_Controllers>().HasKey(p => new { p.CardholderUID, p.ControllerUID });
+            modelBuilder.Entity<View_DownloadCardholdersToBioReaders>().HasKey(p => new { p.CardholderUID, p.ReaderUID });
+            modelBuilder.Entity<View_FilteredCardholderController>().HasKey(p => new { p.CardholderUID, p.ControllerUID });
             modelBuilder.Entity<View_InputGroupJob>();
             modelBuilder.Entity<View_LiftNetworkReflexCardholders>();
             modelBuilder.Entity<View_MissingDpFromMags>();
