@@ -1,6 +1,7 @@
 using System;
 using System.Collections.Generic;
 using System.Data.Entity;
+using System.Data.Entity.Infrastructure;
 using System.Linq;
 using System.Linq.Expressions;
 using RALNONO.Common.Audit;
@@ -59,9 +60,15 @@ namespace RALNONO.Common.Dal
         public virtual void UpdateAll(IEnumerable<TEntity> entities, bool dontAudit = false, string userName = null, Guid? userUID = null)
         {
             var list = entities.ToList();
+            var tracked = new HashSet<object>(Context.ChangeTracker.Entries().Select(e => e.Entity), ObjectReferenceEqualityComparer.Default);
             foreach (var entity in list)
             {
                 Set.Attach(entity);
+            }
+
+            ApplyChangeTrackers(tracked);
+            foreach (var entity in list)
+            {
                 Context.Entry(entity).State = EntityState.Modified;
             }
 
@@ -97,6 +104,36 @@ namespace RALNONO.Common.Dal
         public void Dispose()
         {
             Context.Dispose();
+        }
+
+        /// <summary>
+        /// Saves each entity of the attached graphs (all but those in alreadyTracked) in the state
+        /// that its own change tracker holds, as self-tracking entities are saved; the entities
+        /// that were removed from the graphs' collections are attached too. An entity whose
+        /// tracking is off has recorded nothing and stays as attached.
+        /// </summary>
+        private void ApplyChangeTrackers(ICollection<object> alreadyTracked)
+        {
+            var graph = Context.ChangeTracker.Entries().Select(e => e.Entity).Where(e => !alreadyTracked.Contains(e)).OfType<IObjectWithChangeTracker>().ToList();
+            foreach (var removed in graph.SelectMany(e => e.ChangeTracker.ObjectsRemovedFromCollectionProperties.Values.SelectMany(v => v)).ToList())
+            {
+                if (Context.Entry(removed).State == EntityState.Detached)
+                {
+                    Context.Set(removed.GetType()).Attach(removed);
+                }
+            }
+
+            foreach (var entry in Context.ChangeTracker.Entries().Where(e => !alreadyTracked.Contains(e.Entity)).ToList())
+            {
+                var tracker = (entry.Entity as IObjectWithChangeTracker)?.ChangeTracker;
+                if (tracker != null && tracker.ChangeTrackingEnabled)
+                {
+                    entry.State = tracker.State == ObjectState.Added ? EntityState.Added
+                        : tracker.State == ObjectState.Deleted ? EntityState.Deleted
+                        : tracker.State == ObjectState.Modified ? EntityState.Modified
+                        : EntityState.Unchanged;
+                }
+            }
         }
 
         private void Audit(IList<TEntity> entities, AuditOperations operation, bool dontAudit)
