@@ -15,12 +15,15 @@ using Xunit;
 
 namespace RALNONO.Server.API.Tests
 {
-    // The API as its Program starts it, on the PostgreSQL database of its appsettings.json. The tables
-    // are emptied once; each test seeds the rows it reads. A database that cannot be reached fails here.
-    // Its baseServerUrl points at the RALNONO server stand-in that the fixture starts.
+    // The API as its Program starts it, on a PostgreSQL database of the tests' own (am8api_test, with
+    // the schema applied), never the user's am8api. The tables are emptied once; each test seeds the rows
+    // it reads. A database that cannot be reached fails here. Its baseServerUrl points at the RALNONO
+    // server stand-in that the fixture starts on the same database.
     public class ApiFixture : WebApplicationFactory<Program>
     {
-        public RalnonoStandIn Ralnono { get; } = new RalnonoStandIn();
+        public const string Database = "Host=localhost;Port=5432;Database=am8api_test;Username=am8;Password=am8";
+
+        public RalnonoStandIn Ralnono { get; } = new RalnonoStandIn(Database);
 
         public static readonly Guid ApiKey = Guid.NewGuid();
         public const string UserName = "api-test";
@@ -50,7 +53,11 @@ namespace RALNONO.Server.API.Tests
         protected override void ConfigureWebHost(IWebHostBuilder builder)
         {
             builder.ConfigureAppConfiguration((context, config) => config.AddInMemoryCollection(
-                new Dictionary<string, string> { { "timerData:pushEventsIntervalBySec", "1" }, { "baseServerUrl", Ralnono.BaseAddress } }));
+                new Dictionary<string, string>
+                {
+                    { "timerData:pushEventsIntervalBySec", "1" }, { "baseServerUrl", Ralnono.BaseAddress },
+                    { "ConnectionStrings:Am8ApiDbContext", Database }, { "ConnectionStrings:Am8JournalApiDbContext", Database },
+                }));
         }
 
         protected override void Dispose(bool disposing)

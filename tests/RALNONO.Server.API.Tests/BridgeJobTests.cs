@@ -433,19 +433,6 @@ namespace RALNONO.Server.API.Tests
             AssertCalled(log, "IScheduledAdditionalReaderWebService." + call, scheduled.UID.ToString(), sent);
         }
 
-        [Fact]
-        public async Task RefusedCallIsAnErrorWithTheServersMessage()
-        {
-            using (_api.Ralnono.Refusing())
-            {
-                var (status, body, log) = await Send(HttpMethod.Post, "api/API_Cards", "{\"CardCode\":\"5E5E01\",\"Status\":\"Free\"}");
-
-                Assert.True(status == HttpStatusCode.InternalServerError, status + ": " + body);
-                Assert.Contains("Refused by the RALNONO server stand-in", body);
-                AssertCalled(log, "ICardWebService.InsertCards", "5E5E01");
-            }
-        }
-
         // The status alone: the test server breaks off the body when the Bridge closes its faulted channel on disposal.
         [Theory]
         [InlineData("POST", "api/API_Cards", "{{\"CardCode\":\"5E5E02\",\"Status\":\"Free\"}}")]

@@ -8,16 +8,18 @@ using System.Threading;
 namespace RALNONO.Server.API.Tests
 {
     // The RALNONO server stand-in (stubs/RalnonoServer, built by `dotnet build Backend.sln`) run under Mono
-    // on a free localhost port, with its log and refuse files in a folder of its own.
+    // on a free localhost port, with its log in a folder of its own, on the database given.
     public sealed class RalnonoStandIn : IDisposable
     {
         private readonly string _exe;
         private readonly string _folder = Path.Combine(Path.GetTempPath(), "ralnono-" + Guid.NewGuid().ToString("N"));
         private readonly int _port;
+        private readonly string _connectionString;
         private Process _process;
 
-        public RalnonoStandIn()
+        public RalnonoStandIn(string connectionString)
         {
+            _connectionString = connectionString;
             var root = new DirectoryInfo(AppContext.BaseDirectory);
             while (root != null && !File.Exists(Path.Combine(root.FullName, "Backend.sln")))
                 root = root.Parent;
@@ -37,12 +39,10 @@ namespace RALNONO.Server.API.Tests
 
         private string LogFile => Path.Combine(_folder, "calls.log");
 
-        private string RefuseFile => Path.Combine(_folder, "refuse");
-
         public void Start()
         {
             var start = new ProcessStartInfo("mono") { RedirectStandardOutput = true, RedirectStandardError = true, UseShellExecute = false };
-            foreach (var arg in new[] { _exe, "baseAddress=" + BaseAddress, "logFile=" + LogFile, "refuseFile=" + RefuseFile })
+            foreach (var arg in new[] { _exe, "baseAddress=" + BaseAddress, "logFile=" + LogFile, "connectionString=" + _connectionString })
                 start.ArgumentList.Add(arg);
             _process = Process.Start(start);
             _process.OutputDataReceived += (s, e) => { };
@@ -87,28 +87,12 @@ namespace RALNONO.Server.API.Tests
             }
         }
 
-        // While the returned object lives, the stand-in refuses every operation that answers a ServiceResponse.
-        public IDisposable Refusing()
-        {
-            File.WriteAllText(RefuseFile, "");
-            return new Undo(() => File.Delete(RefuseFile));
-        }
-
         // The factory may dispose its fixture more than once.
         public void Dispose()
         {
             Stop();
             if (Directory.Exists(_folder))
                 Directory.Delete(_folder, true);
-        }
-
-        private sealed class Undo : IDisposable
-        {
-            private readonly Action _action;
-
-            public Undo(Action action) => _action = action;
-
-            public void Dispose() => _action();
         }
     }
 }

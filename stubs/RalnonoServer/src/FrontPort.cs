@@ -24,7 +24,7 @@ namespace RalnonoServer
 
         public FrontPort(int port)
         {
-            _listener = new TcpListener(IPAddress.Any, port);
+            _listener = new TcpListener(IPAddress.Loopback, port);
             // Two free local ports, taken from the system while both probes are open.
             var probes = new[] { new TcpListener(IPAddress.Loopback, 0), new TcpListener(IPAddress.Loopback, 0) };
             Array.ForEach(probes, probe => probe.Start());

@@ -32,7 +32,7 @@ namespace RalnonoServer
         };
 
         /// <summary>
-        /// Settings come from App.config's appSettings (baseAddress, logFile, refuseFile); an
+        /// Settings come from App.config's appSettings (baseAddress, logFile); an
         /// argument key=value replaces one of them.
         /// </summary>
         public static void Main(string[] args)
@@ -44,7 +44,6 @@ namespace RalnonoServer
             }
             // Relative paths are taken from the program's folder.
             CallLog.FilePath = Path.Combine(AppDomain.CurrentDomain.BaseDirectory, Setting(args, "logFile"));
-            RalnonoServices.RefuseFile = Path.Combine(AppDomain.CurrentDomain.BaseDirectory, Setting(args, "refuseFile"));
 
             // Every endpoint keeps the public address that the Bridge calls (and writes in the
             // messages' To header), and listens on the local port of its transfer mode.
@@ -66,7 +65,7 @@ namespace RalnonoServer
             host.Open();
             front.Start();
 
-            CallLog.Append($"RALNONO server stand-in listening at {baseAddress} ({Services.Length} services); log {CallLog.FilePath}; refusing while {RalnonoServices.RefuseFile} exists");
+            CallLog.Append($"RALNONO server stand-in listening at {baseAddress} ({Services.Length} services); log {CallLog.FilePath}");
             Thread.Sleep(Timeout.Infinite);
         }
 

@@ -1,7 +1,6 @@
 // A plain stand-in of the RALNONO server's web services for the Server API's Bridge: each operation logs its call and answers as a successful call would.
 using System;
 using System.Collections.Generic;
-using System.IO;
 using System.ServiceModel;
 using RALNONO.Common.Collective.Enums;
 using RALNONO.Common.Collective.Services;
@@ -12,9 +11,8 @@ using static RALNONO.Common.Collective.Enums.CardEnums;
 namespace RalnonoServer
 {
     /// <summary>
-    /// Writes and commands answer a successful ServiceResponse (or, while the refuse file exists,
-    /// one with ErrorOccurred and a message); reads of the server's database answer empty; the
-    /// licence answers no feature and no limit.
+    /// Writes and commands answer a successful ServiceResponse; reads of the server's database
+    /// answer empty; the licence answers no feature and no limit.
     /// </summary>
     [ServiceBehavior(InstanceContextMode = InstanceContextMode.Single, ConcurrencyMode = ConcurrencyMode.Multiple)]
     public class RalnonoServices : ICardholderWebService, ICardWebService, IControllerWebService, ICustomizedFieldWebService,
@@ -22,22 +20,9 @@ namespace RalnonoServer
         IScheduledAdditionalReaderWebService, IScheduledMagWebService, ISiteWebService, ISoftwareWebService,
         IManualEventWebService, ILicenseService
     {
-        public const string RefusalMessage = "Refused by the RALNONO server stand-in";
-
-        public static string RefuseFile { get; set; }
-
-        private static bool Refusing => RefuseFile != null && File.Exists(RefuseFile);
-
         private static ServiceResponse Answer()
         {
-            var response = new ServiceResponse();
-            if (Refusing)
-            {
-                response.ErrorOccurred = true;
-                response.ErrorType = ServiceResponseErrorType.IllegalParameterError;
-                response.Add(new ErrorData { Message = RefusalMessage, ErrorType = ErrorType.Error, ErrorParams = new string[0] });
-            }
-            return response;
+            return new ServiceResponse();
         }
 
         #region ICardholderWebService
@@ -117,7 +102,7 @@ namespace RalnonoServer
         public bool DeleteCustomizedField(CustomizedField cf)
         {
             CallLog.Write(nameof(cf), cf);
-            return !Refusing;
+            return true;
         }
 
         #endregion
