@@ -3,6 +3,7 @@ using System.Linq;
 using System.Net;
 using System.Net.Http;
 using System.Text;
+using System.Text.Json;
 using System.Threading.Tasks;
 using RALNONO.Server.API.Interface.Dto;
 using RALNONO.Server.API.Interface.Entities.Enums;
@@ -333,21 +334,32 @@ namespace RALNONO.Server.API.Tests
             AssertCalled(log, call, card.UID.ToString(), sent);
         }
 
-        // The real server writes the new cardholder's row, which the API then reads back; the stand-in writes none.
+        // The server writes the new cardholder's rows (as the stand-in does), which the API reads back: each of
+        // two created one after the other is stored with its card and its personal details.
         [Theory]
         [InlineData("api/API_Cardholders", "{0}")]
         [InlineData("api/API_Cardholders/RALNONO.API.CreateFullCardholder", "{{\"cardholder\":{0}}}")]
-        public async Task CardholderIsSentForCreation(string path, string payload)
+        public async Task CardholderIsCreated(string path, string payload)
         {
             var site = Site();
             var type = Seed(new API_CardholderType { UID = Guid.NewGuid(), TypeName = "Staff" });
-            var cardholder = "{\"LastName\":\"Newcomer\",\"OwnerSiteUID\":\"" + site.UID + "\",\"CardholderTypeUID\":\"" + type.UID + "\"}";
+            for (int i = 0; i < 2; i++)
+            {
+                var name = "Newcomer" + Guid.NewGuid().ToString("N");
+                var code = Guid.NewGuid().ToString("N").Substring(0, 10);
+                var cardholder = "{\"LastName\":\"" + name + "\",\"OwnerSiteUID\":\"" + site.UID + "\",\"CardholderTypeUID\":\"" + type.UID +
+                    "\",\"cards\":[{\"CardCode\":\"" + code + "\"}]}";
 
-            var (status, body, log) = await Send(HttpMethod.Post, path, string.Format(payload, cardholder));
+                var (status, body, log) = await Send(HttpMethod.Post, path, string.Format(payload, cardholder));
 
-            Assert.True(status == HttpStatusCode.UnprocessableEntity, status + ": " + body);
-            Assert.Contains("Cardholder not created", body);
-            AssertCalled(log, "ICardholderWebService.InsertCardholders", "<LastName>Newcomer</LastName>", "<OwnerSiteUID>" + site.UID);
+                Assert.True(status == HttpStatusCode.Created, status + ": " + body);
+                AssertCalled(log, "ICardholderWebService.InsertCardholders", "<LastName>" + name + "</LastName>", "<CardCode>" + code + "</CardCode>");
+                var root = JsonDocument.Parse(body).RootElement;
+                // The stored row, or (CreateFullCardholder) the new UID alone.
+                var uid = (root.TryGetProperty("value", out var uids) ? uids[0] : root.GetProperty("uid")).GetString();
+                Assert.Contains(uid, (await Send(HttpMethod.Get, "api/API_CardholderPersonalDetails(" + uid + ")")).Body);
+                Assert.Contains(code, (await Send(HttpMethod.Get, "api/API_Cards?$filter=cardholderUID eq " + uid)).Body);
+            }
         }
 
         [Theory]
@@ -363,21 +375,38 @@ namespace RALNONO.Server.API.Tests
             AssertCalled(log, call, cardholder.UID.ToString());
         }
 
-        // The Bridge reads the cardholder from the server before it writes it back; the stand-in has none.
+        // The Bridge reads the cardholder from the server, lays the change over it and sends it back, and the
+        // server writes it: the API reads the change.
         [Theory]
-        [InlineData("PATCH", "api/API_Cardholders({0})", "{{\"FirstName\":\"Ann\",\"CardholderTypeUID\":\"{1}\"}}")]
-        [InlineData("POST", "api/API_Cardholders/RALNONO.API.UpdateFullCardholder", "{{\"uid\":\"{0}\",\"cardholder\":{{\"LastName\":\"Holder\",\"CardholderTypeUID\":\"{1}\"}}}}")]
-        [InlineData("PATCH", "api/API_CardholderPersonalDetails({0})", "{{\"Company\":\"Acme\"}}")]
-        [InlineData("PATCH", "api/API_CardholderCustomizedFields({0})", "{{\"CF_StringField_1\":\"x\"}}")]
-        public async Task CardholderPatchReadsTheCardholderFromTheServer(string method, string path, string json)
+        [InlineData("PATCH", "api/API_Cardholders({0})", "{{\"FirstName\":\"Ann\",\"AccessGroupUIDs\":\"{2};\",\"CardholderTypeUID\":\"{1}\"}}", "Ann", "{2};")]
+        [InlineData("POST", "api/API_Cardholders/RALNONO.API.UpdateFullCardholder", "{{\"uid\":\"{0}\",\"cardholder\":{{\"LastName\":\"Renamed\",\"CardholderTypeUID\":\"{1}\"}}}}", "Renamed", "")]
+        [InlineData("PATCH", "api/API_CardholderPersonalDetails({0})", "{{\"Email\":\"ann@example.org\"}}", "ann@example.org", "")]
+        [InlineData("PATCH", "api/API_CardholderCustomizedFields({0})", "{{\"CF_StringField_1\":\"Blue\"}}", "Blue", "")]
+        public async Task CardholderIsPatched(string method, string path, string json, string changed, string accessGroups)
         {
             var cardholder = Cardholder();
+            var group = Seed(new API_AccessGroup
+            {
+                UID = Guid.NewGuid(), Name = "Door", AccessGroupType = API_AccessGroupType.Door, OwnerSiteUID = Interface.Helpers.Constants.Guids.MultiSiteRootSiteUID
+            });
+            var values = new object[] { cardholder.UID, cardholder.CardholderTypeUID, group.UID };
 
-            var (status, body, log) = await Send(new HttpMethod(method), string.Format(path, cardholder.UID), string.Format(json, cardholder.UID, cardholder.CardholderTypeUID));
+            var (status, body, log) = await Send(new HttpMethod(method), string.Format(path, values), string.Format(json, values));
+            var (_, read, _) = await Send(HttpMethod.Get, string.Format(method == "POST" ? "api/API_Cardholders({0})" : path, values));
 
-            Assert.True(status == HttpStatusCode.InternalServerError, status + ": " + body);
-            Assert.Contains(cardholder.UID.ToString(), body);
-            AssertCalled(log, "ICardholderWebService.GetCardholderById", "uid=" + cardholder.UID);
+            Assert.True(status == HttpStatusCode.NoContent, status + ": " + body);
+            AssertCalled(log, "ICardholderWebService.UpdateCardholder", "uid=" + cardholder.UID);
+            Assert.Contains("\"" + changed + "\"", read);
+            Assert.Contains(string.Format(accessGroups, values), read);
+        }
+
+        [Fact]
+        public async Task PatchOfAnUnknownCardholderIsNotFound()
+        {
+            var (status, body, log) = await Send(HttpMethod.Patch, "api/API_Cardholders(" + Guid.NewGuid() + ")", "{\"FirstName\":\"Nobody\"}");
+
+            Assert.True(status == HttpStatusCode.NotFound, status + ": " + body);
+            Assert.DoesNotContain("ICardholderWebService", log);
         }
 
         [Fact]
@@ -389,6 +418,7 @@ namespace RALNONO.Server.API.Tests
                 "{\"CardholderUID\":\"" + cardholder.UID + "\",\"ScheduledSecurityGroupUID\":\"" + cardholder.SecurityGroupUID + "\"}");
 
             Assert.True(status == HttpStatusCode.Created, status + ": " + body);
+            Assert.Contains("\"scheduledSecurityGroupUID\":\"" + cardholder.SecurityGroupUID + "\"", body);
             AssertCalled(log, "IScheduledMagWebService.InsertScheduledMagsFromApi", cardholder.UID.ToString(), "forceDownload=False");
         }
 
@@ -415,6 +445,7 @@ namespace RALNONO.Server.API.Tests
                 "{\"CardholderUID\":\"" + cardholder.UID + "\",\"ReaderUID\":\"" + reader.UID + "\"}");
 
             Assert.True(status == HttpStatusCode.Created, status + ": " + body);
+            Assert.Contains("\"readerUID\":\"" + reader.UID + "\"", body);
             AssertCalled(log, "IScheduledAdditionalReaderWebService.InsertScheduledAdditionalReadersFromApi", reader.UID.ToString(), "forceDownload=False");
         }
 

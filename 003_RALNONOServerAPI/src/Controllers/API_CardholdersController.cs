@@ -194,9 +194,8 @@ namespace RALNONO.Server.API.Controllers
 
             filteredcardholderDTO.IsFromDateActive = filteredcardholderDTO.FromDateValid != null;
 
-            // These are set from cardholderDTO.UID, not from the new UID assigned above.
-            filteredcardholderDTO.CardholderPersonalDetail.UID = cardholderDTO.UID;
-            filteredcardholderDTO.CardholderCustomizedField.UID = cardholderDTO.UID;
+            filteredcardholderDTO.CardholderPersonalDetail.UID = filteredcardholderDTO.UID;
+            filteredcardholderDTO.CardholderCustomizedField.UID = filteredcardholderDTO.UID;
             if (filteredcardholderDTO.SharedStatus == null)
                 filteredcardholderDTO.SharedStatus = "Local";
             filteredcardholderDTO.LastInOutArea = API_InOutAreaType.Outside;
@@ -318,8 +317,8 @@ namespace RALNONO.Server.API.Controllers
 
             filteredcardholder.IsFromDateActive = filteredcardholder.FromDateValid != null;
 
-            filteredcardholder.CardholderPersonalDetail.UID = cardholder.UID;
-            filteredcardholder.CardholderCustomizedField.UID = cardholder.UID;
+            filteredcardholder.CardholderPersonalDetail.UID = filteredcardholder.UID;
+            filteredcardholder.CardholderCustomizedField.UID = filteredcardholder.UID;
             if (filteredcardholder.SharedStatus == null)
                 filteredcardholder.SharedStatus = "Local";
             filteredcardholder.LastInOutArea = API_InOutAreaType.Outside;

@@ -13,7 +13,8 @@ namespace RalnonoServer
     // 001 holds the same entities, but under Mono they do not load (fields of WPF types such as
     // Visibility, which Mono lacks), and 001 has no DTO customized fields; the responses and the
     // enums are 001's. The data that the Bridge sends keeps every member it arrives with as
-    // extension data, so that the call log shows all that was sent.
+    // extension data, so that the call log shows all that was sent and Database writes each
+    // column from the member of its name; the cardholder read back carries its rows the same way.
 
     [DataContract(Name = "Cardholder", Namespace = Ns.Entities, IsReference = true)]
     public class Cardholder : IExtensibleDataObject

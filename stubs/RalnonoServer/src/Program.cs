@@ -32,8 +32,8 @@ namespace RalnonoServer
         };
 
         /// <summary>
-        /// Settings come from App.config's appSettings (baseAddress, logFile); an
-        /// argument key=value replaces one of them.
+        /// Settings come from App.config's appSettings (baseAddress, logFile, and connectionString:
+        /// the API's database); an argument key=value replaces one of them.
         /// </summary>
         public static void Main(string[] args)
         {
@@ -44,6 +44,7 @@ namespace RalnonoServer
             }
             // Relative paths are taken from the program's folder.
             CallLog.FilePath = Path.Combine(AppDomain.CurrentDomain.BaseDirectory, Setting(args, "logFile"));
+            Database.ConnectionString = Setting(args, "connectionString");
 
             // Every endpoint keeps the public address that the Bridge calls (and writes in the
             // messages' To header), and listens on the local port of its transfer mode.

@@ -1,4 +1,4 @@
-// A plain stand-in of the RALNONO server's web services for the Server API's Bridge: each operation logs its call and answers as a successful call would.
+// A plain stand-in of the RALNONO server's web services for the Server API's Bridge: each operation logs its call and answers as a successful call would; the cardholder and scheduled-entity inserts and the cardholder's update and read go to the API's database.
 using System;
 using System.Collections.Generic;
 using System.ServiceModel;
@@ -11,8 +11,10 @@ using static RALNONO.Common.Collective.Enums.CardEnums;
 namespace RalnonoServer
 {
     /// <summary>
-    /// Writes and commands answer a successful ServiceResponse; reads of the server's database
-    /// answer empty; the licence answers no feature and no limit.
+    /// Writes and commands answer a successful ServiceResponse; InsertCardholders, UpdateCardholder
+    /// and the inserts of scheduled MAGs and scheduled additional readers first write their rows to
+    /// the API's database, and GetCardholderById answers from those rows, as the real server does;
+    /// other reads of the server's database answer empty; the licence answers no feature and no limit.
     /// </summary>
     [ServiceBehavior(InstanceContextMode = InstanceContextMode.Single, ConcurrencyMode = ConcurrencyMode.Multiple)]
     public class RalnonoServices : ICardholderWebService, ICardWebService, IControllerWebService, ICustomizedFieldWebService,
@@ -30,6 +32,7 @@ namespace RalnonoServer
         public ServiceResponse InsertCardholders(List<Cardholder> cardholders)
         {
             CallLog.Write(nameof(cardholders), cardholders);
+            Database.WriteCardholders(cardholders);
             return Answer();
         }
 
@@ -48,12 +51,13 @@ namespace RalnonoServer
         public Cardholder GetCardholderById(Guid uid)
         {
             CallLog.Write(nameof(uid), uid);
-            return null;
+            return Database.ReadCardholder(uid);
         }
 
         public ServiceResponse UpdateCardholder(Guid uid, Cardholder cardholder, bool forceDownload)
         {
             CallLog.Write(nameof(uid), uid, nameof(cardholder), cardholder, nameof(forceDownload), forceDownload);
+            Database.WriteCardholders(new[] { cardholder });
             return Answer();
         }
 
@@ -216,6 +220,7 @@ namespace RalnonoServer
         public ServiceResponse InsertScheduledAdditionalReadersFromApi(ScheduledAdditionalReader[] additionalReaders, bool forceDownload)
         {
             CallLog.Write(nameof(additionalReaders), additionalReaders, nameof(forceDownload), forceDownload);
+            Database.WriteEach("ScheduledAdditionalReaders", additionalReaders);
             return Answer();
         }
 
@@ -238,6 +243,7 @@ namespace RalnonoServer
         public ServiceResponse InsertScheduledMagsFromApi(ScheduledMAG[] additionalMags, bool forceDownload)
         {
             CallLog.Write(nameof(additionalMags), additionalMags, nameof(forceDownload), forceDownload);
+            Database.WriteEach("ScheduledMags", additionalMags);
             return Answer();
         }
 
