@@ -32,8 +32,8 @@ namespace RalnonoServer
         };
 
         /// <summary>
-        /// Settings come from App.config's appSettings (baseAddress, logFile, refuseFile); an
-        /// argument key=value replaces one of them.
+        /// Settings come from App.config's appSettings (baseAddress, logFile, and connectionString:
+        /// the API's database); an argument key=value replaces one of them.
         /// </summary>
         public static void Main(string[] args)
         {
@@ -44,7 +44,7 @@ namespace RalnonoServer
             }
             // Relative paths are taken from the program's folder.
             CallLog.FilePath = Path.Combine(AppDomain.CurrentDomain.BaseDirectory, Setting(args, "logFile"));
-            RalnonoServices.RefuseFile = Path.Combine(AppDomain.CurrentDomain.BaseDirectory, Setting(args, "refuseFile"));
+            Database.ConnectionString = Setting(args, "connectionString");
 
             // Every endpoint keeps the public address that the Bridge calls (and writes in the
             // messages' To header), and listens on the local port of its transfer mode.
@@ -66,7 +66,7 @@ namespace RalnonoServer
             host.Open();
             front.Start();
 
-            CallLog.Append($"RALNONO server stand-in listening at {baseAddress} ({Services.Length} services); log {CallLog.FilePath}; refusing while {RalnonoServices.RefuseFile} exists");
+            CallLog.Append($"RALNONO server stand-in listening at {baseAddress} ({Services.Length} services); log {CallLog.FilePath}");
             Thread.Sleep(Timeout.Infinite);
         }
 

@@ -1,7 +1,6 @@
-// A plain stand-in of the RALNONO server's web services for the Server API's Bridge: each operation logs its call and answers as a successful call would.
+// A plain stand-in of the RALNONO server's web services for the Server API's Bridge: each operation logs its call and answers as a successful call would; the cardholder and scheduled-entity inserts and the cardholder's update and read go to the API's database.
 using System;
 using System.Collections.Generic;
-using System.IO;
 using System.ServiceModel;
 using RALNONO.Common.Collective.Enums;
 using RALNONO.Common.Collective.Services;
@@ -12,9 +11,10 @@ using static RALNONO.Common.Collective.Enums.CardEnums;
 namespace RalnonoServer
 {
     /// <summary>
-    /// Writes and commands answer a successful ServiceResponse (or, while the refuse file exists,
-    /// one with ErrorOccurred and a message); reads of the server's database answer empty; the
-    /// licence answers no feature and no limit.
+    /// Writes and commands answer a successful ServiceResponse; InsertCardholders, UpdateCardholder
+    /// and the inserts of scheduled MAGs and scheduled additional readers first write their rows to
+    /// the API's database, and GetCardholderById answers from those rows, as the real server does;
+    /// other reads of the server's database answer empty; the licence answers no feature and no limit.
     /// </summary>
     [ServiceBehavior(InstanceContextMode = InstanceContextMode.Single, ConcurrencyMode = ConcurrencyMode.Multiple)]
     public class RalnonoServices : ICardholderWebService, ICardWebService, IControllerWebService, ICustomizedFieldWebService,
@@ -22,22 +22,9 @@ namespace RalnonoServer
         IScheduledAdditionalReaderWebService, IScheduledMagWebService, ISiteWebService, ISoftwareWebService,
         IManualEventWebService, ILicenseService
     {
-        public const string RefusalMessage = "Refused by the RALNONO server stand-in";
-
-        public static string RefuseFile { get; set; }
-
-        private static bool Refusing => RefuseFile != null && File.Exists(RefuseFile);
-
         private static ServiceResponse Answer()
         {
-            var response = new ServiceResponse();
-            if (Refusing)
-            {
-                response.ErrorOccurred = true;
-                response.ErrorType = ServiceResponseErrorType.IllegalParameterError;
-                response.Add(new ErrorData { Message = RefusalMessage, ErrorType = ErrorType.Error, ErrorParams = new string[0] });
-            }
-            return response;
+            return new ServiceResponse();
         }
 
         #region ICardholderWebService
@@ -45,6 +32,7 @@ namespace RalnonoServer
         public ServiceResponse InsertCardholders(List<Cardholder> cardholders)
         {
             CallLog.Write(nameof(cardholders), cardholders);
+            Database.WriteCardholders(cardholders);
             return Answer();
         }
 
@@ -63,12 +51,13 @@ namespace RalnonoServer
         public Cardholder GetCardholderById(Guid uid)
         {
             CallLog.Write(nameof(uid), uid);
-            return null;
+            return Database.ReadCardholder(uid);
         }
 
         public ServiceResponse UpdateCardholder(Guid uid, Cardholder cardholder, bool forceDownload)
         {
             CallLog.Write(nameof(uid), uid, nameof(cardholder), cardholder, nameof(forceDownload), forceDownload);
+            Database.WriteCardholders(new[] { cardholder });
             return Answer();
         }
 
@@ -117,7 +106,7 @@ namespace RalnonoServer
         public bool DeleteCustomizedField(CustomizedField cf)
         {
             CallLog.Write(nameof(cf), cf);
-            return !Refusing;
+            return true;
         }
 
         #endregion
@@ -231,6 +220,7 @@ namespace RalnonoServer
         public ServiceResponse InsertScheduledAdditionalReadersFromApi(ScheduledAdditionalReader[] additionalReaders, bool forceDownload)
         {
             CallLog.Write(nameof(additionalReaders), additionalReaders, nameof(forceDownload), forceDownload);
+            Database.WriteEach("ScheduledAdditionalReaders", additionalReaders);
             return Answer();
         }
 
@@ -253,6 +243,7 @@ namespace RalnonoServer
         public ServiceResponse InsertScheduledMagsFromApi(ScheduledMAG[] additionalMags, bool forceDownload)
         {
             CallLog.Write(nameof(additionalMags), additionalMags, nameof(forceDownload), forceDownload);
+            Database.WriteEach("ScheduledMags", additionalMags);
             return Answer();
         }
 
