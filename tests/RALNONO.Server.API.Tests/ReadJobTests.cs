@@ -46,7 +46,7 @@ namespace RALNONO.Server.API.Tests
                 { "API_AlarmZones", (db, j) => Add(db, new API_AlarmZone { UID = Guid.NewGuid(), Name = "Z1" }).UID },
                 { "API_WeeklyPrograms", (db, j) => Add(db, new API_WeeklyProgram { UID = Guid.NewGuid(), Name = "Always" }).UID },
                 { "API_ManualEvents", (db, j) => Add(db, new API_ManualEvent { UID = Guid.NewGuid(), Name = "M1" }).UID },
-                { "API_CustomizedFields", (db, j) => Add(db, new API_CustomizedField { UID = Guid.NewGuid(), Name = "Car", Discriminator = "StringCustomizedField" }).UID },
+                { "API_CustomizedFields", (db, j) => Add(db, new API_CustomizedField { UID = Guid.NewGuid(), Name = "Car", CardholderCFName = "CF_StringField_1", Discriminator = "StringCustomizedField" }).UID },
                 { "API_AlarmStates", (db, j) => Add(db, new API_AlarmState { UID = Guid.NewGuid() }).UID },
                 { "API_GenericInformations", (db, j) => Add(db, new API_GenericInformation { UID = Guid.NewGuid(), SerializedData = "{}" }).UID },
                 { "API_AccessEventLogs", (db, j) => Add(j, new API_AccessEventLog { UID = Guid.NewGuid(), DateTime = DateTime.Now }).UID },
