@@ -8,6 +8,8 @@ using RALNONO.Server.API.DAL;
 using RALNONO.Server.API.Interface.Dto;
 using Microsoft.AspNetCore.Hosting;
 using Microsoft.AspNetCore.Mvc.Testing;
+using Microsoft.AspNetCore.Http.Connections;
+using Microsoft.AspNetCore.SignalR.Client;
 using Microsoft.EntityFrameworkCore;
 using Microsoft.Extensions.Configuration;
 using Microsoft.Extensions.DependencyInjection;
@@ -72,6 +74,19 @@ namespace RALNONO.Server.API.Tests
             var credentials = Convert.ToBase64String(Encoding.GetEncoding("iso-8859-1").GetBytes(user + ":" + (key ?? ApiKey.ToString())));
             client.DefaultRequestHeaders.Authorization = new AuthenticationHeaderValue("Basic", credentials);
             return client;
+        }
+
+        // A client of the API's EventsHub, signed in as the test user.
+        public HubConnection EventsHubConnection()
+        {
+            return new HubConnectionBuilder()
+                .WithUrl(new Uri(Server.BaseAddress, "eventsHub"), options =>
+                {
+                    options.Transports = HttpTransportType.LongPolling;
+                    options.HttpMessageHandlerFactory = _ => Server.CreateHandler();
+                    options.Headers["Authorization"] = BasicClient().DefaultRequestHeaders.Authorization.ToString();
+                })
+                .Build();
         }
 
         public void Seed(Action<Am8ApiDbContext, Am8JournalApiDbContext> seed)

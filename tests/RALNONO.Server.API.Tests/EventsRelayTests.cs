@@ -6,7 +6,6 @@ using System.Threading.Tasks;
 using RALNONO.Server.API.Interface.Dto;
 using RALNONO.Server.API.Interface.Dto.Journal;
 using Microsoft.AspNetCore.SignalR.Client;
-using Microsoft.AspNetCore.Http.Connections;
 using Xunit;
 
 namespace RALNONO.Server.API.Tests
@@ -27,15 +26,7 @@ namespace RALNONO.Server.API.Tests
         {
             var ready = new TaskCompletionSource<bool>();
             var received = new TaskCompletionSource<API_AccessEventLog>();
-            var server = _api.Server;
-            var connection = new HubConnectionBuilder()
-                .WithUrl(new Uri(server.BaseAddress, "eventsHub"), options =>
-                {
-                    options.Transports = HttpTransportType.LongPolling;
-                    options.HttpMessageHandlerFactory = _ => server.CreateHandler();
-                    options.Headers["Authorization"] = _api.BasicClient().DefaultRequestHeaders.Authorization.ToString();
-                })
-                .Build();
+            var connection = _api.EventsHubConnection();
             // The hub's timed status push shows that this client is among its clients.
             connection.On<API_StatusUpdate>("StatusUpdate", update => ready.TrySetResult(true));
             connection.On<API_AccessEventLog>("AccessEventArrived", e => received.TrySetResult(e));

@@ -4,7 +4,6 @@ using System.Threading.Tasks;
 using RALNONO.Server.API.Interface.Dto;
 using RALNONO.Server.API.Interface.Dto.Journal;
 using Microsoft.AspNetCore.SignalR.Client;
-using Microsoft.AspNetCore.Http.Connections;
 using Xunit;
 
 namespace RALNONO.Server.API.Tests
@@ -41,15 +40,7 @@ namespace RALNONO.Server.API.Tests
             });
 
             var received = new TaskCompletionSource<API_StatusUpdate>();
-            var server = _api.Server;
-            var connection = new HubConnectionBuilder()
-                .WithUrl(new Uri(server.BaseAddress, "eventsHub"), options =>
-                {
-                    options.Transports = HttpTransportType.LongPolling;
-                    options.HttpMessageHandlerFactory = _ => server.CreateHandler();
-                    options.Headers["Authorization"] = _api.BasicClient().DefaultRequestHeaders.Authorization.ToString();
-                })
-                .Build();
+            var connection = _api.EventsHubConnection();
             connection.On<API_StatusUpdate>("StatusUpdate", update => received.TrySetResult(update));
             await connection.StartAsync();
             try
