@@ -58,7 +58,7 @@ namespace RALNONO.Server.API.Tests
             Seed(new API_Site { UID = Guid.NewGuid(), Name = "Site", FirstWorkDayInWeek = "Sun", DefaultCardholderDagUIDs = "", DefaultCardholderLagUIDs = "" });
 
         // A cardholder of the root site, with its personal details and customized fields.
-        private API_Cardholder Cardholder()
+        private API_Cardholder Cardholder(byte[] photo = null)
         {
             var root = Interface.Helpers.Constants.Guids.MultiSiteRootSiteUID;
             _api.Seed((db, j) =>
@@ -68,7 +68,7 @@ namespace RALNONO.Server.API.Tests
             });
             var group = Seed(new API_SecurityGroup { UID = Guid.NewGuid(), Name = "Group" });
             var type = Seed(new API_CardholderType { UID = Guid.NewGuid(), TypeName = "Staff" });
-            var cardholder = new API_Cardholder { UID = Guid.NewGuid(), LastName = "Holder", SecurityGroupUID = group.UID, CardholderTypeUID = type.UID };
+            var cardholder = new API_Cardholder { UID = Guid.NewGuid(), LastName = "Holder", SecurityGroupUID = group.UID, CardholderTypeUID = type.UID, Photo = photo };
             _api.Seed((db, j) => db.AddRange(cardholder,
                 new API_CardholderPersonalDetail { UID = cardholder.UID }, new API_CardholderCustomizedField { UID = cardholder.UID }));
             return cardholder;
@@ -375,16 +375,18 @@ namespace RALNONO.Server.API.Tests
             AssertCalled(log, call, cardholder.UID.ToString());
         }
 
-        // The Bridge reads the cardholder from the server, lays the change over it and sends it back, and the
-        // server writes it: the API reads the change.
+        private const string StoredPhoto = "/9j/AA==";
+
+        // The Bridge reads the cardholder (with its photo) from the server, lays the change over it and sends it
+        // back, and the server writes it: the API reads the change.
         [Theory]
-        [InlineData("PATCH", "api/API_Cardholders({0})", "{{\"FirstName\":\"Ann\",\"AccessGroupUIDs\":\"{2};\",\"CardholderTypeUID\":\"{1}\"}}", "Ann", "{2};")]
-        [InlineData("POST", "api/API_Cardholders/RALNONO.API.UpdateFullCardholder", "{{\"uid\":\"{0}\",\"cardholder\":{{\"LastName\":\"Renamed\",\"CardholderTypeUID\":\"{1}\"}}}}", "Renamed", "")]
-        [InlineData("PATCH", "api/API_CardholderPersonalDetails({0})", "{{\"Email\":\"ann@example.org\"}}", "ann@example.org", "")]
-        [InlineData("PATCH", "api/API_CardholderCustomizedFields({0})", "{{\"CF_StringField_1\":\"Blue\"}}", "Blue", "")]
-        public async Task CardholderIsPatched(string method, string path, string json, string changed, string accessGroups)
+        [InlineData("PATCH", "api/API_Cardholders({0})", "{{\"FirstName\":\"Ann\",\"Photo\":\"/9j/4AAQSkZJRg==\",\"AccessGroupUIDs\":\"{2};\",\"CardholderTypeUID\":\"{1}\"}}", "Ann", "{2};", "/9j/4AAQSkZJRg==")]
+        [InlineData("POST", "api/API_Cardholders/RALNONO.API.UpdateFullCardholder", "{{\"uid\":\"{0}\",\"cardholder\":{{\"LastName\":\"Renamed\",\"Photo\":\"/9j/4AAQSkZJRg==\",\"CardholderTypeUID\":\"{1}\"}}}}", "Renamed", "", "/9j/4AAQSkZJRg==")]
+        [InlineData("PATCH", "api/API_CardholderPersonalDetails({0})", "{{\"Email\":\"ann@example.org\"}}", "ann@example.org", "", StoredPhoto)]
+        [InlineData("PATCH", "api/API_CardholderCustomizedFields({0})", "{{\"CF_StringField_1\":\"Blue\"}}", "Blue", "", StoredPhoto)]
+        public async Task CardholderIsPatched(string method, string path, string json, string changed, string accessGroups, string photo)
         {
-            var cardholder = Cardholder();
+            var cardholder = Cardholder(Convert.FromBase64String(StoredPhoto));
             var group = Seed(new API_AccessGroup
             {
                 UID = Guid.NewGuid(), Name = "Door", AccessGroupType = API_AccessGroupType.Door, OwnerSiteUID = Interface.Helpers.Constants.Guids.MultiSiteRootSiteUID
@@ -398,6 +400,7 @@ namespace RALNONO.Server.API.Tests
             AssertCalled(log, "ICardholderWebService.UpdateCardholder", "uid=" + cardholder.UID);
             Assert.Contains("\"" + changed + "\"", read);
             Assert.Contains(string.Format(accessGroups, values), read);
+            Assert.Equal(Convert.FromBase64String(photo), await _api.CreateClient().GetByteArrayAsync("Photos/" + cardholder.UID));
         }
 
         [Fact]

@@ -4,6 +4,7 @@ using System.Collections.Generic;
 using System.Globalization;
 using System.Linq;
 using System.Runtime.Serialization;
+using System.Text;
 using System.Xml;
 using System.Xml.Linq;
 using Npgsql;
@@ -96,12 +97,13 @@ namespace RalnonoServer
 
         private static XElement Xml(object entity)
         {
-            var document = new XDocument();
-            using (var writer = document.CreateWriter())
+            // Written as text first: Mono's XDocument writer takes no base64 (a cardholder's photo).
+            var text = new StringBuilder();
+            using (var writer = XmlWriter.Create(text))
             {
                 new DataContractSerializer(entity.GetType()).WriteObject(writer, entity);
             }
-            return document.Root;
+            return XElement.Parse(text.ToString());
         }
 
         // The member of that name, unless it is absent or nil.
