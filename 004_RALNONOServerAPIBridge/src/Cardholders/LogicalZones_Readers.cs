@@ -1,6 +1,0 @@
-namespace RALNONO.Server.API.Bridge.Cardholders {
-
-    [System.Runtime.Serialization.DataContractAttribute(Name="LogicalZones_Readers", Namespace="http://schemas.datacontract.org/2004/07/RALNONO.Common.Entities", IsReference=true)]
-    public partial class LogicalZones_Readers : object {
-    }
-}

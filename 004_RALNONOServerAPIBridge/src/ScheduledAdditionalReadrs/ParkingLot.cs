@@ -1,6 +1,0 @@
-namespace RALNONO.Server.API.Bridge.ScheduledAdditionalReadrs {
-
-    [System.Runtime.Serialization.DataContractAttribute(Name="ParkingLot", Namespace="http://schemas.datacontract.org/2004/07/RALNONO.Common.Entities", IsReference=true)]
-    public partial class ParkingLot : object {
-    }
-}
