@@ -24,9 +24,8 @@ namespace RALNONO.Common.Aspects
             _methodName = method.Name;
             _className = method.DeclaringType;
 
-            // Reading parameter 0 throws for a method with no parameters, failing the aspect's
-            // initialization.
-            var parameterInfo = method.GetParameters()[0];
+            // Parameter 0 is read only when the method has parameters; otherwise it is null.
+            var parameterInfo = method.GetParameters().Length > 0 ? method.GetParameters()[0] : null;
         }
     }
 }
