@@ -20,10 +20,11 @@ namespace RALNONO.Common.Aspects
 
             _logger.Warn(exception);
 
-            // Defaults are chosen from the declaring type of the method, not from its return type.
-            var sender = args.Method.DeclaringType;
+            // Defaults are chosen from the return type of the method.
+            var methodInfo = args.Method as System.Reflection.MethodInfo;
+            var sender = methodInfo != null && methodInfo.ReturnType != typeof(void) ? methodInfo.ReturnType : typeof(object);
 
-            // Methods declared on BioErrorCode return err_driver_read instead of a plain default.
+            // Methods returning BioErrorCode return err_driver_read instead of a plain default.
             if (sender == typeof(RALNONO.Common.Collective.Enums.BioEnums.BioErrorCode))
             {
                 args.ReturnValue = RALNONO.Common.Collective.Enums.BioEnums.BioErrorCode.err_driver_read;
