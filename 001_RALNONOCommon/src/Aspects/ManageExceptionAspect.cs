@@ -14,6 +14,7 @@ using RxTriggers.SignalR.Common.Triggers;
 using System;
 using System.Collections.Concurrent;
 using System.Diagnostics;
+using System.Reflection;
 
 namespace RALNONO.Common.Aspects
 {
@@ -101,11 +102,12 @@ namespace RALNONO.Common.Aspects
                 return;
             }
 
-            // The default comes from the declaring type, not the method's return type: a reference
-            // type yields null and a value type its zero value.
-            var sender = args.Method.DeclaringType;
+            // The default comes from the method's return type: a reference type yields null and a
+            // value type its zero value.
+            var methodInfo = args.Method as MethodInfo;
+            var sender = methodInfo != null && methodInfo.ReturnType != typeof(void) ? methodInfo.ReturnType : null;
 
-            args.ReturnValue = GetDefault(sender);
+            args.ReturnValue = sender != null ? GetDefault(sender) : null;
             args.FlowBehavior = FlowBehavior.Return;
         }
 
