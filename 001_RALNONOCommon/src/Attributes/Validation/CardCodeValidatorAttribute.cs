@@ -4,7 +4,7 @@ namespace RALNONO.Common.Attributes.Validation
 {
     /// <summary>
     /// Carries the comparer key and property names for card-code checks; IsValid adds no check of
-    /// its own beyond the base class.
+    /// its own.
     /// </summary>
     public class CardCodeValidatorAttribute : ValidationAttribute
     {
@@ -24,12 +24,12 @@ namespace RALNONO.Common.Attributes.Validation
         public string UniqueIdentifier { get; set; }
 
         /// <summary>
-        /// Defers entirely to the base ValidationAttribute, so this attribute alone imposes no rule
+        /// Always reports success, so this attribute alone imposes no rule
         /// on the value.
         /// </summary>
         protected override ValidationResult IsValid(object value, ValidationContext validationContext)
         {
-            return base.IsValid(value, validationContext);
+            return ValidationResult.Success;
         }
     }
 }
