@@ -14,10 +14,10 @@ public class AdditionalSitesNamesAuditParameter : AdoNetAppenderParameter
         string[] messageArray = loggingEvent.RenderedMessage.Split('~');
         string value = string.Empty;
 
-        if (messageArray.Length > 1 && messageArray.Length > 8)
+        if (messageArray.Length > 1 && messageArray.Length > 9)
         {
-            // The guard requires nine fields, but index 9 needs ten, so a nine-field message
-            // throws here.
+            // The guard requires ten fields, since index 9 needs ten, so a shorter message
+            // leaves the value empty.
             value = System.Uri.UnescapeDataString(messageArray[9]);
         }
 
