@@ -14,10 +14,10 @@ public class DataAuditParameter : AdoNetAppenderParameter
         string[] messageArray = loggingEvent.RenderedMessage.Split('~');
         string value = string.Empty;
 
-        if (messageArray.Length > 2)
+        if (messageArray.Length > 4)
         {
-            // The guard only checks for more than two fields, so a message with three or four
-            // fields throws here.
+            // The guard checks for more than four fields, so the fifth field is present
+            // here.
             value = System.Uri.UnescapeDataString(messageArray[4]);
         }
 
