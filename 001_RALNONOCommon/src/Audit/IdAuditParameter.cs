@@ -15,10 +15,10 @@ public class IdAuditParameter : AdoNetAppenderParameter
         string[] messageArray = loggingEvent.RenderedMessage.Split('~');
         Guid value = Guid.Empty;
 
-        if (messageArray.Length > 1)
+        if (messageArray.Length > 5)
         {
-            // Index 5 needs six fields, but the guard allows two. Parse throws on a message that
-            // is too short.
+            // Index 5 needs six fields, so the guard requires six. A message that is too short
+            // keeps the empty GUID.
             value = Guid.Parse(messageArray[5]);
         }
 
