@@ -14,7 +14,7 @@ public class OwnerSiteNameAuditParameter : AdoNetAppenderParameter
         string[] messageArray = loggingEvent.RenderedMessage.Split('~');
         string value = string.Empty;
 
-        if (messageArray.Length > 1 && messageArray.Length > 6)
+        if (messageArray.Length > 1 && messageArray.Length > 7)
         {
             // Index 7 holds the owner site name, which is unescaped to undo the logger's
             // percent-escaping.
