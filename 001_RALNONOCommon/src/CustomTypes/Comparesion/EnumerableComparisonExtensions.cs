@@ -16,8 +16,8 @@ namespace RALNONO.Common.CustomTypes.Comparesion
         } 
 
         /// <summary>
-        /// Compares contents as sets: with duplicates, [a,a,b] against [a,b,b] passes the count
-        /// check, but the distinct intersection gives 2, not 3, so the result is false. Both
+        /// Compares contents as multisets: with duplicates, [a,a,b] against [a,b,b] passes the count
+        /// check, but the second a finds no remaining match, so the result is false. Both
         /// sequences are enumerated more than once.
         /// </summary>
         public static bool IsSameContent<T>(this IEnumerable<T> self, IEnumerable<T> other)
@@ -29,7 +29,8 @@ namespace RALNONO.Common.CustomTypes.Comparesion
             if (thisSize != other.Count())
                 return false;
 
-            return self.Intersect(other).Count() == thisSize;
+            var remaining = other.ToList();
+            return self.All(item => remaining.Remove(item));
         }
     }
 }
