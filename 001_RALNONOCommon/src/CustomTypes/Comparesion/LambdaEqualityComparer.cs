@@ -100,8 +100,8 @@ public class LambdaEqualityComparer<T> : IEqualityComparer<T>
         if (key is IEnumerable<object>)
         {
             // The element hashes are combined with XOR, so the same elements in any order give the
-            // same hash. An empty sequence makes Aggregate throw.
-            return (key as IEnumerable<object>).Aggregate((x, y) => x.GetHashCode() ^ y.GetHashCode()).GetHashCode();
+            // same hash. An empty sequence hashes to zero.
+            return (key as IEnumerable<object>).Aggregate(0, (x, y) => x ^ y.GetHashCode());
         }
 
         return key.GetHashCode();
