@@ -84,7 +84,7 @@ namespace RALNONO.Common.CustomTypes.Components
                 return true;
             // The exact type must match, so subclasses of ItemId are never equal to an ItemId,
             // even with the same UID.
-            if (obj.GetType() != typeof(ItemId))
+            if (obj.GetType() != GetType())
                 return false;
 
             return Equals((ItemId)obj);
