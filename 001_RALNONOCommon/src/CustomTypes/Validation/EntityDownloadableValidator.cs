@@ -67,9 +67,8 @@ namespace RALNONO.Common.CustomTypes.Validation
             {
                 return true;
             }
-            // This checks oldVal, not oldVal.CardFormat, so when the new reader has no card format
-            // the result is always true.
-            if (newVal.CardFormat == null && oldVal != null)
+            // A card format that is removed on the new side counts as a change.
+            if (newVal.CardFormat == null && oldVal.CardFormat != null)
             {
                return true;
             }
@@ -78,10 +77,10 @@ namespace RALNONO.Common.CustomTypes.Validation
             {
                 return true;
             }
-            // When both card formats are null, the reader is always reported as changed.
+            // When both card formats are null, only the security levels are compared.
             if (newVal.CardFormat==null&&oldVal.CardFormat==null)
             {
-                return true;
+                return DownloadableValidator.CheckShouldBeDownloaded(nSl1, oSl1) || DownloadableValidator.CheckShouldBeDownloaded(nSl2, oSl2);
             }
             baseCheckTemp = DownloadableValidator.CheckShouldBeDownloaded(nSl1, oSl1);
             if (baseCheckTemp)
@@ -190,7 +189,7 @@ namespace RALNONO.Common.CustomTypes.Validation
                 return true;
             }
             // The names are swapped here as well. Inputs are matched by position after sorting by
-            // UID, and only IsBypassed is compared.
+            // UID, and the UID and IsBypassed are compared.
             var newInputs = oldVal.Inputs_1.OrderBy(p=>p.UID).ToList();
             var oldInputs = newVal.Inputs_1.OrderBy(p => p.UID).ToList();
             if (newInputs.Count()!=oldInputs.Count())
@@ -201,7 +200,7 @@ namespace RALNONO.Common.CustomTypes.Validation
             {
                 var oo = newInputs[i];
                 var no = oldInputs[i];
-                if (oo.IsBypassed!=no.IsBypassed)
+                if (oo.UID != no.UID || oo.IsBypassed!=no.IsBypassed)
                 {
                     return true;
                 }
