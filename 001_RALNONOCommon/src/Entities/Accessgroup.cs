@@ -180,11 +180,11 @@ namespace RALNONO.Common.Entities
             // Modified or record the units as added.
             this.StopTracking();
             var data = rep.Query(p => p.AccessGroupUID == UID).ToList();
-            // A fresh collection is created here without the FixupAccessGroupUnits handler, so the
-            // units added below do not get their AccessGroup back-reference set, are not recorded
-            // as additions, and are not hooked into cascade delete. Tracking is also stopped
+            // A fresh collection is set through the property setter, which hooks the
+            // FixupAccessGroupUnits handler, so the units added below get their AccessGroup
+            // back-reference and are hooked into cascade delete. Tracking is also stopped
             // around the load so the loaded units do not appear as changes.
-            _accessGroupUnits = new TrackableCollection<AccessGroupUnit>();
+            AccessGroupUnits = new TrackableCollection<AccessGroupUnit>();
             foreach (var access in data)
             {
                 AccessGroupUnits.Add(access);
