@@ -286,6 +286,7 @@ namespace RALNONO.Common.Entities
         public void OnDeserializingMethod(StreamingContext context)
         {
             IsDeserializing = true;
+            WrongCards = new List<Card>();
         }
 
         [OnDeserialized]
