@@ -789,19 +789,18 @@ namespace RALNONO.Common.Entities
 
         public void TrimEveryFields()
         {
-            _firstName.TrimMe();
-            _lastName.TrimMe();
-            _cardholderIdNumber.TrimMe();
+            _firstName = _firstName?.Trim();
+            _lastName = _lastName?.Trim();
+            _cardholderIdNumber = _cardholderIdNumber?.Trim();
 
-            _chCardCode.TrimMe();
-            _chCompany.TrimMe();
-            _chCardCode.TrimMe();
-            _cardholderIdNumber.TrimMe();
-            _chLastReader.TrimMe();
-            _chDepratment.TrimMe();
-            _chSecurityGroup.TrimMe();
-            AccessGroupNames.TrimMe();
-            LiftAccessGroupName.TrimMe();
+            _chCardCode = _chCardCode?.Trim();
+            _chCompany = _chCompany?.Trim();
+            _chType = _chType?.Trim();
+            _chLastReader = _chLastReader?.Trim();
+            _chDepratment = _chDepratment?.Trim();
+            _chSecurityGroup = _chSecurityGroup?.Trim();
+            AccessGroupNames = AccessGroupNames?.Trim();
+            LiftAccessGroupName = LiftAccessGroupName?.Trim();
         }
 
         /// <summary>
