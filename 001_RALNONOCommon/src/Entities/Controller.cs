@@ -100,12 +100,32 @@ namespace RALNONO.Common.Entities
         /// </summary>
         ~Controller()
         {
-            List<int> removedList;
-            ReflexSavedPlaces.TryRemove(UID, out removedList);
-            int removedNextCardNumber;
-            CardNextEmptyPlace.TryRemove(UID, out removedNextCardNumber);
-            List<short> inputGroupsSavedPlace;
-            InputGroupsSavedPlaces.TryRemove(UID, out inputGroupsSavedPlace);
+            lock (_instanceCountLock)
+            {
+                if (ChangeInstanceCount(UID, -1) > 0)
+                    return;
+                List<int> removedList;
+                ReflexSavedPlaces.TryRemove(UID, out removedList);
+                int removedNextCardNumber;
+                CardNextEmptyPlace.TryRemove(UID, out removedNextCardNumber);
+                List<short> inputGroupsSavedPlace;
+                InputGroupsSavedPlaces.TryRemove(UID, out inputGroupsSavedPlace);
+            }
+        }
+
+        private static int ChangeInstanceCount(Guid uid, int delta)
+        {
+            lock (_instanceCountLock)
+            {
+                int count;
+                _instanceCounts.TryGetValue(uid, out count);
+                count += delta;
+                if (count > 0)
+                    _instanceCounts[uid] = count;
+                else
+                    _instanceCounts.Remove(uid);
+                return count;
+            }
         }
         /// <summary>
         /// Recreates the lock objects after the entity is loaded, because deserialization bypasses
@@ -122,6 +142,8 @@ namespace RALNONO.Common.Entities
         private static readonly object _reflexLock = new object();
         private static readonly object _inputGroupLock = new object();
         private static readonly object _emptyPlaceLock = new object();
+        private static readonly object _instanceCountLock = new object();
+        private static readonly Dictionary<Guid, int> _instanceCounts = new Dictionary<Guid, int>();
 
         private Visibility _itemVisibility;
 
@@ -139,11 +161,11 @@ namespace RALNONO.Common.Entities
         /// These dictionaries are static and keyed by controller UID, so every instance in the
         /// process shares the slot bookkeeping for the same controller.
         /// </summary>
-        public static ConcurrentDictionary<Guid, int> CardNextEmptyPlace { get; set; }
+        public static ConcurrentDictionary<Guid, int> CardNextEmptyPlace { get; set; } = new ConcurrentDictionary<Guid, int>();
 
-        public static ConcurrentDictionary<Guid, List<short>> InputGroupsSavedPlaces { get; set; }
+        public static ConcurrentDictionary<Guid, List<short>> InputGroupsSavedPlaces { get; set; } = new ConcurrentDictionary<Guid, List<short>>();
 
-        public static ConcurrentDictionary<Guid, List<int>> ReflexSavedPlaces { get; set; }
+        public static ConcurrentDictionary<Guid, List<int>> ReflexSavedPlaces { get; set; } = new ConcurrentDictionary<Guid, List<int>>();
 
         /// <summary>
         /// Yields each free access weekly program location from 1 up to the type's maximum, in
@@ -1101,7 +1123,7 @@ namespace RALNONO.Common.Entities
         {
             bool savedLocationRemovedSuccessfully = false;
             int attempt = 0;
-            lock (_cardLock)
+            lock (BLockObject)
             {
                 while (attempt++ < 5 && !savedLocationRemovedSuccessfully)
                 {
@@ -1221,11 +1243,14 @@ namespace RALNONO.Common.Entities
                     }
                     else
                     {
-                        // This reads the counter and then increments it. Both happen under
-                        // _emptyPlaceLock, so two callers holding the same lock never get the same
-                        // number.
+                        // This reads the counter and, while it is within the card capacity,
+                        // increments it. Both happen under _emptyPlaceLock, so two callers holding
+                        // the same lock never get the same number.
                         nextCardNumber = CardNextEmptyPlace[UID];
-                        CardNextEmptyPlace[UID]++;
+                        if (nextCardNumber > MaxCardNumber())
+                            nextCardNumber = 0;
+                        else
+                            CardNextEmptyPlace[UID]++;
                     }
                 }
                 // Every chosen location, including 0, is also passed to the synchronizer's
@@ -1388,7 +1413,9 @@ namespace RALNONO.Common.Entities
                     {
                         throw new InvalidOperationException("The property 'UID' is part of the object's key and cannot be changed. Changes to key properties can only be made when the object is not being tracked or is in the Added state.");
                     }
+                    ChangeInstanceCount(_uID, -1);
                     _uID = value;
+                    ChangeInstanceCount(_uID, 1);
                     OnPropertyChanged("UID");
                 }
             }
