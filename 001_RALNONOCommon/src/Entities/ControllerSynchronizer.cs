@@ -70,10 +70,14 @@ namespace RALNONO.Common.Entities
             }
             else
             {
-                // Two first-time callers can race here; TryAdd keeps only one of them, so the
-                // other caller's place is dropped.
-                CardTempListPlace.TryAdd(controllerUID,
-                                         new Tuple<object, List<int>>(new object(), new List<int>() { place }));
+                // Two first-time callers can race here; GetOrAdd keeps one entry and both callers
+                // add their place to it.
+                var entry = CardTempListPlace.GetOrAdd(controllerUID,
+                                         new Tuple<object, List<int>>(new object(), new List<int>()));
+                lock (entry.Item1)
+                {
+                    CardTempListPlace[controllerUID].Item2.Add(place);
+                }
             }
         }
 
