@@ -142,7 +142,7 @@ namespace RALNONO.Common.Entities.Helpers
             }
             else
             {
-                if (digitalInfo.Length < 16)
+                if (digitalInfo.Length < 16 + 80)
                 {
                     digitalInfo += new string(' ', 80);
                 }
