@@ -682,7 +682,7 @@ namespace RALNONO.Common.Entities
                 }
                 else
                 {
-                    return IsRealTimeStatusArm ? "Arm" : "Disarm";
+                    return IsWPStatusArm ? "Arm" : "Disarm";
 
                 }
             }
@@ -733,7 +733,7 @@ namespace RALNONO.Common.Entities
             var end = LastOperationDateTime + TimeSpan.FromMinutes(ManualActionDurationMinutes.Value) + TimeSpan.FromSeconds(ManualActionDurationSeconds.Value);
             if (end > now)
             {
-                var minutes = (end - now).Minutes;
+                var minutes = (int)(end - now).TotalMinutes;
                 var seconds = (end - now).Seconds;
 
                 // When both the minute and second parts are non-zero, the remainder is rounded up
