@@ -34,7 +34,7 @@ namespace RALNONO.Common.Entities
 
             // ToObject on the concrete type does not call this converter again, because CanConvert
             // matches only the base type.
-            return jsonObject.ToObject(type);
+            return jsonObject.ToObject(type, serializer);
         }
 
         /// <summary>
