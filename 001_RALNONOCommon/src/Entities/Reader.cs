@@ -781,7 +781,6 @@ namespace RALNONO.Common.Entities
             Misc4 = false;
             Misc5 = false;
             Misc6 = false;
-            HasSlavedReader = false;
             MotorizedReaderInput = null;
             ReaderCrisisLevel = 0;
             ReaderScenario = false;
