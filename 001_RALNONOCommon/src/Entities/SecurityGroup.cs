@@ -146,7 +146,7 @@ namespace RALNONO.Common.Entities
             get { 
                 // Only groups flagged as door groups. The lift groups come from LiftAccessGroups,
                 // and a group may fall into both lists or into neither.
-                return AccessGroups_SecurityGroups?.Select(asg => asg.AccessGroup).Where(p => p.IsDoorAccessGroup == true).ToList();
+                return AccessGroups_SecurityGroups?.Select(asg => asg.AccessGroup).Where(p => p != null && p.IsDoorAccessGroup == true).ToList();
             }
         }
 
@@ -169,7 +169,9 @@ namespace RALNONO.Common.Entities
 
                 // Door order first, then lift order, so CalculateUnits treats every door group as
                 // ranked ahead of every lift group. For example "A;B;" + "L;" gives "A;B;L;".
-                var fullOrder = accessGroupOrder + liftAccessGroupOrder;
+                var fullOrder = accessGroupOrder.Length == 0 || accessGroupOrder.EndsWith(";")
+                    ? accessGroupOrder + liftAccessGroupOrder
+                    : accessGroupOrder + ";" + liftAccessGroupOrder;
                 return fullOrder;
             }
         }
@@ -209,7 +211,7 @@ namespace RALNONO.Common.Entities
             {
                 return AccessGroups_SecurityGroups.Select(asg => asg.AccessGroup)
                     
-                            .Where(p => p.IsAnyKindOfLift == true).ToList();
+                            .Where(p => p != null && p.IsAnyKindOfLift == true).ToList();
             }
         }
 
