@@ -107,7 +107,7 @@ namespace RALNONO.Common.Entities
                         this.OnPropertyChanged("DoorOpenDelay");
                     }
                     this._isToggleReader = value;
-                    this.OnPropertyChanged("IsToggle");
+                    this.OnPropertyChanged("IsToggleReader");
                 }
             }
         }
