@@ -2372,7 +2372,7 @@ namespace RALNONO.Common.Entities
         /// </summary>
         public virtual object Clone()
         {
-            var clone = new Site();
+            var clone = new Site(UID);
             // This assignment happens on a fresh instance whose tracker has just been created by
             // the constructor, before AcceptChanges.
             clone.UID = UID;
