@@ -83,10 +83,14 @@ namespace RALNONO.Common.Entities.Tools
                         var firstCollection = childsPropertyInfo.Item1.GetValue(first) as IEnumerable;
                         var secondCollection = childsPropertyInfo.Item1.GetValue(second) as IEnumerable;
 
-                        // Both collections must be non-null and hold only IEntity items, or the
-                        // cast and enumeration throw.
-                        var firstCasted = firstCollection.Cast<IEntity>();
-                        var secondCasted = secondCollection.Cast<IEntity>();
+                        // A null collection is compared as empty, and null on one side only counts
+                        // as a change. Collections must hold only IEntity items, or the cast throws.
+                        if ((firstCollection == null) != (secondCollection == null))
+                        {
+                            resultList.Add(childsPropertyInfo.Item1);
+                        }
+                        var firstCasted = (firstCollection ?? Enumerable.Empty<IEntity>()).Cast<IEntity>();
+                        var secondCasted = (secondCollection ?? Enumerable.Empty<IEntity>()).Cast<IEntity>();
 
                         //Attention! Not the best way to compare collections.
                         //We don't mind about the elements order to simplify things.
@@ -137,7 +141,7 @@ namespace RALNONO.Common.Entities.Tools
                         // changes because first is null.
                         var secondElm = childsPropertyInfo.Item1.GetValue(second) as IEntity;
 
-                        if (!IsSameOnUserLevel(firstElm, secondElm, false))
+                        if ((firstElm == null) != (secondElm == null) || !IsSameOnUserLevel(firstElm, secondElm, false))
                         {
                             resultList.Add(childsPropertyInfo.Item1);
                         }
