@@ -23,7 +23,7 @@ namespace RALNONO.Common.Extention
 						  where srcProp.CanRead
 						  && targetProperty != null
 						  && (targetProperty.GetSetMethod(true) != null && !targetProperty.GetSetMethod(true).IsPrivate)
-						  && ((targetProperty.GetSetMethod().Attributes & MethodAttributes.Static) == 0)
+						  && ((targetProperty.GetSetMethod(true).Attributes & MethodAttributes.Static) == 0)
 						  && targetProperty.PropertyType.IsAssignableFrom(srcProp.PropertyType)
 						  select new { sourceProperty = srcProp, targetProperty = targetProperty };
 			foreach (var props in results)
