@@ -146,7 +146,7 @@ namespace RALNONO.Common.Helpers
             }
 
             config.Save();
-            ConfigurationManager.RefreshSection("ConnectionStrings");
+            ConfigurationManager.RefreshSection("connectionStrings");
         }
 
         /// <summary>
