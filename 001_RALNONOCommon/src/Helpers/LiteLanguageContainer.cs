@@ -277,7 +277,7 @@ namespace RALNONO.Common.Helpers
                     }
                 }
             }
-            catch (DirectoryNotFoundException e)
+            catch (IOException e)
             {
                 _logger.Error(e);
             }
