@@ -80,6 +80,7 @@ namespace RALNONO.Common.Managers
             }
 
             StatusChanged?.Invoke(null, GetServiceStatus());
+            _serviceWatcher = true;
             Task.Run(() => WatchService());
             return false;
         }
@@ -116,6 +117,10 @@ namespace RALNONO.Common.Managers
             while (_serviceWatcher)
             {
                 Thread.Sleep(TimeSpan.FromSeconds(5));
+                if (!_serviceWatcher)
+                {
+                    break;
+                }
                 var gotService = GetServiceStatus();
                 if (!gotService)
                 {
