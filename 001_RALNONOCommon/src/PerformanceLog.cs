@@ -62,6 +62,9 @@ namespace RALNONO.Common
         public static void CpuWarn()
         {
             var pm = new PerformancesMark();
+            // Take a first sample, then wait so the rate counter has two samples to compare.
+            pm.getCurrentCpuUsage();
+            System.Threading.Thread.Sleep(1000);
             string s = $"---CPU:<{pm.getCurrentCpuUsage()}>  Available RAM:{pm.getAvailableRAM()}----";
             _logger.Warn(s);
         }
