@@ -71,8 +71,10 @@ namespace RALNONO.Common.ToolClasses
                 {
                     // TryUpdate succeeds only if the value still equals this snapshot. A change by
                     // another thread makes it fail, so the loop re-reads and tries again.
-                    var oVal = _dictionary[uid];
-                    working = _dictionary.TryUpdate(uid, newValue, oVal);
+                    T oVal;
+                    working = _dictionary.TryGetValue(uid, out oVal)
+                        ? _dictionary.TryUpdate(uid, newValue, oVal)
+                        : _dictionary.TryAdd(uid, newValue);
 
                     if (retries++ > 4)
                     {
