@@ -44,7 +44,7 @@ namespace RALNONO.Common.Data.Services.Helpers
             { LogEventTypeAlarm.MapAlarm,  7 },
             { LogEventTypeAlarm.SecurityConfigAlarm,  6 },
             { LogEventTypeAlarm.SystemConfigAlarm,  5 },
-            { LogEventTypeAlarm.NoAlarm,  4 },
+            { LogEventTypeAlarm.NoAlarm,  1 },
             { LogEventTypeAlarm.PanicAlarm,  3 },
             { LogEventTypeAlarm.TamperAlarm,  2 },
         };
@@ -166,9 +166,9 @@ namespace RALNONO.Common.Data.Services.Helpers
             _repository.UpdateAll(alarmZonesClones);
             // Only the first zone is checked and forwarded to the network agent, so a galaxy batch
             // is expected to hold galaxy zones.
-            if (alarmZones.Any() && alarmZones.First().IsGalaxy)
+            if (alarmZonesClones.Any() && alarmZonesClones.First().IsGalaxy)
             {
-                NetworkProxy.UpdateZonesFromGroup(alarmZones.First());
+                NetworkProxy.UpdateZonesFromGroup(alarmZonesClones.First());
             }
 
             WebServiceHelper.SendClientCacheUpdate(alarmZonesClones, RefreshElementType.Update);
