@@ -619,7 +619,7 @@ namespace RALNONO.Common.Data.Services.Helpers
             var cardholdersToSendFiltered = cardholdersToSend.Where(c => (c.Cards != null && c.Cards.Any() && c.Cards.First().Status == (int)CardStatus.Activated));
             if (cardholdersToSendFiltered.Any())
             {
-                GenerateTaskAndJob(cardholdersToSend, ActionTaskType.BodyDownload, jobUID);
+                GenerateTaskAndJob(cardholdersToSendFiltered.ToList(), ActionTaskType.BodyDownload, jobUID);
                 SendClientCacheUpdate(cardholdersToSend);
             }
 
@@ -627,21 +627,21 @@ namespace RALNONO.Common.Data.Services.Helpers
             cardholdersToSendFiltered = cardholdersToSend.Where(c => (c.Cards != null && c.Cards.Any() && c.Cards.First().Status == (int)CardStatus.Deactivated));
             if (cardholdersToSendFiltered.Any())
             {
-                GenerateTaskAndJob(cardholdersToSend, ActionTaskType.BodyUnpass, jobUID);
+                GenerateTaskAndJob(cardholdersToSendFiltered.ToList(), ActionTaskType.BodyUnpass, jobUID);
             }
 
             // cas 3 car lost = lost
             cardholdersToSendFiltered = cardholdersToSend.Where(c => (c.Cards != null && c.Cards.Any() && c.Cards.First().Status == (int)CardStatus.Lost));
             if (cardholdersToSendFiltered.Any())
             {
-                GenerateTaskAndJob(cardholdersToSend, ActionTaskType.BodyLost, jobUID);
+                GenerateTaskAndJob(cardholdersToSendFiltered.ToList(), ActionTaskType.BodyLost, jobUID);
             }
 
             // cas 4 car stolen = stolen
             cardholdersToSendFiltered = cardholdersToSend.Where(c => (c.Cards != null && c.Cards.Any() && c.Cards.First().Status == (int)CardStatus.Stolen));
             if (cardholdersToSendFiltered.Any())
             {
-                GenerateTaskAndJob(cardholdersToSend, ActionTaskType.BodyStolen, jobUID);
+                GenerateTaskAndJob(cardholdersToSendFiltered.ToList(), ActionTaskType.BodyStolen, jobUID);
             }
         }
 
@@ -773,6 +773,7 @@ namespace RALNONO.Common.Data.Services.Helpers
                 _logger.Debug("Entering CompleteDownloadingCards");
 
                 var taskUID = completeTaskTriggerData.TaskUID;
+                _disposables.Release(taskUID);
                 var cardholders = RetrieveCardholdersFromTaskTriggerData(completeTaskTriggerData).ToArray();
                 // The task's end step is reported with the cardholders reloaded from the job
                 // results. Errors are logged and swallowed, so the task's screens are not released
