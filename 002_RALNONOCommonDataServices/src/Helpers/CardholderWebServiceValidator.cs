@@ -183,6 +183,10 @@ namespace RALNONO.Common.Data.Services.Helpers
                     return true;
                 }
 
+                // Keeps only the candidates that attend a visit which an outsider still attends.
+                var blockedVisitUIDs = offenders.Where(p => otherCardholderUIDs.Contains(p.CardholderUID)).Select(p => p.VisitUID).Distinct().ToList();
+                cardholderUIDs = visits.Where(p => blockedVisitUIDs.Contains(p.VisitUID)).Select(p => p.CardholderUID).Distinct().ToList();
+
                 using (var crep = _repositoryFactory.CreateCardholdersRepository())
                 {
                     cardholdersFromAnotherCompanies = crep
@@ -204,8 +208,8 @@ namespace RALNONO.Common.Data.Services.Helpers
             var visitorFullName = visitor.Name;
             var testVisitName = visit.Visit.Name;
 
-            // Every candidate that has a visit row is marked failed, even one whose visits are all
-            // completed or not shared with anyone outside the set.
+            // Only candidates sharing an unfinished visit with someone outside the set are marked
+            // failed.
             response.FailedUidList.AddRange(cardholderUIDs);
             response.Add(new ErrorData
             {
