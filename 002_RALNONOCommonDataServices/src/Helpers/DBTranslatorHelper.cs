@@ -325,16 +325,16 @@ namespace RALNONO.Common.Data.Services.Helpers
         #endregion
 
         /// <summary>
-        /// Shared by every method in this class for the lifetime of the type. All repositories come
-        /// from this one factory, and the factory is disposed last in DisposeRepositories.
+        /// Shared by every method in this class. All repositories come from this one factory, and
+        /// the factory is disposed last in DisposeRepositories, which then creates a fresh set.
         /// </summary>
-        private static readonly IRepositoryFactory _repositoryFactory = new RALNONO.Common.Dal.RepositoryFactory();
-        private static readonly ISecurityGroupRepository _securityGroupRepository = _repositoryFactory.CreateSecurityGroupRepository();
-        private static readonly IAccessGroupRepository _accessGroupRepository = _repositoryFactory.CreateAccessGroupRepository();
-        private static readonly IWeeklyProgramRepository _weeklyProgramRepository = _repositoryFactory.CreateWeeklyProgramRepository();
-        private static readonly IDailyProgramRepository _dailyProgramRepository = _repositoryFactory.CreateDailyProgramRepository();
-        private static readonly ICardholderTypeRepository _cardholderTypeRepository = _repositoryFactory.CreateCardholderTypeRepository();
-        private static readonly IAreaRepository _areaRepository = _repositoryFactory.CreateAreaRepository();
+        private static IRepositoryFactory _repositoryFactory = new RALNONO.Common.Dal.RepositoryFactory();
+        private static ISecurityGroupRepository _securityGroupRepository = _repositoryFactory.CreateSecurityGroupRepository();
+        private static IAccessGroupRepository _accessGroupRepository = _repositoryFactory.CreateAccessGroupRepository();
+        private static IWeeklyProgramRepository _weeklyProgramRepository = _repositoryFactory.CreateWeeklyProgramRepository();
+        private static IDailyProgramRepository _dailyProgramRepository = _repositoryFactory.CreateDailyProgramRepository();
+        private static ICardholderTypeRepository _cardholderTypeRepository = _repositoryFactory.CreateCardholderTypeRepository();
+        private static IAreaRepository _areaRepository = _repositoryFactory.CreateAreaRepository();
 
         /// <summary>
         /// Translates the default system values stored in the database
@@ -352,7 +352,7 @@ namespace RALNONO.Common.Data.Services.Helpers
             TranslateCardholderTypes(language);
             TranslateAreas(language);
             // Runs only when every translation step has completed. The repositories are static
-            // fields created once, and they are disposed at the end of each call.
+            // fields; they are disposed at the end of each call and then created afresh.
             DisposeRepositories();
         }
 
@@ -368,6 +368,14 @@ namespace RALNONO.Common.Data.Services.Helpers
             _cardholderTypeRepository.Dispose();
             _areaRepository.Dispose();
             _repositoryFactory.Dispose();
+
+            _repositoryFactory = new RALNONO.Common.Dal.RepositoryFactory();
+            _securityGroupRepository = _repositoryFactory.CreateSecurityGroupRepository();
+            _accessGroupRepository = _repositoryFactory.CreateAccessGroupRepository();
+            _weeklyProgramRepository = _repositoryFactory.CreateWeeklyProgramRepository();
+            _dailyProgramRepository = _repositoryFactory.CreateDailyProgramRepository();
+            _cardholderTypeRepository = _repositoryFactory.CreateCardholderTypeRepository();
+            _areaRepository = _repositoryFactory.CreateAreaRepository();
         }
 
 
