@@ -114,8 +114,14 @@ namespace RALNONO.Common.Data.Services.Helpers
 
                 }
 
-                // First throws when no controller has this UID.
-                Controller controller = controllerRepo.Query(c => c.UID == input.ControllerUID).First();
+                // FirstOrDefault gives null when no controller has this UID.
+                Controller controller = controllerRepo.Query(c => c.UID == input.ControllerUID).FirstOrDefault();
+
+                //if controller is not not find then inputs from another site are sent!!
+                if (controller == null)
+                {
+                    continue;
+                }
 
                 DefaultController defaultControllerData = ControllerPurposeConfigurator.Instance.GetDefaultDataForController(controller);
                 int controllerMaxInput = defaultControllerData.MaxInputs;
@@ -187,9 +193,14 @@ namespace RALNONO.Common.Data.Services.Helpers
                     continue;
                 }
 
-                // First throws if the controller is not in the list, so the list must hold the
-                // controller of every non-Normal input, as filled by CheckInputNumber.
-                Controller inputController = controllers.First(p => p.UID == input.ControllerUID);
+                // FirstOrDefault gives null when the controller is not in the list, as for an
+                // input from another site that CheckInputNumber let through; it is kept unchecked.
+                Controller inputController = controllers.FirstOrDefault(p => p.UID == input.ControllerUID);
+                if (inputController == null)
+                {
+                    validInputs.Add(input);
+                    continue;
+                }
                 var controllerType = (ControllerType)inputController.Type;
 
                 // Intrusion controllers refuse every non-Normal state; Integrated and Biometric
