@@ -89,7 +89,6 @@ namespace RALNONO.Common.Data.Services.Helpers
                 LiftNetworkReflex networkReflex = new LiftNetworkReflex { ControllerUID = p, LagUID = mag.UID, Name = "Lift_" + mag.Name };
                     if (networkReflex.Name.Length >= 50)
                         networkReflex.Name = networkReflex.Name.Substring(networkReflex.Name.Length - 49);
-                    networkReflexesToAdd.Add(networkReflex);
 
                 for (short i = 1; i <= 4; i++)
                 {
@@ -258,7 +257,7 @@ namespace RALNONO.Common.Data.Services.Helpers
                 using (ILiftLocalReflexes_OutputsRepository liftLocalReflexOutputRepository = _repositoryFactory.CreateLiftLocalReflexOutputRepository())
                 {
                     IEnumerable<LiftLocalReflexes_Outputs> outputsToDeleteFromDB = liftLocalReflexOutputRepository.Query(
-                        p => outputsToDelete.Contains(p.OutputUID));
+                        p => p.LiftLocalReflexUID == liftLocalReflex.UID && outputsToDelete.Contains(p.OutputUID));
 
                     outputsToDeleteFromDB.ForEach(p => p.MarkAsDeleted());
                     liftLocalReflexOutputRepository.DeleteAll(outputsToDeleteFromDB);
