@@ -75,7 +75,15 @@ namespace RALNONO.Common.Data.Services.Managers
                 if (transferToNewDb)
                 {
                     _logger.Info($"---------Moving data from {currentJournalDb} Journal to {targethDbName} Journal------");
-                    ExecuteSpMoveToArchive(currentJournalDb, targethDbName, (int)daysToKeep);
+                    try
+                    {
+                        ExecuteSpMoveToArchive(currentJournalDb, targethDbName, (int)daysToKeep);
+                    }
+                    catch (Exception)
+                    {
+                        SendGeneralEvent(LogEventTypeGeneral.JournalArchiveError);
+                        return;
+                    }
                     _logger.Info($"---------Archiving Journal complete------");
                     SendGeneralEvent(LogEventTypeGeneral.JournalArchiveComplete);
                 }
@@ -107,7 +115,7 @@ namespace RALNONO.Common.Data.Services.Managers
                             "order by database_id desc";
 
                         targetDbName = ExecuteSqlQuery<string>(sourceDbName, archiveQuery,
-                            new SqlParameter("@pattern", sourceDbName + "_%")).FirstOrDefault();
+                            new SqlParameter("@pattern", sourceDbName.Replace("[", "[[]").Replace("%", "[%]").Replace("_", "[_]") + "[_]%")).FirstOrDefault();
 
                         // Recursion with previousCheck true: if the latest archive is still under
                         // the limit it becomes the target, otherwise a new dated archive is
@@ -246,7 +254,7 @@ namespace RALNONO.Common.Data.Services.Managers
                         $"targetDb: {targetDb},cutOffDays:{cutOffDays}");
                     // 1200 seconds for the stored procedure that moves the rows.
                     context.CommandTimeout = 120 * 10;
-                    // Errors are only logged, so ArchiveLogs still reports JournalArchiveComplete
+                    // Errors are logged and rethrown, so ArchiveLogs reports JournalArchiveError
                     // after a failed move.
                     context.ExecuteFunction("SP_MoveToArchive", sourceDbParameter, targetDbParameter, cutOffDaysParameter);
                     _logger.Info($"SP_MoveToArchive - Archiving journal end");
@@ -255,6 +263,7 @@ namespace RALNONO.Common.Data.Services.Managers
             catch (Exception ex)
             {
                 _logger.Error($"Error during transfer in SP_MoveToArchive : {ex}");
+                throw;
             }
         }
 
@@ -264,10 +273,10 @@ namespace RALNONO.Common.Data.Services.Managers
             // the database itself.
             var query = "SELECT count(name) FROM sys.databases where name like @pattern " +
                 "AND name != @name";
-            // Uses dbName + "_%" in LIKE, where "_" is also a single-character wildcard, so this
-            // matches any name with at least one character after dbName.
+            // Uses dbName followed by a literal "_" and any suffix in LIKE, with wildcard
+            // characters in dbName matched literally.
             var countArchive = ExecuteSqlQuery<int>(dbName, query,
-                new SqlParameter("@pattern", dbName + "_%"),
+                new SqlParameter("@pattern", dbName.Replace("[", "[[]").Replace("%", "[%]").Replace("_", "[_]") + "[_]%"),
                 new SqlParameter("@name", dbName)).FirstOrDefault();
 
             if (countArchive > 0)
