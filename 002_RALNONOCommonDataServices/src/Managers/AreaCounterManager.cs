@@ -70,8 +70,8 @@ namespace RALNONO.Common.Data.Services.Managers
             // The flag is cleared before the refresh runs, so a count change during the refresh
             // arms a new timer and is not lost.
             _timerIsWorking = false;
-            _delayTimer.Stop();
-            _delayTimer.Dispose();
+            ((Timer)sender).Stop();
+            ((Timer)sender).Dispose();
             UpdateCountChangesAndSendTriggers();
         }
 
