@@ -68,9 +68,11 @@ public class BioRALNONOServerService : IBioRALNONOServerService
             rep.UpdateAll(new List<BioDevReader> { bioDevReader });
         }
 
+        IBioService proxy = null;
         try
         {
-            var resetResult = await NmService.ResetDevice(bioDevReader);
+            proxy = NmService;
+            var resetResult = await proxy.ResetDevice(bioDevReader);
             ActionTaskManager.SendNewAction(taskUID, new List<IEntityWithName> { bioDevReader }, ActionTaskType.ResetDevice, resetResult == "Ok" ? ActionTypeStep.Succeed : ActionTypeStep.Fail);
             WebServiceHelper.SendUpdateToAllClients(new List<Reader> { bioDevReader.Reader }, RefreshElementType.Reader);
             return resetResult;
@@ -81,7 +83,21 @@ public class BioRALNONOServerService : IBioRALNONOServerService
             // the stored result gives it time to finish, and the calling thread is blocked for
             // that whole time.
             Thread.Sleep(10000);
-            var homeZero = NmService.GetResetResult();
+            string homeZero = null;
+            IBioService resultProxy = null;
+            try
+            {
+                resultProxy = NmService;
+                homeZero = resultProxy.GetResetResult();
+            }
+            catch (Exception resultEx)
+            {
+                _logger.Warn("Error in ResetDevice ", resultEx);
+            }
+            finally
+            {
+                if (resultProxy != null) RalnonoServiceLocator.ReleaseProxy(resultProxy);
+            }
             ActionTaskManager.SendNewAction(taskUID, new List<IEntityWithName> { bioDevReader }, ActionTaskType.ResetDevice, homeZero == "Ok" ? ActionTypeStep.Succeed : ActionTypeStep.Fail);
             WebServiceHelper.SendUpdateToAllClients(new List<Reader> { bioDevReader.Reader }, RefreshElementType.Reader);
             // A late "Ok" counts as success; any other stored result returns the timeout message
@@ -92,6 +108,10 @@ public class BioRALNONOServerService : IBioRALNONOServerService
         {
             _logger.Warn("Error in ResetDevice ", ex);
             return $"Error : {ex.Message}";
+        }
+        finally
+        {
+            if (proxy != null) RalnonoServiceLocator.ReleaseProxy(proxy);
         }
     }
     #endregion
@@ -249,8 +269,17 @@ public class BioRALNONOServerService : IBioRALNONOServerService
         var taskUID = Guid.NewGuid();
         if (sendTask) ActionTaskManager.SendNewAction(taskUID, new List<BioDevReader> { bioReader }, ActionTaskType.ClearUntrackedCardholderData, ActionTypeStep.InQueue);
 
-        // Unlike the other calls here, the proxy is used inline and never passed to ReleaseProxy.
-        var res = await NmService.ClearReaderMemoryAsync(bioReader);
+        // The proxy is copied to a local so the same instance is passed to ReleaseProxy.
+        var _proxy = NmService;
+        string res;
+        try
+        {
+            res = await _proxy.ClearReaderMemoryAsync(bioReader);
+        }
+        finally
+        {
+            RalnonoServiceLocator.ReleaseProxy(_proxy);
+        }
 
         if(sendTask)
         {
