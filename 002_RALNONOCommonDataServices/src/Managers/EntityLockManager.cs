@@ -35,6 +35,8 @@ namespace RALNONO.Common.Data.Services.Managers
         /// </summary>
         private ConcurrentDictionary<Guid, Tuple<UpdateStatusType, DateTime>> _controllerDictionary = new ConcurrentDictionary<Guid, Tuple<UpdateStatusType, DateTime>>();
 
+        private readonly HashSet<Guid> _seenThisTick = new HashSet<Guid>();
+
         private TimeTrigger _scheduledTimer;
 
         protected EntityLockManager()
@@ -90,6 +92,7 @@ namespace RALNONO.Common.Data.Services.Managers
         private Tuple<UpdateStatusType, DateTime> AddEntityToDictionaryIfNeeded(IEntityWithNameUidAndUpdateStatus entity)
         {
             Tuple<UpdateStatusType, DateTime> dictionaryItem;
+            _seenThisTick.Add(entity.UID);
             bool exist = _controllerDictionary.TryGetValue(entity.UID, out dictionaryItem);
                 if (exist) return dictionaryItem;
 
@@ -118,6 +121,7 @@ namespace RALNONO.Common.Data.Services.Managers
 
         private void ManageLockedEntities()
         {
+                _seenThisTick.Clear();
                 // Does nothing unless the server group option for automatic unlock is present and
                 // on.
                 if (ServerGroup.Instance == null || ServerGroup.Instance.AutomaticUnlockEntitiesAfterDelay == null || ServerGroup.Instance.AutomaticUnlockEntitiesAfterDelay.FinalValue == false) return;
@@ -195,6 +199,12 @@ namespace RALNONO.Common.Data.Services.Managers
                     // read that same list.
                     IEnumerable<IEntityWithNameUidAndUpdateStatus> modifiedHolidays = ManageLocked(allHolidaysLines);
                     if (modifiedHolidays.Any()) holidayRepository.UpdateAll(modifiedHolidays.Cast<Holiday>(), false);
+                }
+
+                foreach (var uid in _controllerDictionary.Keys)
+                {
+                    Tuple<UpdateStatusType, DateTime> removed;
+                    if (!_seenThisTick.Contains(uid)) _controllerDictionary.TryRemove(uid, out removed);
                 }
 
                 var systemService = MefServiceLocator.GetInstance<ISystemWebService>();
