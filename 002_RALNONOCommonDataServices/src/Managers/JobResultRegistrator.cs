@@ -353,7 +353,8 @@ namespace RALNONO.Common.Data.Services.Managers
             {
                 try
                 {
-                    // The action is removed only when it succeeds; if it throws, it stays stored.
+                    // The action is removed here only when it succeeds; if it throws, it is removed
+                    // when the task's arrays are released.
                     _actionsForEndOfTasks[taskUID]();
                     Action action;
                     _actionsForEndOfTasks.TryRemove(taskUID, out action);
@@ -404,11 +405,15 @@ namespace RALNONO.Common.Data.Services.Managers
         }
 
         /// <summary>
-        /// Detail info and end-of-task actions are not removed here, so they stay after a task is
-        /// released.
+        /// Detail info and end-of-task actions are removed here too, so they do not stay after a
+        /// task is released.
         /// </summary>
         private static void ReleaseTaskFromArrays(Guid taskUID)
         {
+            TaskDetailInfo clearDetailInfo;
+            _detailTaskInfo.TryRemove(taskUID, out clearDetailInfo);
+            Action clearAction;
+            _actionsForEndOfTasks.TryRemove(taskUID, out clearAction);
             List<string> clearParameter;
             ConcurrentBag<JobResult> jobs;
             _jobResults.TryRemove(taskUID, out jobs);
