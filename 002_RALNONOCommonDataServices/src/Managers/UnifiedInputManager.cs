@@ -44,7 +44,7 @@ namespace RALNONO.Common.Data.Services.Managers
             bool inputUpdate;
             controllerUIDs.ForEach(p =>
             {
-                if (_controllerDictionary.TryGetValue(p, out inputUpdate))
+                if (!_controllerDictionary.TryGetValue(p, out inputUpdate))
                 {
                     _controllerDictionary.TryAdd(p, false);
                 }
