@@ -109,10 +109,9 @@ namespace RALNONO.Common.Data.Services.Managers
             var entity = entities.First();
             var typeOfEntity = entity.GetType();
 
-            // Freeze comes from the first entity's stored status, not from the action, so one
-            // value applies to the whole batch: freeze unless that entity is already Ready. All
-            // entities are assumed to share that entity's type and status.
-            var freeze = entity.UpdateStatus != (int) UpdateStatusType.Ready;
+            // Freeze comes from the action, so one value applies to the whole batch: freeze
+            // unless the action is Ready. All entities are assumed to share that entity's type.
+            var freeze = action != UpdateStatusType.Ready;
 
             if (typeOfEntity == typeof(Controller))
             {
