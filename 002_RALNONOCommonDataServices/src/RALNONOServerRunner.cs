@@ -190,18 +190,8 @@ namespace RALNONO.Common.Data.Services
         {
             _logger.Info("STOPPING RALNONOServer.......");
 
-            // The process is killed 2 seconds after this starts, but the caller sleeps 5 seconds
-            // before the shutdown calls below. The steps that follow run only if the kill has not
-            // yet finished.
-            Task.Run(() =>
-            {
-                Thread.Sleep(2000);
-                var currentProcess = Process.GetCurrentProcess();
-                currentProcess.Kill();
-            });
-
-            // Nothing after this sleep can be counted on to run, since the background kill fires 3
-            // seconds earlier.
+            // The caller sleeps 5 seconds before the shutdown calls below. The process is killed
+            // 2 seconds after those calls finish.
             Thread.Sleep(5000);
 
             var systemWebService = Composition.MefServiceLocator.GetInstance<ISystemWebService>();
@@ -225,6 +215,12 @@ namespace RALNONO.Common.Data.Services
             {
             }
 
+            Task.Run(() =>
+            {
+                Thread.Sleep(2000);
+                var currentProcess = Process.GetCurrentProcess();
+                currentProcess.Kill();
+            });
         }
 
 #region services for all clients
@@ -878,8 +874,9 @@ namespace RALNONO.Common.Data.Services
         private static void ExecuteRest(object data, RestSharp.RestRequest request, RestSharp.RestClient client)
         {
             _logger.Verbose("ExecuteRest - send event to API - " + JsonConvert.SerializeObject(request));
-            // The same request object is reused for every item, so each call adds another body
-            // parameter to it.
+            // The same request object is reused for every item, so any earlier body parameter is
+            // removed before this item's body is added.
+            request.Parameters.RemoveAll(p => p.Type == RestSharp.ParameterType.RequestBody);
             request.AddParameter("undefined", JsonConvert.SerializeObject(data), RestSharp.ParameterType.RequestBody);
             try
             {
