@@ -374,8 +374,11 @@ namespace RALNONO.Common.Data.Services.Services
                     return response;
                 }
 
-                // Only the first group of the list is deleted on this path.
-                FastDeleteAg(taskUID, ags.First());
+                // Each group of the list is deleted on this path, the first under the given task.
+                for (var i = 0; i < ags.Count; i++)
+                {
+                    FastDeleteAg(i == 0 ? taskUID : Guid.NewGuid(), ags[i]);
+                }
 
                 return response;
             }
@@ -565,7 +568,7 @@ namespace RALNONO.Common.Data.Services.Services
         {
             try
             {
-                IList<Cardholder> cardholders = null;
+                IList<Cardholder> cardholders = new List<Cardholder>();
 
                 var uIDs = ags.Select(p => p.UID).ToList();
 
@@ -573,18 +576,23 @@ namespace RALNONO.Common.Data.Services.Services
                 {
                     foreach (var uid in uIDs)
                     {
-                        cardholders = cardholdersRepository.Query(p => p.AccessGroupUIDs.Contains(uid.ToString()) || p.LiftAccessGroupUIDs.Contains(uid.ToString())).ToList();
+                        var found = cardholdersRepository.Query(p => p.AccessGroupUIDs.Contains(uid.ToString()) || p.LiftAccessGroupUIDs.Contains(uid.ToString())).ToList();
 
-                        cardholders.ForEach(p =>
+                        found.ForEach(f =>
                         {
+                            var p = cardholders.FirstOrDefault(c => c.UID == f.UID);
+                            if (p == null)
+                            {
+                                p = f;
+                                cardholders.Add(p);
+                            }
                             RemoveAgUidFromCardholderAGs(p, uid);
                             p.ChangeTracker = new ObjectChangeTracker();
                             p.MarkAsModified();
                         });
                     }
 
-                    // The check uses the list from the last group only. When that group has no
-                    // cardholders, nothing is sent.
+                    // When no group has cardholders, nothing is sent.
                     if (cardholders.NotAny())
                     {
                         return false;
@@ -615,9 +623,9 @@ namespace RALNONO.Common.Data.Services.Services
         {
             try
             {
-                // Sites are updated one group at a time. UpdateAll then saves the list kept from
-                // the last group.
-                IList<Site> sites = null;
+                // Sites are updated one group at a time. UpdateAll then saves every site changed
+                // for any group.
+                IList<Site> sites = new List<Site>();
 
                 var uIDs = ags.Select(p => p.UID).ToList();
 
@@ -625,10 +633,16 @@ namespace RALNONO.Common.Data.Services.Services
                 {
                     foreach (var uid in uIDs)
                     {
-                        sites = sitesRepos.Query(p => p.DefaultCardholderDagUIDs.Contains(uid.ToString()) || p.DefaultCardholderLagUIDs.Contains(uid.ToString())).ToList();
+                        var found = sitesRepos.Query(p => p.DefaultCardholderDagUIDs.Contains(uid.ToString()) || p.DefaultCardholderLagUIDs.Contains(uid.ToString())).ToList();
 
-                        sites.ForEach(p =>
+                        found.ForEach(f =>
                         {
+                            var p = sites.FirstOrDefault(s => s.UID == f.UID);
+                            if (p == null)
+                            {
+                                p = f;
+                                sites.Add(p);
+                            }
                             RemoveAgUidFromSiteDefaultAGs(p, uid);
                             // A new change tracker forces the site to count as modified when
                             // saved.
@@ -811,10 +825,8 @@ namespace RALNONO.Common.Data.Services.Services
 
         private void DeleteReflexesAfterJob(AccessGroupForLiftJobResult accessGroupJobResult)
         {
-            // Only the first lift child result is completed.
-            var liftJob = (LiftJobResult)accessGroupJobResult.ChildsResults.FirstOrDefault(p => p is LiftJobResult);
-
-            if (liftJob != null)
+            // Every lift child result is completed.
+            foreach (var liftJob in accessGroupJobResult.ChildsResults.OfType<LiftJobResult>())
             {
                 LiftWebServiceHelper.CompleteLiftJob(liftJob);
             }
@@ -990,8 +1002,7 @@ namespace RALNONO.Common.Data.Services.Services
             var accessGroups = new[] { accessGroup };
 
             WebServiceHelper.PrepareServiceResponse(response, accessGroups, "SavingAccessGroup", "Create_0_AccessGroups");
-            // Screens are locked during the insert. The early exits after validation return
-            // without unlocking.
+            // Screens are locked during the insert and unlocked before each return.
             MagWebServiceHelper.LockScreens(true);
             ObjectPreparer.PrepareObject(accessGroup);
 
@@ -1005,6 +1016,7 @@ namespace RALNONO.Common.Data.Services.Services
 
             if (validatedAccessGroups.NotAny())
             {
+                MagWebServiceHelper.LockScreens(false);
                 return response;
             }
 
@@ -1063,6 +1075,7 @@ namespace RALNONO.Common.Data.Services.Services
 
             StartTaskForEntitiesAndSendJobs(taskJobs, actionTaskType, accessGroups);
 
+            MagWebServiceHelper.LockScreens(false);
             return response;
         }
 
@@ -1096,6 +1109,7 @@ namespace RALNONO.Common.Data.Services.Services
 
             if (validatedAccessGroups.NotAny())
             {
+                MagWebServiceHelper.LockScreens(false);
                 return response;
             }
 
@@ -1485,7 +1499,7 @@ namespace RALNONO.Common.Data.Services.Services
                 var result = userRepository.Query(p =>
                        p.UID == userUID && p.Profile.Profiles_AccessGroups.Select(q => q.AccessGroup).Any(r => r.AccessGroupType == (byte)type),
                        User.ProfileName + "." + Profile.Profiles_AccessGroupsName
-                   ).First().Profile.Profiles_AccessGroups.Select(p => p.AccessGroupUID);
+                   ).First().Profile.Profiles_AccessGroups.Where(p => p.AccessGroupType == (byte)type).Select(p => p.AccessGroupUID);
 
                 return result;
             }
