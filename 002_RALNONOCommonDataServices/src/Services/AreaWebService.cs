@@ -362,11 +362,10 @@ namespace RALNONO.Common.Data.Services.Services
                 db.Areas.Add(newArea);
                 db.SaveChanges();
 
-                // Audit and refresh cover the whole input list, although only the first area was
-                // inserted.
-                AuditHelper.AuditCollection(areasList, GetAreaTitle, AuditOperations.Create, newArea.OwnerSiteUID, UserHelper.GetSiteName(newArea.OwnerSiteUID));
-                SendRefreshEntities(areasList.ConvertAll(ar => ar.UID), typeof(Area), RefreshElementType.Update, false);
-                areasList.ForEach(a => FireAreaTreeTrigger(AreaTreeChangeType.Add, a));
+                // Audit and refresh cover only the first area, which is the one inserted.
+                AuditHelper.AuditCollection(new List<Area> { newArea }, GetAreaTitle, AuditOperations.Create, newArea.OwnerSiteUID, UserHelper.GetSiteName(newArea.OwnerSiteUID));
+                SendRefreshEntities(new List<Guid> { newArea.UID }, typeof(Area), RefreshElementType.Update, false);
+                FireAreaTreeTrigger(AreaTreeChangeType.Add, newArea);
             }
             return response;
         }
@@ -652,10 +651,11 @@ namespace RALNONO.Common.Data.Services.Services
                         db.Areas.AddOrUpdate(areasList.ToArray());
                         area.Path = newAreaPath;
                     }
-                    // A changed non-zero level is replaced by what GetNextAvailableApbLevel
-                    // returns for this area. That method reads the stored level through a separate
-                    // context.
-                    if (area.AntipassbackLevel != 0 && area.AntipassbackLevel != oldAPB)
+                    // A changed non-zero level that another area already holds is replaced by what
+                    // GetNextAvailableApbLevel returns for this area. That method reads the stored
+                    // level through a separate context.
+                    if (area.AntipassbackLevel != 0 && area.AntipassbackLevel != oldAPB &&
+                        db.Areas.Any(p => p.UID != area.UID && p.AntipassbackLevel == area.AntipassbackLevel))
                     {
                         var freeLevel = GetNextAvailableApbLevel(area.UID);
                         if (freeLevel == null)
@@ -753,7 +753,8 @@ namespace RALNONO.Common.Data.Services.Services
         {
             // The match is by path prefix, so all descendants at any depth are returned, and the
             // area itself is excluded.
-            var toUpdate = db.Areas.Where(ar => ar.UID != area.UID && ar.Path.StartsWith(area.Path)).ToList();
+            var childPrefix = area.Path + Constants.AreaPathSplitChar;
+            var toUpdate = db.Areas.Where(ar => ar.UID != area.UID && ar.Path.StartsWith(childPrefix)).ToList();
             toUpdate.ForEach(c =>
             {
                 // For example, renaming "Site/A" to "Site/C" turns "Site/A/B" into "Site/C/B".
