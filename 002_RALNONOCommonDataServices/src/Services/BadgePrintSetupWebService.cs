@@ -439,7 +439,7 @@ namespace RALNONO.Common.Data.Services.Services
 		{
 			try
 			{
-				File.Delete(file);
+				File.Delete(GetTemplatePath(file));
 			}
 			catch (Exception exception)
 			{
