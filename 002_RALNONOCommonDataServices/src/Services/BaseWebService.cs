@@ -62,7 +62,6 @@ namespace RALNONO.Common.Data.Services.Services {
         }
 
         public void AddJobToExistingTask(System.Guid taskUID, RALNONO.Common.Entities.Job job, RALNONO.Common.Collective.Enums.ActionTaskType type, System.Collections.Generic.IEnumerable<T> entities) {
-            WebServiceHelper.ProcessJob(taskUID, job, entities.Cast<RALNONO.Common.Collective.Interfaces.IEntityWithName>(), type, null);
             RALNONO.Common.Data.Services.Managers.JobResultRegistrator<RALNONO.Common.CustomTypes.TriggerData.CompleteTaskTriggerData, RALNONO.Common.Triggers.CompleteTaskTrigger>.AddTaskJob(taskUID, job.JobUID, "", null);
             WebServiceHelper.ProcessJobWithoutTask(job, null, type, taskUID);
         }
