@@ -156,7 +156,7 @@ namespace RALNONO.Common.Data.Services.Services.Biometrics
             // queued.
             if (bioReader.Pendings == (int)BioReaderPendingType.PendingManage)
             {
-                // Reader is dereferenced here and below without a null check, so a BioDevReader
+                // Reader is dereferenced here without a null check, so a BioDevReader
                 // with no linked Reader throws.
                 _logger.InfoFormat("Bio: the Reader {0} is already under initializing...", bioReader.Reader.Name);
                 return;
@@ -171,7 +171,7 @@ namespace RALNONO.Common.Data.Services.Services.Biometrics
                 ReaderUID = bioReader.UID,
                 ConnectTime = now
             };
-            bioReader.Name = bioReader.Reader.Name;
+            bioReader.Name = bioReader.Reader?.Name ?? bioReader.Name;
             WebServiceHelper.ProcessJobWithoutTask(job);
         }
 
