@@ -25,10 +25,11 @@ namespace RALNONO.Common.Data.Services.Services.Biometrics
     {
         private static readonly IRepositoryFactory _repositoryFactory = new RepositoryFactory();
         /// <summary>
-        /// One shared Random so rapid calls do not reuse the same time-based seed; access is not
-        /// synchronized.
+        /// One shared Random so rapid calls do not reuse the same time-based seed; access is
+        /// synchronized through _randomLock.
         /// </summary>
         private static readonly Random _basicRandom = new Random();
+        private static readonly object _randomLock = new object();
 
         /// <summary>
         /// Checks run in order and stop at the first failure, so at most one error is added.
@@ -84,7 +85,9 @@ namespace RALNONO.Common.Data.Services.Services.Biometrics
         {
             var rand = _basicRandom;
 
-            string candidate = rand.Next(1, RALNONO.Common.Entities.DTO.BioDevCardholder.MaximumBioUserID).ToString();
+            string candidate;
+            lock (_randomLock)
+                candidate = rand.Next(1, RALNONO.Common.Entities.DTO.BioDevCardholder.MaximumBioUserID).ToString();
             var counter = 1;
             using (var bioCardholderDal = _repositoryFactory.CreateBioCardholderRepository())
             {
@@ -103,7 +106,8 @@ namespace RALNONO.Common.Data.Services.Services.Biometrics
 
                     System.Threading.Thread.Sleep(50);
                     counter++;
-                    candidate = rand.Next(1, RALNONO.Common.Entities.DTO.BioDevCardholder.MaximumBioUserID).ToString();
+                    lock (_randomLock)
+                        candidate = rand.Next(1, RALNONO.Common.Entities.DTO.BioDevCardholder.MaximumBioUserID).ToString();
                 } while (counter < 1000);
 
                 throw new ApplicationException("Unable to generate a Random number");
