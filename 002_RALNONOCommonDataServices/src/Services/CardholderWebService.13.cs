@@ -204,7 +204,7 @@ namespace RALNONO.Common.Data.Services.Services
             if (cardsOwnersToUpdate.Any())
             {
                 var cardWebService = MefServiceLocator.GetInstance<ICardWebService>();
-                cardWebService.UpdateCards(cardsOwnersToUpdate, false, false);
+                serviceResponse += cardWebService.UpdateCards(cardsOwnersToUpdate, false, false);
             }
 
             UpdateScheduledMagsForCardholders(cardholderToBeUpdatedInDb.Where(p => !p.IsWrong));
@@ -283,9 +283,8 @@ namespace RALNONO.Common.Data.Services.Services
             foreach (var cardholder in cardholdersWithLprToUpdateInDb.Where(c => c.IsWrong).ToList())
             {
                 option.Remove(cardholder);
-                // The lookup is by value against the cardholder's UID, and First throws when no
-                // entry has that value.
-                var key = dic.First(q => q.Value == cardholder.UID).Key;
+                // The imported cardholder's UID is the dictionary key.
+                var key = cardholder.UID;
                 dic.Remove(key);
             }
             cardholdersToUpdate = option;
