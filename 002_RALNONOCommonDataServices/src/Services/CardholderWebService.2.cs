@@ -124,7 +124,7 @@ namespace RALNONO.Common.Data.Services.Services
                     // "additional" sites. For sites A, B and C, additionalSites becomes "B" +
                     // separator + "C" + separator, so every entry ends with a separator. With a
                     // single site, both strings stay null.
-                    var sites = UserHelper.GetSiteUIDsForUserUid(WcfUserUID);
+                    var sites = UserHelper.GetSiteUIDsForUserUid(userUID);
                     string additionalSites = null;
                     string additionalSitesNames = null;
                     if (sites.Count() > 1)
