@@ -404,8 +404,7 @@ namespace RALNONO.Common.Data.Services.Services
 
                 if (existedCardholder != null)
                 {
-                    // Even a same-name match is never added to the result; it only avoids the
-                    // error message.
+                    // A same-name match is added to the result without an error message.
                     if (sameNameExisitedCardholder == null ||
                         sameNameExisitedCardholder.UID != existedCardholder.UID)
                     {
@@ -416,6 +415,10 @@ namespace RALNONO.Common.Data.Services.Services
                             Message = errorMessage,
                             ErrorParams = new[] { cardholder.CardholderIdNumber }
                         });
+                    }
+                    else
+                    {
+                        result.Add(cardholder);
                     }
                 }
                 else
