@@ -66,10 +66,12 @@ namespace RALNONO.Common.Data.Services.Services
 
 				if (groupResults.Any())
 				{
-					// Overrides Error set by the earlier checks, so a task with fatal or failed
-					// cardholder results still ends as Warning whenever some controller reported a
-					// non-success status.
-					endOfAction = ActionTypeStep.Warning;
+					// Ends as Warning when some controller reported a non-success status, unless
+					// Error is already set.
+					if (endOfAction != ActionTypeStep.Error)
+					{
+						endOfAction = ActionTypeStep.Warning;
+					}
 
 					// Each result here already has a non-success status, so a Success entry means
 					// that controller was only partly successful.
