@@ -147,10 +147,17 @@ namespace RALNONO.Common.Data.Services.Services
             // cards of cardholders without a registration number are not looked up for removal.
             var success = UpdateCarPlateForCardholders(cList, response, cardsToInsert, cardsToUpdate, true);
 
-            // A failed plate step returns the response as it stands, without the database insert
-            // and without releasing the task.
+            // A failed plate step returns the response as it stands, without the database insert;
+            // the locks, the task, the screens and the system operation are released first.
             if (!success)
             {
+                if (!fromGroup)
+                {
+                    RemoveCardholdersFromLock(cList);
+                }
+                var translatableData = new TranslatableData { Message = "CompleteToCreateActually_0_CardholdersAndCardsInDatabase", Parameters = new[] { response.AffectedEntityNumber.ToString() } };
+                ActionTaskManager.SendMessageTask(taskUID, translatableData, SystemTaskProgressType.Completed);
+                CardWebServiceHelper.ReleaseScreensAndSystemOperation(taskUID);
                 return response;
             }
 
