@@ -268,17 +268,19 @@ namespace RALNONO.Common.Data.Services.Services
                                 // Any cardholder in the save list that already holds the unowned
                                 // stored card is reported and removed. A clone of that card is
                                 // then assigned to the inserted holder.
-                                var cardholders = cardholdersToSave.Where(q => q.Cards.Any(p => p.UID == cannotInsert.UID));
+                                var cardholders = cardholdersToSave.Where(q => q.Cards.Any(p => p.UID == cannotInsert.UID)).ToList();
                                 cardholders.ForEach(p => ManageIllegalCard(Labels.TheCard_0_IsAlreadyInUseBy_1__, p, cardholdersToSave, base.Response, cannotInsert));
 
                                 var card = cannotInsert.Clone<Card>();
                                 card.Status = (byte)CardStatus.Active;
                                 card.CardholderUID = newbieOldHolder.UID;
                                 card.MarkAsModified();
+                                newbieOldHolder.Cards.Remove(duplicatedCards);
                                 newbieOldHolder.Cards.Add(card);
-                                // The holder is added again after ManageIllegalCard may have
-                                // removed it from the list, so it can appear twice.
-                                cardholdersToSave.Add(newbieOldHolder);
+                                // The holder is added back if ManageIllegalCard removed it from
+                                // the list.
+                                if (!cardholdersToSave.Contains(newbieOldHolder))
+                                    cardholdersToSave.Add(newbieOldHolder);
                             }
                             else
                             {
