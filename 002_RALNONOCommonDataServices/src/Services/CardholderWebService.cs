@@ -485,9 +485,12 @@ namespace RALNONO.Common.Data.Services.Services
         public void CheckValidCardholders()
         {
             var cardholders = CardholdersRepository.Query(p => p.Status == (byte)CardholderStatus.Invalid
-                                                                               && p.IsToDateActive
-                                                                               && p.ToDateValid != null
-                                                                               && p.ToDateValid.Value < DateTime.Now).ToList();
+                                                                               && p.IsFromDateActive
+                                                                               && p.FromDateValid != null
+                                                                               && p.FromDateValid.Value < DateTime.Now
+                                                                               && !(p.IsToDateActive
+                                                                                    && p.ToDateValid != null
+                                                                                    && p.ToDateValid.Value < DateTime.Now)).ToList();
 
             foreach (var c in cardholders)
             {
