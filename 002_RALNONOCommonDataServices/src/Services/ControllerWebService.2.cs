@@ -120,7 +120,6 @@ namespace RALNONO.Common.Data.Services.Services
             if (galaxyControllers.Any())
             {
                 DeleteGalaxyControllers(galaxyControllers);
-                return resServer;
             }
             controllersClone = controllersClone.Except(galaxyControllers).ToList();
             if (!controllersClone.Any())
@@ -129,13 +128,13 @@ namespace RALNONO.Common.Data.Services.Services
             }
             UpdateEntityManager.PrepareEntitiesAndUpdateGui(jobUID, controllersClone, UpdateStatusType.Deleted, WcfWorkstationName);
 
-            List<Controller> controllerResList = controllerList.ToList();
+            List<Controller> controllerResList = controllerList.Where(p => !p.IsGalaxy).ToList();
             // CompleteDeletion is false here. The final cleanup is left to
             // CompleteDeleteOperation.
             var deleteControllerJob = new DeleteControllerJob { JobUID = jobUID, Controllers = controllerResList, CompleteDeletion = false };
             StartTaskForEntitiesAndSendJobs(new[] { deleteControllerJob }, ActionTaskType.DeleteControllers, controllerResList.ToList(), string.Empty, ManageNoNm);
             // The network is frozen only after the delete job has been handed off.
-            FreezeControllerNetwork(controllerList, true);
+            FreezeControllerNetwork(controllerResList, true);
             return resServer;
         }
 
