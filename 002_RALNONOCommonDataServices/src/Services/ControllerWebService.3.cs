@@ -91,11 +91,10 @@ namespace RALNONO.Common.Data.Services.Services
       // again.
       int lrNum = ctrls.Count(p => p.AssetType.StartsWith("6"));
 
-      // First throws when no unshared type "2" row matches the search term, even if asset rows
-      // were found above; the owner, connection, purpose, status and type fields are read from
-      // this row.
+      // The controller's own unshared type "2" row is read without the search term; the owner,
+      // connection, purpose, status and type fields are read from this row.
       var ctrl = db.View_SiteAssets_OwnedByAndShareds.First(p =>
-        p.AssetName.Contains(searchTerm) && p.ControllerUID == controllerUID && p.AssetType.StartsWith("2") && !p.IsShared);
+        p.ControllerUID == controllerUID && p.AssetType.StartsWith("2") && !p.IsShared);
 
       // Name and network come from the first matching row; NetworkUID.Value throws when that row
       // has no network.
