@@ -231,9 +231,15 @@ namespace RALNONO.Common.Data.Services.Services
 			var systemWeb = MefServiceLocator.GetInstance<ISystemWebService>();
 			systemWeb.CheckNM(forceUpdateNM);
 			var networkMonitor = NetworkProxy;
-			networkMonitor.RefreshControllers(alsoConnected);
-			// The proxy is released after use so the locator can reuse or close the channel.
-			RalnonoServiceLocator.ReleaseProxy(networkMonitor);
+			try
+			{
+				networkMonitor.RefreshControllers(alsoConnected);
+			}
+			finally
+			{
+				// The proxy is released after use so the locator can reuse or close the channel.
+				RalnonoServiceLocator.ReleaseProxy(networkMonitor);
+			}
 		}
 
 		public void Register()
