@@ -179,11 +179,6 @@ namespace RALNONO.Common.Data.Services.Services
                 }
             }
 
-            // Only the first submitted controller and the "old" value left by the status loop (the
-            // last controller queried) are compared for shared-site changes, so this holds for
-            // single-controller saves.
-            bool wasSharingROOT = ManageShareOperation(controllers.First(), old);
-
             if (controllersWithNameChanged.Any() && propagateNameChanges)
             {
                 LoadControllerMembers(controllersWithNameChanged);
@@ -208,6 +203,17 @@ namespace RALNONO.Common.Data.Services.Services
             if (!success)
             {
                 return response;
+            }
+
+            // Each controller is compared with its own stored shared sites.
+            List<Controller> controllersMovedToRoot = new List<Controller>();
+            foreach (var controller in controllersChecked)
+            {
+                var stored = Repository.Query(con => con.UID == controller.UID, Controller.SitesName).First();
+                if (ManageShareOperation(controller, stored))
+                {
+                    controllersMovedToRoot.Add(controller);
+                }
             }
 
             try
@@ -242,11 +248,12 @@ namespace RALNONO.Common.Data.Services.Services
 
                 if (controllersToSendToClients.Any())
                 {
-                    // When devices were moved to the root site the controllers were already saved
+                    // Controllers whose devices were moved to the root site were already saved
                     // by the share operation, so they are not written again here.
-                    if (!wasSharingROOT)
+                    var controllersToUpdate = controllersToSendToClients.Except(controllersMovedToRoot).ToList();
+                    if (controllersToUpdate.Any())
                     {
-                        Repository.UpdateAll(controllersToSendToClients);
+                        Repository.UpdateAll(controllersToUpdate);
                     }
 
                     ControllerWebServiceHelper.UpdateControllerDetailsToNM(controllersToSendToClients);
@@ -292,15 +299,16 @@ namespace RALNONO.Common.Data.Services.Services
                     //Cache update
                     ControllerWebServiceHelper.UpdateControllerDetailsToNM(controllersToSaveScript);
 
-                    // Script downloads run after the response is built, so errors added to the
-                    // response here are not seen by the caller.
+                    // Script downloads run after the response is built and use their own
+                    // response, so their errors are not seen by the caller.
                     Task.Run(() =>
                     {
+                        ServiceResponse scriptResponse = new ServiceResponse();
                         // A blank script is saved and the cache is cleared, but nothing is
                         // downloaded.
                         controllersToSaveScript.Where(p => !string.IsNullOrWhiteSpace(p.Script)).ForEach(p =>
                         {
-                            DownloadScriptToControllers(response, new List<Controller>() { p }, p.Script);
+                            DownloadScriptToControllers(scriptResponse, new List<Controller>() { p }, p.Script);
                         });
                     });
                 }
