@@ -417,10 +417,16 @@ namespace RALNONO.Common.Data.Services.Services
 			         		try
 			         		{
 			         			var networkProxy = NetworkProxy;
-			         			networkProxy.TryToConnectAsync(controllerUIDs);
-								RalnonoServiceLocator.ReleaseProxy(networkProxy);
-			         			// A successful call ends the loop; the proxy is released only on
-			         			// this path.
+			         			try
+			         			{
+			         				networkProxy.TryToConnectAsync(controllerUIDs);
+			         			}
+			         			finally
+			         			{
+			         				RalnonoServiceLocator.ReleaseProxy(networkProxy);
+			         			}
+			         			// A successful call ends the loop; the proxy is released whether
+			         			// the call succeeds or throws.
 			         			isDone           = true;
 			         			//the network connection is created, reset the error counter
 			         			_exceptionCounter = 0;
