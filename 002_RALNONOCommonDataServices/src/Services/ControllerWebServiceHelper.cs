@@ -324,7 +324,7 @@ public static partial class ControllerWebServiceHelper
             var userTask = ServiceDataReader.GetUserUidStringIfExists();
 
             // Create the list of Pre Task
-            ActionTaskManager.SendNewAction(taskUID, controllers, actionType, ActionTypeStep.PrepareForCreation,
+            ActionTaskManager.SendNewAction(taskUID, activeControllers, actionType, ActionTypeStep.PrepareForCreation,
                 SystemTaskProgressType.Default, string.Empty, null, null, userTask == Guid.Empty ? null : userTask.ToString());
 
             // Add it to the list of wait
@@ -335,13 +335,12 @@ public static partial class ControllerWebServiceHelper
             // CompleteFullInitialize can dispose it.
             var disposable = _completeTaskTrigger.Where(p =>
                     (p.Data as CompleteTaskTriggerData).TaskUID == taskUID).Subscribe(d =>
-                CompleteFullInitialize(controllers, actionType, clearCardholderTable, d.Data as CompleteTaskTriggerData, workstationName, userTask));
+                CompleteFullInitialize(activeControllers, actionType, clearCardholderTable, d.Data as CompleteTaskTriggerData, workstationName, userTask));
 
             //set detail info for client display purpose
             var info = new TaskDetailInfo();
-            // Detail info and the job list are built from all controllers passed in, not only the
-            // active ones.
-            controllers.ForEach(p => info.Info.Add(new TaskDetailInfoUnit(actionType, p)));
+            // Detail info and the job list are built from the active controllers only.
+            activeControllers.ForEach(p => info.Info.Add(new TaskDetailInfoUnit(actionType, p)));
             JobResultRegistrator<CompleteTaskTriggerData, CompleteTaskTrigger>.SetDetailInfoForTask(taskUID, info);
 
             // Supervision-started inits skip the normal memory clear and use a full flash format
@@ -354,7 +353,7 @@ public static partial class ControllerWebServiceHelper
 
             var job = new FullInitJob
             {
-                Controllers = controllers.ToList(),
+                Controllers = activeControllers.ToList(),
                 JobUID = jobUID,
                 ClearControllerFirst = clearControllerMemoryFirst,
                 MemType = fullFormat ? ClearMemoryType.FullFlash : ClearMemoryType.Normal,
@@ -363,7 +362,7 @@ public static partial class ControllerWebServiceHelper
             };
 
             // send the init to the Controllers
-            WebServiceHelper.ProcessJob(taskUID, job, controllers, actionType, null);
+            WebServiceHelper.ProcessJob(taskUID, job, activeControllers, actionType, null);
         }
 
         // Manage NOT Available Controllers
@@ -760,9 +759,8 @@ public static partial class ControllerWebServiceHelper
         var date = firmware.Substring(0, 8);
         try
         {
-            // In .NET custom formats "mm" means minutes, not month, so the month of the result
-            // always comes from the default rather than from the firmware text.
-            var dt = DateTime.ParseExact(date, "dd/mm/yy", System.Globalization.CultureInfo.InvariantCulture);
+            // In .NET custom formats "MM" is the month; "mm" would mean minutes.
+            var dt = DateTime.ParseExact(date, "dd/MM/yy", System.Globalization.CultureInfo.InvariantCulture);
             return dt;
         }
         catch (Exception exc)
