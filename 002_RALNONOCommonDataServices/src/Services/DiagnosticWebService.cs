@@ -481,12 +481,12 @@ namespace RALNONO.Common.Data.Services.Services
                 IEnumerable<Controller> ok = conts.Except(cont_not_allowed);
                 if (ok.Any())
                 {
-                    // The status update and the job use different lists: the status goes to the
-                    // available controllers, while the job takes the caller's original sequence.
-                    UpdateEntityManager.UpdateControllersForAction(conts, UpdateStatusType.InitializingExceptCardholders);
+                    // The status update and the job both use the available controllers that have
+                    // no operation running.
+                    UpdateEntityManager.UpdateControllersForAction(ok.ToList(), UpdateStatusType.InitializingExceptCardholders);
                     InitializeControllersJob job = new InitializeControllersJob()
                     {
-                        Controllers = controllers.ToList(),
+                        Controllers = ok.ToList(),
                         InitializeTables = InitializeTable.Initialize_ExceptionCodes | InitializeTable.Initialize_Holidays | InitializeTable.Initialize_Normal |
                                            InitializeTable.Initialize_Cards | InitializeTable.Initialize_Readers |
                                            InitializeTable.Initialize_Inputs | InitializeTable.Initialize_Outputs,
@@ -1024,15 +1024,15 @@ namespace RALNONO.Common.Data.Services.Services
                 {
                     var task = Task.Run(() =>
                     {
-                        // Each per-controller job holds only its own controller, but the task is
-                        // started against the full controller list.
+                        // Each per-controller job holds only its own controller, and the task is
+                        // started against that controller alone.
                         InitializeControllersJob job2 = new InitializeControllersJob()
                         {
                             Controllers = job.Controllers.Where(c => c.UID == controller.UID).ToList(),
                             InitializeTables = job.InitializeTables,
                             KeepLowLevelTableForWP = job.KeepLowLevelTableForWP
                         };
-                        StartTaskForEntitiesAndSendJob(job2, actionType, job.Controllers);
+                        StartTaskForEntitiesAndSendJob(job2, actionType, job2.Controllers);
                     });
                     task.ContinueWith(x => _logger.Error("ERROR in SendInitJob", x.Exception), TaskContinuationOptions.OnlyOnFaulted);
                 }
