@@ -120,7 +120,15 @@ namespace RALNONO.Common.Data.Services.Services.Galaxy
                         // the first one is reported on and sent to the agent.
                         ActionTaskManager.SendNewAction(uid, new List<InputGroup> { alarmZone }, actionType, ActionTypeStep.Received);
 
-                        var result = _NmService.SendGalaxyGroupAction(action, controllerUID, alarmZone);
+                        var result = false;
+                        try
+                        {
+                            result = _NmService.SendGalaxyGroupAction(action, controllerUID, alarmZone);
+                        }
+                        catch (Exception ex)
+                        {
+                            _logger.Error(ex);
+                        }
                         ActionTaskManager.SendNewAction(uid, new List<InputGroup> { alarmZone }, actionType, result ? ActionTypeStep.UserActionCompleted : ActionTypeStep.UserActionFail);
                     });
                 }
