@@ -91,9 +91,8 @@ namespace RALNONO.Common.Data.Services.Services
                         });
 
 
-                    // This action is sent with the full input array, including reflexes dropped by
-                    // the name check.
-                    ActionTaskManager.SendNewAction(Guid.NewGuid(), globalReflexes, ActionTaskType.SaveGlobalReflex,
+                    // This action is sent with the reflexes that passed the name check.
+                    ActionTaskManager.SendNewAction(Guid.NewGuid(), globalReflecsToInsert, ActionTaskType.SaveGlobalReflex,
                                                               ActionTypeStep.Request);
                 }
                 else
@@ -123,10 +122,10 @@ namespace RALNONO.Common.Data.Services.Services
                 var toUpdate = GetPreparedGlobalReflexes(globalReflexes, response);
                 if (toUpdate.Any())
                 {
-                    var globalReflecs = globalReflexes.ToList();
+                    var globalReflecs = toUpdate.ToList();
 
-                    // The UIDs are taken from the full input, including reflexes rejected by the
-                    // name check, so those are reconciled and saved as well.
+                    // The UIDs are taken from the reflexes that passed the name check, so only
+                    // those are reconciled and saved.
                     var guids = globalReflecs.Select(p => p.UID);
                     // The include path loads the reflex, its action group, the link rows and their
                     // actions in one query, since the three reconcile methods walk that whole
@@ -157,11 +156,11 @@ namespace RALNONO.Common.Data.Services.Services
 
                     // Clones are saved and broadcast so that the change-tracking states set on the
                     // caller's objects during reconciliation do not flow into UpdateAll.
-                    var toUpdateClone = globalReflexes.Select(globalReflex => globalReflex.Clone()).ToList();
+                    var toUpdateClone = toUpdate.Select(globalReflex => globalReflex.Clone()).ToList();
 
                     _repository.UpdateAll(toUpdateClone, false);
 
-                    ActionTaskManager.SendNewAction(Guid.NewGuid(), globalReflexes, ActionTaskType.UpdateGlobalReflex,
+                    ActionTaskManager.SendNewAction(Guid.NewGuid(), toUpdate, ActionTaskType.UpdateGlobalReflex,
                                                               ActionTypeStep.Request);
 
                     WebServiceHelper.SendUpdateToAllClients(toUpdateClone, RefreshElementType.AddNew);
@@ -419,10 +418,9 @@ namespace RALNONO.Common.Data.Services.Services
 
             foreach (Actions_Groups grActionGroups in globalReflex.GR_ActionsGroup.Actions_Groups)
             {
-                // This reads the stored group's link rows without a null check, so the stored
-                // reflex must have a group when the new one has actions.
+                // A stored reflex with no group or no link rows yields no stored action UIDs.
                 var actionUIDs =
-                    oldReflex.GR_ActionsGroup.Actions_Groups.Select(p => p.GR_Action.UID).ToList();
+                    oldReflex.GR_ActionsGroup?.Actions_Groups?.Select(p => p.GR_Action.UID).ToList() ?? new List<Guid>();
 
                 var clonedAction = grActionGroups.GR_Action.Clone((oldAction, newAction) =>
                 {
