@@ -240,13 +240,16 @@ namespace RALNONO.Common.Data.Services.Services
             var needToDownload = DoTheNewEntitiesNeedToDownload(activeInputs);
 
             var uids = activeInputs.Select(p => p.UID).ToList();
-            // Removed-site cleanup only runs for a single-input update, and it compares against
-            // the stored row before UpdateAll overwrites it. First throws if that UID is not in
-            // the database.
-            if (inputs.Count() == 1)
+            // Removed-site cleanup only runs for a single-input update that passed validation, and
+            // it compares against the stored row before UpdateAll overwrites it. It is skipped if
+            // that UID is not in the database.
+            if (inputs.Count() == 1 && activeInputs.Count == 1)
             {
-                var oldInput = Repository.Query(p => p.UID == inputs.First().UID, Input.SitesName).First();
-                ManageRemovedSitesFromInput(inputs.First(), oldInput);
+                var oldInput = Repository.Query(p => p.UID == activeInputs[0].UID, Input.SitesName).FirstOrDefault();
+                if (oldInput != null)
+                {
+                    ManageRemovedSitesFromInput(activeInputs[0], oldInput);
+                }
             }
 
             Repository.UpdateAll(activeInputs, false);
@@ -708,11 +711,10 @@ namespace RALNONO.Common.Data.Services.Services
         /// <returns></returns>
         public bool DoesSiteHasAvailableInputs(Guid siteUid, List<Guid> notAvailableGuids)
         {
-            // The repository is disposed after a lazy Select, so the query for network ids only
-            // runs in the loop below, against a disposed repository.
+            // The network ids are read into a list before the repository is disposed.
             var networkRepo = _repositoryFactory.CreateNetworkRepository();
 
-            var networkIds = networkRepo.Query(n => n.SiteUID == siteUid).Select(n => n.UID);
+            var networkIds = networkRepo.Query(n => n.SiteUID == siteUid).Select(n => n.UID).ToList();
             networkRepo.Dispose();
 
             foreach (var networkId in networkIds)
