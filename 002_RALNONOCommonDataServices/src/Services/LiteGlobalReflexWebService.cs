@@ -112,10 +112,8 @@ namespace RALNONO.Common.Data.Services.Services
                 if (gReflexList.Any())
                 {
                     _repository.InsertAll(gReflexList);
-                    // Every submitted rule is passed to LoadReflex, including rules rejected for a
-                    // duplicate name, while only the accepted ones are inserted and sent in the
-                    // cache update.
-                    globalReflexes.ForEach(r => ServerCommonManager.Manager.ReflexCenter.LoadReflex(r.UID));
+                    // Only the accepted rules are inserted, loaded and sent in the cache update.
+                    gReflexList.ForEach(r => ServerCommonManager.Manager.ReflexCenter.LoadReflex(r.UID));
                     WebServiceHelper.SendClientCacheUpdate(gReflexList, RefreshElementType.Insert, "");
                 }
                 else
@@ -124,12 +122,12 @@ namespace RALNONO.Common.Data.Services.Services
                     // returned, and no audit task is sent.
                     return response;
                 }
-                var alarmZoneName = GetAlarmZoneName(globalReflexes);
+                var alarmZoneName = GetAlarmZoneName(gReflexList);
 
 
                 ActionTaskManager.SendNewAction(
                                    taskUID: Guid.NewGuid(),
-                                   globalReflexes,
+                                   gReflexList,
                                    ActionTaskType.InsertGlobalReflexes,
                                    ActionTypeStep.Info,
                                    detailedProgressType: SystemTaskProgressType.UnSpecific,
@@ -150,10 +148,13 @@ namespace RALNONO.Common.Data.Services.Services
         private string GetAlarmZoneName(IEnumerable<GR_Reflex> globalReflexes)
         {
             // Only the first rule's first alarm zone is used. An empty list, or a rule without an
-            // alarm zone, throws InvalidOperationException.
-            var gReflexUID = globalReflexes.First().UID;
-            var gReflex = _repository.Query(p => p.UID == gReflexUID, GR_Reflex.AlarmZones_GlobalReflexesName + "." + AlarmZones_GlobalReflexes.InputGroupName).First();
-            var alarmZoneName = gReflex.AlarmZones_GlobalReflexes.First().InputGroup.Name;
+            // alarm zone, gives a null name.
+            var firstReflex = globalReflexes.FirstOrDefault();
+            if (firstReflex == null)
+                return null;
+            var gReflexUID = firstReflex.UID;
+            var gReflex = _repository.Query(p => p.UID == gReflexUID, GR_Reflex.AlarmZones_GlobalReflexesName + "." + AlarmZones_GlobalReflexes.InputGroupName).FirstOrDefault();
+            var alarmZoneName = gReflex?.AlarmZones_GlobalReflexes?.FirstOrDefault()?.InputGroup?.Name;
             return alarmZoneName;
         }
 
@@ -168,7 +169,7 @@ namespace RALNONO.Common.Data.Services.Services
 
                 if (gReflexList.Any())
                 {
-                    var globalReflexesClone = globalReflexes.ToList();
+                    var globalReflexesClone = gReflexList.ToList();
 
                     var uids = globalReflexesClone.Select(p => p.UID);
                     var globalReflexDBs = _repository.Query(p => uids.Contains(p.UID)
@@ -191,12 +192,12 @@ namespace RALNONO.Common.Data.Services.Services
                     }
                     // Clones are saved so that UpdateAll works on copies; the state changes it
                     // makes do not reach the caller's objects.
-                    var finalReflexes = globalReflexes.Select(
+                    var finalReflexes = gReflexList.Select(
                         globalReflex =>
                         Cloner.Clone(globalReflex))
                                                 .ToList();
                     _repository.UpdateAll(finalReflexes);
-                    globalReflexes.ForEach(r =>
+                    gReflexList.ForEach(r =>
                     {
                         // Each updated rule is removed from the engine before reloading, so it
                         // runs from the saved state.
@@ -206,12 +207,12 @@ namespace RALNONO.Common.Data.Services.Services
                     // The update is pushed as an Insert refresh, tagged with the calling
                     // workstation name, while InsertReflexes passes an empty name.
                     WebServiceHelper.SendClientCacheUpdate(gReflexList, RefreshElementType.Insert, WcfWorkstationName);
-                    var alarmZoneName = GetAlarmZoneName(globalReflexes);
+                    var alarmZoneName = GetAlarmZoneName(gReflexList);
 
 
                     ActionTaskManager.SendNewAction(
                                    taskUID: Guid.NewGuid(),
-                                   globalReflexes,
+                                   gReflexList,
                                    ActionTaskType.UpdateGlobalReflexes,
                                    ActionTypeStep.Info,
                                    detailedProgressType: SystemTaskProgressType.UnSpecific,
@@ -367,9 +368,8 @@ namespace RALNONO.Common.Data.Services.Services
 
 
                     // deleted attached actions groups and actions
-                    var groups = gReflexs.Select(p => p.GR_ActionsGroup).ToList();
-                    // A rule without an action group gives a null entry here, and the SelectMany
-                    // then throws.
+                    var groups = gReflexs.Select(p => p.GR_ActionsGroup).Where(p => p != null).ToList();
+                    // Rules without an action group are skipped here.
                     var actions = groups.SelectMany(p => p.Actions_Groups).Select(r => r.GR_Action).ToList();
 
                     actions.ForEach(p => p.MarkAsDeleted());
