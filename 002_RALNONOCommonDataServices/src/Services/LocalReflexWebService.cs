@@ -167,7 +167,7 @@ namespace RALNONO.Common.Data.Services.Services
       foreach (var entity in localReflexes.Where(entity => !controllerUIDs.Contains(entity.ControllerUID)))
         controllerUIDs.Add(entity.ControllerUID);
 
-      SendRefreshEntities(controllerUIDs, typeof(Controller), RefreshElementType.DELETE);
+      SendRefreshEntities(controllerUIDs, typeof(Controller), RefreshElementType.UPDATE);
     }
 
     /// <summary>
