@@ -125,15 +125,14 @@ namespace RALNONO.Common.Data.Services.Services
         }
 
         /// <summary>
-        /// The query is deferred: listUID and the returned Where are evaluated when enumerated,
-        /// which here happens after the repository has been disposed.
+        /// The query and the returned list are materialized before the repository is disposed.
         /// </summary>
         public static IEnumerable<SecurityGroup> GetMagsConnectedToCardholders(IEnumerable<SecurityGroup> mags)
         {
             var uids = mags.Select(p => p.UID);
             var cardaholderRepo = _repositoryFactory.CreateCardholdersRepository();
-            var listUID = cardaholderRepo.Query(p => p.SecurityGroupUID != null && uids.Contains(p.SecurityGroupUID.Value)).Select(q => q.SecurityGroupUID).Distinct();
-            var magToDownload = mags.Where(p => listUID.Contains(p.UID));
+            var listUID = cardaholderRepo.Query(p => p.SecurityGroupUID != null && uids.Contains(p.SecurityGroupUID.Value)).Select(q => q.SecurityGroupUID).Distinct().ToList();
+            var magToDownload = mags.Where(p => listUID.Contains(p.UID)).ToList();
             cardaholderRepo.Dispose();
             return magToDownload;
         }
@@ -264,7 +263,7 @@ namespace RALNONO.Common.Data.Services.Services
 
         /// <summary>
         /// Returns true if any cardholder lists the group directly or as a lift group, or if any of
-        /// its MAGs has a cardholder. The final return also yields true when none of the MAGs has
+        /// its MAGs has a cardholder. The final return yields false when none of the MAGs has
         /// one.
         /// </summary>
         public static bool IsAccessGroupConnectedToCards(AccessGroup accessGroup)
@@ -296,7 +295,7 @@ namespace RALNONO.Common.Data.Services.Services
                    }
                }
            }
-           return true;
+           return false;
         }
 
         /// <summary>
@@ -926,7 +925,7 @@ namespace RALNONO.Common.Data.Services.Services
             {
                 return totalName;
             }
-            var usedName = originalName;
+            var usedName = totalName;
             
             if (originalName.Contains(suffix))
             {
