@@ -87,8 +87,11 @@ namespace RALNONO.Common.Data.Services.Services
                         else {
                             // Otherwise it takes one more than the highest number in use, or 1 if
                             // no agent has a number yet. Numbers assigned earlier in this loop are
-                            // not saved yet, so this query does not see them.
+                            // not saved yet, so the loaded agents are checked as well.
                             var max = _context.NetwokAgents.Max(s => s.CurrentPCID);
+                            var localMax = _context.NetwokAgents.Local.Max(s => s.CurrentPCID);
+                            if (localMax.HasValue && (!max.HasValue || localMax > max))
+                                max = localMax;
                             service.CurrentPCID = max == null ? 1 : max + 1;
                         }
 
