@@ -244,17 +244,16 @@ namespace RALNONO.Common.Data.Services.Services
 
 			if (networksToDelete.Any())
 			{
-				// If any Galaxy network is in the batch, only the Galaxy networks are deleted and
-				// the method returns. Non-Galaxy networks in the same call are not processed.
+				// Galaxy networks in the batch are deleted directly. The method returns here only
+				// when the batch holds no other networks.
 				var galaxyNetwork = networksToDelete.Where(p => p.IsGalaxy).ToList();
 				if (galaxyNetwork.Any())
 				{
 					DeleteGalaxyNetworks(galaxyNetwork);
-					return response;
+					if (galaxyNetwork.Count == networksToDelete.Count) return response;
 				}
 
-				// This point is reached only with no Galaxy networks, so the Except leaves the
-				// list unchanged.
+				// The Except leaves only the non-Galaxy networks for the monitor job below.
 				networksToDelete = networksToDelete.Except(galaxyNetwork).ToList();
 				//first freeze the entity and update the client
 				networksToDelete.ForEach(n => n.UpdateStatus = (byte)UpdateStatusType.Deleted);
@@ -317,11 +316,10 @@ namespace RALNONO.Common.Data.Services.Services
 		/// </summary>
 		public IEnumerable<Guid> GetControllerUIDsFromNetworks(IEnumerable<Guid> uids)
 		{
-			// The query is returned without being run. It is enumerated only after this using
-			// block has disposed the repository.
+			// The query is run before this using block disposes the repository.
 			using (var repository = _repositoryFactory.CreateControllerRepository())
 			{
-				var ids = repository.Query(p => uids.Contains(p.NetworkUID)).Select(q => q.UID);
+				var ids = repository.Query(p => uids.Contains(p.NetworkUID)).Select(q => q.UID).ToList();
 				return ids;
 			}
 		}
@@ -385,9 +383,8 @@ namespace RALNONO.Common.Data.Services.Services
 				if (networkList2.Any())
 				{
 					//Check for illegal 0.0.0.0
-					if (networkList2.First() is TCPNetwork)
+					foreach (var first in networkList2.OfType<TCPNetwork>())
 					{
-						var first = networkList2.First() as TCPNetwork;
 						if (first.IPAdress == "0.0.0.0")
 						{
 							response.Add(new ErrorData
@@ -439,10 +436,11 @@ namespace RALNONO.Common.Data.Services.Services
 					UpdateBaudrateAsSite(networkList2);
 					// When a shared network is moved to the root site, that method has already
 					// inserted it. Inserting again here would duplicate it.
-					var moved = MoveNetworksToRootIfNeeded(networkList2, true);
-					if (!moved)
+					var notMoved = networkList2.Where(p => !NeedsMoveToRoot(p)).ToList();
+					MoveNetworksToRootIfNeeded(networkList2, true);
+					if (notMoved.Any())
 					{
-						Repository.InsertAll(networkList2);
+						Repository.InsertAll(notMoved);
 					}
 
 					var actionUid = Guid.NewGuid();
@@ -550,6 +548,14 @@ namespace RALNONO.Common.Data.Services.Services
 			}
 
 			return moved;
+		}
+
+		/// <summary>
+		/// True when MoveNetworksToRootIfNeeded would move the network to the root site.
+		/// </summary>
+		private static bool NeedsMoveToRoot(Network network)
+		{
+			return network.SiteUID != Guids.MultiSiteRootSiteUID && network.Sites != null && network.Sites.Any();
 		}
 
 		public bool IsNetworkAvailable(Network network)
@@ -759,8 +765,8 @@ namespace RALNONO.Common.Data.Services.Services
 		            return response;
 	            }
 
-	            // Moves run before any other change is saved. The asset list comes from the last
-	            // network checked in IsMoveNetworkOK.
+	            // Moves run before any other change is saved. The asset list holds the assets of
+	            // every moved network checked in IsMoveNetworkOK.
 	            bool movedToAnotherSite = ManageMoveNetworks(networklist2, previousNetworksWithSites, networksToMoveUIDs, assets);
 
 	            networklist2.ForEach(p =>
@@ -790,6 +796,7 @@ namespace RALNONO.Common.Data.Services.Services
 				}
 
 				//Move the networks to root
+				var networksMovedToRoot = networklist2.Where(NeedsMoveToRoot).ToList();
 				var movedToRoot = MoveNetworksToRootIfNeeded(networklist2);
 
 				// all updated networks
@@ -806,11 +813,11 @@ namespace RALNONO.Common.Data.Services.Services
 
 				if (noChange.Any())
 				{
-					// Networks that MoveNetworksToRootIfNeeded moved are already saved, so the
-					// batch save is skipped. This flag applies to every network in the batch.
-					if (!movedToRoot)
+					// Networks that MoveNetworksToRootIfNeeded moved are already saved, so only
+					// the other networks are saved here.
+					if (noChange.Except(networksMovedToRoot).Any())
 					{
-						Repository.UpdateAll(noChange);
+						Repository.UpdateAll(noChange.Except(networksMovedToRoot).ToList());
 					}
 					//Update State View Controllers and IO
 					SendClientCacheUpdate(noChange, RefreshElementType.ServerChanges, true, movedToAnotherSite | movedToRoot);
@@ -840,9 +847,9 @@ namespace RALNONO.Common.Data.Services.Services
 			            }
 		            }
 
-					if (!movedToRoot)
+					if (deepchanges.Except(networksMovedToRoot).Any())
 					{
-						Repository.UpdateAll(deepchanges);
+						Repository.UpdateAll(deepchanges.Except(networksMovedToRoot).ToList());
 					}
 					NetworkProxy.UpdateNetworkDetails(deepchanges.Select(p => p.UID));
 					// One agent change anywhere in the batch makes every action a TransferNetwork.
@@ -1170,8 +1177,12 @@ namespace RALNONO.Common.Data.Services.Services
 
 					// asset sites moveability check
 					var newNetwork = network as Network;
-					// On failure, assets holds only the offending assets, for the message.
-					if (!IsAnyDescendantNotMoveable(newNetwork.UID, oldNetwork.SiteUID.Value, out assets))
+					// Assets of every moved network are collected. On failure, assets holds only
+					// the offending assets, for the message.
+					List<View_SiteAssets_OwnedByAndShareds> networkAssets;
+					var moveable = IsAnyDescendantNotMoveable(newNetwork.UID, oldNetwork.SiteUID.Value, out networkAssets);
+					assets = moveable ? assets.Concat(networkAssets).ToList() : networkAssets;
+					if (!moveable)
 					{
 						var message = assets.Count == 1
 							? "CannotUpdateNetwork_0_Because_1_BelongsToAnotherOrganization_"
