@@ -133,9 +133,8 @@ namespace RALNONO.Common.Data.Services.Services
         public bool DoesSiteHasAvailableOutputs(Guid siteUid, List<Guid> notAvailableGuids)
         {
             INetworksRepository networkRepository = _repositoryFactory.CreateNetworkRepository();
-            // The query is deferred, so it is enumerated in the loop below after the repository
-            // has been disposed.
-            IEnumerable<Guid> networkUIDs = networkRepository.Query(n => n.SiteUID == siteUid).Select(n => n.UID);
+            // The query is materialized before the repository is disposed.
+            IEnumerable<Guid> networkUIDs = networkRepository.Query(n => n.SiteUID == siteUid).Select(n => n.UID).ToList();
             networkRepository.Dispose();
 
             foreach (Guid networkUID in networkUIDs)
@@ -485,7 +484,7 @@ namespace RALNONO.Common.Data.Services.Services
 
             // The comment says clones, but ToList copies only the references, so PrepareObject
             // works on the caller's objects.
-            var cloneOutputs = outputs.ToList();
+            var cloneOutputs = outputList.ToList();
             cloneOutputs.ForEach(ObjectPreparer.PrepareObject); // Needs cloned outputs that are the same with the database.
 
             // Outputs whose name is used by another output of the same owner site are dropped from
@@ -502,9 +501,9 @@ namespace RALNONO.Common.Data.Services.Services
             // Runs in the background; the site query is deferred and is enumerated on that thread.
             Task.Run(() => WebServiceHelper.SendUpdateToAllClients(sites, RefreshElementType.CURRENT_CACHE_UPDATE));
 
-            // Gets the unfiltered outputs, so local reflex links are also made for outputs
+            // Gets only the saved outputs, so no local reflex links are made for outputs
             // rejected by the name check.
-            ManageRelayAdditionsForLocalReflexes(outputs);
+            ManageRelayAdditionsForLocalReflexes(outputsWithNames);
 
             // Send SignalR update
             // Prepare list of structure (it must contain previous and new data)
@@ -567,7 +566,7 @@ namespace RALNONO.Common.Data.Services.Services
 
             // A copy of references, not of objects; PrepareObject changes the caller's outputs as
             // well.
-            var outputsClones = outputs.ToList();
+            var outputsClones = outputList.ToList();
             outputsClones.ForEach(ObjectPreparer.PrepareObject); // Needs cloned outputs that are the same with the database.
 
             var outputValidation = outputsClones.ToList();
@@ -620,13 +619,10 @@ namespace RALNONO.Common.Data.Services.Services
             var sites = outputsWithNames.SelectMany(i => i.Sites);
             Task.Run(() => WebServiceHelper.SendUpdateToAllClients(sites, RefreshElementType.CURRENT_CACHE_UPDATE));
 
-            // Get updated entities
-            var updatedOutputList = Repository.Query(p => uids.Contains(p.UID)).ToList();
-
             SendClientCacheUpdate(outputsWithNames, RefreshElementType.CURRENT_CACHE_UPDATE);
 
-            // Gets the list read back after the save as its old outputs.
-            RemoveRelayFromLAGs(outputsWithNames, updatedOutputList);
+            // Gets the list read before the save as its old outputs.
+            RemoveRelayFromLAGs(outputsWithNames, oldOutputs);
 
             // Send jobs to NM
             if (doTheNewEntitiesNeedToDownload || forceDownload)
@@ -773,8 +769,7 @@ namespace RALNONO.Common.Data.Services.Services
             }
 
             List<Guid> newSiteUIDs = outputs.First().Sites.Select(p => p.UID).ToList();
-            // oldOutputs is the list read back after the update, so when the sites were saved this
-            // is the same site list and removedSiteUIDs is empty.
+            // oldOutputs is the list read before the update, so it holds the previous site list.
             List<Guid> oldSiteUIDs = oldOutputs.First().Sites.Select(p => p.UID).ToList();
             List<Guid> removedSiteUIDs = oldSiteUIDs.Except(newSiteUIDs).ToList();
 
