@@ -128,8 +128,8 @@ namespace RALNONO.Common.Data.Services.Services
                 profiles.ForEach(p => p.Name = p.Name.Trim());
                 WebServiceHelper.PrepareServiceResponse(response, profiles, "SavingProfile", "Saving_0_Profiles");
 
-                // The link sync below works on every submitted profile, not only on the ones that
-                // passed validation, but only validated profiles are passed to UpdateAll.
+                // The link sync below works only on the profiles that passed validation, the same
+                // ones that are passed to UpdateAll.
                 List<Profile> profilesToModify = profiles.Validate<Profile>(response);
 
                 # region ModifyProfiles_SecurityGroups
@@ -137,7 +137,7 @@ namespace RALNONO.Common.Data.Services.Services
                 // The three link sync steps run and write to the database before UpdateAll, each
                 // through its own repository, so a failure in a later step leaves the earlier link
                 // changes already applied.
-                ManageRelatedMags(profiles);
+                ManageRelatedMags(profilesToModify);
                 profiles.ForEach(p =>
                 {
                     // Tracking is paused so that replacing the link collection is not recorded as
@@ -152,7 +152,7 @@ namespace RALNONO.Common.Data.Services.Services
 
                 # region ModifyProfiles_InputGroups
 
-                ManageRelatedGalaxyGroups(profiles);
+                ManageRelatedGalaxyGroups(profilesToModify);
                 profiles.ForEach(p =>
                 {
                     p.StopTracking();
@@ -163,7 +163,7 @@ namespace RALNONO.Common.Data.Services.Services
                 # endregion
 
                 # region ModifyProfiles_AccessGroups
-                ManageRelatedAGs(profiles);
+                ManageRelatedAGs(profilesToModify);
                 profiles.ForEach(p =>
                 {
                     p.StopTracking();
