@@ -27,7 +27,7 @@ namespace RALNONO.Common.Data.Services.Services
             config.SetEntitySetAccessRule("*", EntitySetRights.AllRead);
             config.SetServiceOperationAccessRule("*", ServiceOperationRights.All);
 
-            config.UseVerboseErrors = true;
+            config.UseVerboseErrors = false;
         }
 
         protected override RALNONODataEntities CreateDataSource()
