@@ -326,13 +326,14 @@ namespace RALNONO.Common.Data.Services.Services
 				try
 				{
                     // On success this response replaces the one prepared above. Any exception is
-                    // swallowed and the prepared response is returned.
+                    // passed on to the caller.
                     serviceResponse = ClientFactory
 													.GetControllersWebService()
 													.DeleteEntity ( typeof ( ControllerWebService ).Name, reader);
 				}
 				catch
 				{
+					throw;
 				}
 			}
 			return serviceResponse;
