@@ -93,17 +93,6 @@ namespace RALNONO.Common.Data.Services.Services
                 // the validity check below sees the final relay configuration.
                 checkedBadList.ForEach(p => p.UpdateDoorRelaysFromToggle());
 
-                foreach (var checkedReaderName in checkedBadList.ToList())
-                {
-                    if (checkedReaderName.HasSlavedReader)
-                    {
-                        // A slave reader is built for every reader that asks for one, before the
-                        // output validity and annotation checks, so a master dropped later can
-                        // still leave its slave in this list.
-                        slaveReaders.Add(CreateNewSlaveReader(checkedReaderName));
-                    }
-                }
-
                 var checkedReadersForName = new List<Reader>();
 
                 foreach (var checkedReaderName in checkedBadList)
@@ -121,6 +110,16 @@ namespace RALNONO.Common.Data.Services.Services
 
                 // Check validations with data ann
                 checkedReadersForName = checkedReadersForName.Validate(response).ToList();
+
+                foreach (var checkedReaderName in checkedReadersForName.ToList())
+                {
+                    if (checkedReaderName.HasSlavedReader)
+                    {
+                        // A slave reader is built only for readers that passed the output validity
+                        // and annotation checks.
+                        slaveReaders.Add(CreateNewSlaveReader(checkedReaderName));
+                    }
+                }
 
                 // If every reader failed a check, the response now holds only errors and nothing
                 // is saved.
