@@ -130,7 +130,7 @@ namespace RALNONO.Common.Data.Services.Services
 		{
             // Reuses the UID of an existing row at the same number so that row is updated rather
             // than a duplicate added.
-            var readerMarkedToRemove = _repository.Query(r => r.ControllerUID == slave.UID && r.Number == slave.Number).FirstOrDefault();
+            var readerMarkedToRemove = _repository.Query(r => r.ControllerUID == slave.ControllerUID && r.Number == slave.Number).FirstOrDefault();
 			if (readerMarkedToRemove != null)
 			{
 				slave.UID = readerMarkedToRemove.UID;
