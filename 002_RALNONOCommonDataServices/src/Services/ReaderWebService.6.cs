@@ -320,7 +320,7 @@ namespace RALNONO.Common.Data.Services.Services
         var clonedSecurityUpdated = new List<SecurityLevel>();
         // Reader pairs often share a security level; only the first clone of each UID is kept, so
         // each level is written once.
-        securityLevelsUids.ForEach(p => clonedSecurityUpdated.Add(clonedSecurity.First(q => q.UID == p)));
+        securityLevelsUids.ForEach(p => clonedSecurityUpdated.Add(clonedSecurity.First(q => q != null && q.UID == p)));
 
         using (var securityLevelRepository = _repositoryFactory.CreateSecurityLevelRepository())
         {
