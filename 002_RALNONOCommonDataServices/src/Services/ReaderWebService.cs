@@ -330,19 +330,17 @@ namespace RALNONO.Common.Data.Services.Services
                     if (slaveReader != null)
                     {
                         //check for second reader reference multiple times
-                        if (!readerUIDs.Contains(isMasterReader.UID))
+                        if (!readerUIDs.Contains(slaveReader.UID))
                         {
                             slaves.Add(slaveReader);
                             slaveReader.MarkAsDeleted();
                         }
                     }
+                }
 
-                    // This runs inside the loop, so the growing list is passed to DeleteAll once
-                    // per master processed.
-                    if (slaves.Any())
-                    {
-                        _repository.DeleteAll(slaves, true);
-                    }
+                if (slaves.Any())
+                {
+                    _repository.DeleteAll(slaves, true);
                 }
             }
         }
