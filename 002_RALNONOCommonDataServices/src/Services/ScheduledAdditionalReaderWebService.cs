@@ -104,11 +104,11 @@ namespace RALNONO.Common.Data.Services.Services
                             readers.ForEach(p => p.MarkAsDeleted());
 
                             var cardholderUIDs = readers.Select(p => p.CardholderUID).Distinct().ToList();
-                            // The cardholder flags are recomputed before the rows are removed from
+                            // The cardholder flags are recomputed after the rows are removed from
                             // the repository.
-                            ManageCardholderStatusesForLimitedScheduled(cardholderUIDs);
-
                             _repository.DeleteAll(readers);
+
+                            ManageCardholderStatusesForLimitedScheduled(cardholderUIDs);
                         }
                         break;
                     default:
@@ -541,7 +541,7 @@ namespace RALNONO.Common.Data.Services.Services
                                                                        && p.Status != (byte)ScheduledEntityStatus.Deleting
                                                                        && p.Status != (byte)ScheduledEntityStatus.Published).ToList();
 
-            var allReaders = existingScheduledInCardholder.Where(p => !existingScheduledInCardholder.Select(q => q.UID).Contains(p.UID)).Union(scheduledReaders).OrderBy(r => r.Name);
+            var allReaders = existingScheduledInCardholder.Where(p => !scheduledReaders.Select(q => q.UID).Contains(p.UID)).Union(scheduledReaders).OrderBy(r => r.Name);
 
             var concurrentReaders = new List<ScheduledAdditionalReader>();
             // Only readers that appear in the incoming entries are checked.
