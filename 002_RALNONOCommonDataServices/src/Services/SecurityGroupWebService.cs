@@ -443,11 +443,10 @@ namespace RALNONO.Common.Data.Services.Services
             }
             else
             {
-                // This updates all prepared entities, not only the validated resultList, and sends
-                // the raw entities with the change action.
-                _repository.UpdateAll(securityGroups);
-                ActionTaskManager.SendNewAction(Guid.NewGuid(), entities, ActionTaskType.ChangeMAG);
-                SendClientCacheUpdate(securityGroups);
+                // This updates only the validated resultList and sends it with the change action.
+                _repository.UpdateAll(resultList);
+                ActionTaskManager.SendNewAction(Guid.NewGuid(), resultList, ActionTaskType.ChangeMAG);
+                SendClientCacheUpdate(resultList);
             }
 
             return serviceResponse;
