@@ -315,7 +315,7 @@ namespace RALNONO.Common.Data.Services.Services
             }
             // The refresh is sent after the repository is disposed, using the UIDs captured before
             // deletion.
-            WebServiceHelper.SendRefreshEntities(profilesToDelete.Select(ag => ag.UID).ToList(), typeof(AccessGroup), RefreshElementType.Delete);
+            WebServiceHelper.SendRefreshEntities(profilesToDelete.Select(ag => ag.UID).ToList(), typeof(Profile), RefreshElementType.Delete);
         }
  
         /// <summary>
