@@ -113,7 +113,7 @@ namespace RALNONO.Common.Data.Services.Services
 
 			// excludeShared chooses between two different lookups rather than being applied as a
 			// filter; GetStructureForShared receives the flag but does not read it.
-			var ret = excludeShared ? GetStructureForOwnerSite(assetType, siteUIDs) : GetStructureForShared(assetType, siteUIDs, excludeShared);
+			var ret = excludeShared ? GetStructureForOwnerSite(assetType, siteUIDs ?? (IEnumerable<Guid>)UserHelper.GetSiteUIDsForUserUid(CurrentUserUid)) : GetStructureForShared(assetType, siteUIDs, excludeShared);
 
 			return ret;
 		}
