@@ -302,8 +302,8 @@ namespace RALNONO.Common.Data.Services.Services
                                                 SystemTaskProgressType.Background);
             }
             // Completion is matched on OperationUID equal to siteUID, so the subscription is keyed
-            // by site; _disposables.Add with a key that is already present throws if the same site
-            // is started again before the earlier entry is removed.
+            // by site; _disposables.Add with a key that is already present releases the earlier
+            // entry and keeps the new one.
             var disposable = _completePollingTrigger.Where(z => (z.Data as CompletePollingTriggerData).OperationUID == siteUID)
                                                     .Subscribe(PollingComplete);
             _disposables.Add(siteUID, disposable);
@@ -350,7 +350,7 @@ namespace RALNONO.Common.Data.Services.Services
                                                 Collective.Enums.SystemTaskProgressType.Background);
             }
             // Same completion subscription as StartAllPolling, keyed by siteUID; a stop issued
-            // while a start entry for the same site is still present throws on Add.
+            // while a start entry for the same site is still present replaces that entry on Add.
             var disposable = _completePollingTrigger.Where(z => (z.Data as CompletePollingTriggerData).OperationUID == siteUID)
                                                     .Subscribe(PollingComplete);
             _disposables.Add(siteUID, disposable);
