@@ -41,12 +41,9 @@ namespace RALNONO.Common.Data.Services.Services
 
             foreach (var site in sites)
             {
-                // Trimming happens before the logical view update and the duplicate check, so both
+                // Trimming happens before the duplicate check and the logical view update, so both
                 // of them and the later save see the trimmed name.
                 site.Name = site.Name.Trim();
-
-                //update the logical view
-                UpdateLogicalViewSite(site);
 
                 // A site keeping its own name is not a duplicate because its own UID is skipped.
                 // The check runs after the name is trimmed, so " A " and "A" clash.
@@ -55,8 +52,7 @@ namespace RALNONO.Common.Data.Services.Services
                 if (duplicateName)
                 {
                     // The first clash stops the whole batch and nothing is saved to the Site
-                    // table. Logical view rows for this site and the earlier ones in the batch
-                    // have already been renamed by then.
+                    // table or to the logical view.
                     site.MarkAsUnchanged();
                     response.ErrorMessages.Add(new ErrorData()
                     {
@@ -70,6 +66,12 @@ namespace RALNONO.Common.Data.Services.Services
 
             // Everything from here on runs only when no name in the batch clashed.
             _repository.UpdateAll(sites);
+
+            //update the logical view
+            foreach (var site in sites)
+            {
+                UpdateLogicalViewSite(site);
+            }
 
             //Update Area name when Site is changed
             if (sites.First().UID == Guids.MultiSiteRootSiteUID)
@@ -118,7 +120,7 @@ namespace RALNONO.Common.Data.Services.Services
         private void UpdateLogicalViewSite(Site mySite)
         {
             // Uses a separate context from the repository, so this write is not part of the
-            // repository's later save. It commits even if the batch is rejected afterwards.
+            // repository's save.
             using (var dbContext = new RalnonoDatabaseContext())
             {
                 string sqlText = "Update LogicalView set name=@p0 where entityID=@p1";
@@ -169,13 +171,13 @@ namespace RALNONO.Common.Data.Services.Services
             {
                 // Both branches of displayRoot apply the same filter. The search term was already
                 // applied in the queries above.
-                items = displayRoot ? items.Where(p => !p.IsGalaxy && p.InputName.Contains(searchTerm)).ToList()
-                    : items.Where(p => !p.IsGalaxy && p.InputName.Contains(searchTerm)).ToList();
+                items = displayRoot ? items.Where(p => !p.IsGalaxy && p.InputName.IndexOf(searchTerm, StringComparison.OrdinalIgnoreCase) >= 0).ToList()
+                    : items.Where(p => !p.IsGalaxy && p.InputName.IndexOf(searchTerm, StringComparison.OrdinalIgnoreCase) >= 0).ToList();
             }
             else if(onlyGx)
             {
-                items = displayRoot ? items.Where(p => p.IsGalaxy && p.InputName.Contains(searchTerm)).ToList()
-                    : items.Where(p => p.IsGalaxy && p.InputName.Contains(searchTerm)).ToList();
+                items = displayRoot ? items.Where(p => p.IsGalaxy && p.InputName.IndexOf(searchTerm, StringComparison.OrdinalIgnoreCase) >= 0).ToList()
+                    : items.Where(p => p.IsGalaxy && p.InputName.IndexOf(searchTerm, StringComparison.OrdinalIgnoreCase) >= 0).ToList();
             }
             return items;
         }
