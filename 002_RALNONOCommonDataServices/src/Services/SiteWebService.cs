@@ -83,11 +83,6 @@ namespace RALNONO.Common.Data.Services.Services
                 var responseForSite = CheckSiteToDelete(site);
                 if (responseForSite.CanBeDeleted)
                 {
-                    // The default cardholder group is pointed at the "never" group and saved
-                    // before the site is marked deleted, so the site no longer references a group
-                    // that DeleteMagsAndAgs is about to remove.
-                    site.DefaultCardholderMagUID = SecurityGroup.NeverUID;
-                    _repository.UpdateAll(new[] { site });
                     site.MarkAsDeleted();
                 }
                 else
@@ -138,6 +133,15 @@ namespace RALNONO.Common.Data.Services.Services
             DeleteAllAssetsForSites(removedSites);
 
             ManageSiteUnsharing(removedSites);
+            // The default cardholder group is pointed at the "never" group and saved just before
+            // the groups are removed, so the site no longer references a group that
+            // DeleteMagsAndAgs is about to remove.
+            using (var siteRepository = _repositoryFactory.CreateSiteRepository())
+            {
+                var sitesToUpdate = siteRepository.Query(p => sitesUids.Contains(p.UID)).ToList();
+                sitesToUpdate.ForEach(s => s.DefaultCardholderMagUID = SecurityGroup.NeverUID);
+                siteRepository.UpdateAll(sitesToUpdate);
+            }
             DeleteMagsAndAgs(sitesUids, removedSites);
             _repository.DeleteAll(removedSites);
 
