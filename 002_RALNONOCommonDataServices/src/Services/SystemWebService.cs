@@ -1236,7 +1236,11 @@ namespace RALNONO.Common.Data.Services.Services
         {
             _logger.Info("---WAIT FOR NM TO CLOSE -----");
             var sc = new System.ServiceProcess.ServiceController("RalnonoNMService");
-            sc.Stop();
+            if (sc.Status != System.ServiceProcess.ServiceControllerStatus.Stopped &&
+                sc.Status != System.ServiceProcess.ServiceControllerStatus.StopPending)
+            {
+                sc.Stop();
+            }
             sc.WaitForStatus(System.ServiceProcess.ServiceControllerStatus.Stopped);
         }
 
