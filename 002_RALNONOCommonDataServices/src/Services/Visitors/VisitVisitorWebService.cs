@@ -130,11 +130,12 @@ namespace RALNONO.Common.Data.Services.Services.Visitors
 
             // Inserting before notifying keeps clients from refreshing links that are not yet
             // stored.
-            _repository.InsertAll(visitVisitors);
+            var insertRepository = _repositoryFactory.CreateVisit_VisitorRepository();
+            insertRepository.InsertAll(visitVisitors);
             SendClientCacheUpdateForMultiUID(visitVisitors, RefreshElementType.Update);
-            // The shared repository is disposed here, so later calls on this same instance use a
-            // disposed repository.
-            _repository.Dispose();
+            // Only the repository created for this insert is disposed here; the shared one stays
+            // usable for later calls on this same instance.
+            insertRepository.Dispose();
 
             return response;
         }
