@@ -120,7 +120,7 @@ namespace RALNONO.Common.Data.Services.Services {
 				refreshData.Add (newRefreshData);
 			} else if (usingReloadAll && entities.Count () > 10) {
 				var newRefreshData = new RefreshData { SenderType = elems.GetType ().AssemblyQualifiedName, SenderUid = elems.GetUID (), RefreshType = refreshType, AutomaticRefresh = true, ControllerUID = controllerUid, ReloadAll = true, PropagateAnywhere = propagateAnywhere };
-				if (elems is IRelatedUIDs) {
+				if (elems is IRelatedUIDs && (elems as IRelatedUIDs).RelatedUIDs != null) {
 					relatedUIDs.AddRange ((elems as IRelatedUIDs).RelatedUIDs);
 				}
 				refreshData.Add (newRefreshData);
@@ -128,13 +128,12 @@ namespace RALNONO.Common.Data.Services.Services {
 				var limitedEntities = entities.Take (50).ToList ();
 				foreach (var elem in limitedEntities) {
 					var newRefreshData = new RefreshData { SenderType = elem.GetType ().AssemblyQualifiedName, SenderUid = elem.GetUID (), ControllerUID = controllerUid, RefreshType = refreshType, AutomaticRefresh = true };
-					// Related UIDs are read from the first entity on every pass of the loop, so
-					// its list is added once per entity sent, giving repeats.
-					if (elems is IRelatedUIDs) {
-						if ((elems as IRelatedUIDs).RelatedUIDs != null) {
-							relatedUIDs.AddRange ((elems as IRelatedUIDs).RelatedUIDs);
+					// Related UIDs are read from each entity sent and added to the list.
+					if (elem is IRelatedUIDs) {
+						if ((elem as IRelatedUIDs).RelatedUIDs != null) {
+							relatedUIDs.AddRange ((elem as IRelatedUIDs).RelatedUIDs);
 						} else {
-							_logger.Warn (String.Format ("RelatedUIDs is null and will NOT be added. Please check why!! UID:{0}, Type:{1}", elems.GetUID (), elems.GetType ()));
+							_logger.Warn (String.Format ("RelatedUIDs is null and will NOT be added. Please check why!! UID:{0}, Type:{1}", elem.GetUID (), elem.GetType ()));
 						}
 					}
 					refreshData.Add (newRefreshData);
@@ -359,7 +358,9 @@ namespace RALNONO.Common.Data.Services.Services {
 		[MethodImpl (MethodImplOptions.NoInlining)]
 		private static void LocalSendJob (Job job) {
 			try {
-				_proxy.AddJob (job.JobUID);
+				var proxy = _proxy;
+				proxy.AddJob (job.JobUID);
+				RalnonoServiceLocator.ReleaseProxy (proxy);
 			} catch (Exception) {
 				_logger.Error ("COULD NOT COMMUNICATE WITH NMPROCESS");
 				throw;
@@ -410,7 +411,9 @@ namespace RALNONO.Common.Data.Services.Services {
 		[MethodImpl (MethodImplOptions.NoInlining)]
 		public static void TransmitJob (Job job) {
 			try {
-				_proxy.AddJob (job.JobUID);
+				var proxy = _proxy;
+				proxy.AddJob (job.JobUID);
+				RalnonoServiceLocator.ReleaseProxy (proxy);
 			} catch (Exception) {
 				_logger.Error ("COULD NOT COMMUNICATE WITH NMPROCESS");
 				throw;
