@@ -121,9 +121,10 @@ namespace RALNONO.Server.API.Controllers
         [ODataRoute("GetAllCompanies")]
         public IActionResult GetAllCompanies()
         {
-            // Unlike the other reads, this one applies no access filter, so companies of all
-            // cardholders are listed.
+            // Like the other reads, this one applies the access filter, so only companies of
+            // permitted cardholders are listed.
             var res = _context.API_CardholderPersonalDetail
+                .Where(Interface.Dto.API_CardholderPersonalDetail.IsUIDAllowedExpression)
                 .Select(p => p.Company)
                 .Distinct();
             var companies = res.ToList();
