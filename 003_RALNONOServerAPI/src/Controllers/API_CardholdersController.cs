@@ -469,6 +469,9 @@ namespace RALNONO.Server.API.Controllers
             if (cardholder.CustomizedFields != null && ((Dictionary<string, object>)cardholder.CustomizedFields).Any())
             {
                 updated.CustomizedFields = cardholder.CustomizedFields;
+                updated.UID = uid;
+                updated.CardholderCustomizedField = updated.CardholderCustomizedField ??
+                                                    new API_CardholderCustomizedField { UID = uid };
                 var customizedFieldError = ValidateAndUpdateCustomizedFields(updated);
                 if (customizedFieldError != null)
                 {
@@ -535,8 +538,13 @@ namespace RALNONO.Server.API.Controllers
                 return BadRequest(err);
 
             // The patch only relevant AG
-            exist.AccessGroupUIDs = cardholder.AccessGroupUIDs;
-            exist.LiftAccessGroupUIDs = cardholder.LiftAccessGroupUIDs;
+            var changedNames = patchCardholder.GetChangedPropertyNames().ToList();
+            if (changedNames.Contains(nameof(API_Cardholder.AccessGroupUIDs)) ||
+                changedNames.Contains(nameof(API_Cardholder.AccessGroupApiKeys)))
+                exist.AccessGroupUIDs = cardholder.AccessGroupUIDs;
+            if (changedNames.Contains(nameof(API_Cardholder.LiftAccessGroupUIDs)) ||
+                changedNames.Contains(nameof(API_Cardholder.LiftAccessGroupApiKeys)))
+                exist.LiftAccessGroupUIDs = cardholder.LiftAccessGroupUIDs;
 
             // set Assigned cards, ExternalCreated and CardExpirationDate to null, so filteredCardholder will not have them and the repository will not update them
             var filteredPatchCardholder = patchCardholder.ExcludeNonEditable();
@@ -914,7 +922,7 @@ namespace RALNONO.Server.API.Controllers
                         c.UID == cardholderDTO.UID);
                     var sg = existing.SecurityGroupUID;
 
-                    if (sg != API_SecurityGroup.NoAccess &&
+                    if (sg != API_SecurityGroup.NoAccess && existing.SecurityGroup != null &&
                         existing.SecurityGroup.OwnerSiteUID != cardholderDTO.OwnerSiteUID)
                     {
                         return new ErrorMessage(
