@@ -338,10 +338,11 @@ namespace RALNONO.Server.API.Controllers
             }
 
             // The duplicate check only runs when CardCode is among the patched properties. Unlike
-            // create, the code is not trimmed or hex-validated here, and the card being patched is
-            // not excluded from the search.
+            // create, the code is not trimmed or hex-validated here, and a code equal to the card's
+            // own current code is not searched.
             bool cardCodeChanged = patchCard.GetChangedPropertyNames().Any(t => t == nameof(API_Card.CardCode));
-            if (cardCodeChanged) cardCodeChanged = await IsCardCodeExist(patchCard.GetInstance().CardCode);
+            if (cardCodeChanged) cardCodeChanged = patchCard.GetInstance().CardCode?.TrimStart('0').ToLower() != cardFromDB.CardCode?.TrimStart('0').ToLower()
+                && await IsCardCodeExist(patchCard.GetInstance().CardCode);
 
             if (cardCodeChanged)
             {
@@ -372,6 +373,7 @@ namespace RALNONO.Server.API.Controllers
             //remove not editable properties
             patchCard = patchCard.ExcludeNonEditable();
             
+            cardFromDB.CardType = API_CardReaderFunctionTypes.GetReaderCardTypeByReaderFunctionGuid(cardFromDB.ReaderFunctionUID);
             patchCard.Patch(cardFromDB);
             // Clearing the navigation property keeps the repository save from acting on a loaded
             // cardholder entity instead of the CardholderUID value.
