@@ -138,6 +138,12 @@ namespace RALNONO.Server.API.Controllers
             }
 
             patchAdditionalReader.Patch(exist);
+            err = this.ValidateDates(exist);
+            if (err != null)
+            {
+                return BadRequest(err);
+            }
+
             // When the patch sends neither WPUID nor WP_APIKey, wpRes.Item2 is null, so the weekly
             // program link is cleared.
             exist.WPUID = wpRes.Item2;
@@ -367,12 +373,14 @@ namespace RALNONO.Server.API.Controllers
                         return new ErrorMessage(ErrorMessageCodes.ConflictInDataGuidApiKey, "ReaderUID");
                     }
 
-                    // The lookup is by API key only. A request that passes with ReaderUID but no
-                    // Reader_APIKey finds no reader here, so it gets Reader_APIKey as a conflict.
-                    var reader = await _context.API_Readers.FirstOrDefaultAsync(t => t.ApiKey == additionalReaderDTO.Reader_APIKey);
-                    if (reader == null || reader.ApiKey != additionalReaderDTO.Reader_APIKey)
+                    // When Reader_APIKey is sent, it must belong to the reader with the stored UID.
+                    if (!string.IsNullOrEmpty(additionalReaderDTO.Reader_APIKey))
                     {
-                        return new ErrorMessage(ErrorMessageCodes.ConflictInDataGuidApiKey, "Reader_APIKey");
+                        var reader = await _context.API_Readers.FirstOrDefaultAsync(t => t.ApiKey == additionalReaderDTO.Reader_APIKey);
+                        if (reader == null || reader.UID != additionalReaderDTO.ReaderUID)
+                        {
+                            return new ErrorMessage(ErrorMessageCodes.ConflictInDataGuidApiKey, "Reader_APIKey");
+                        }
                     }
 
                     return null;
