@@ -126,6 +126,14 @@ namespace RALNONO.Server.API.Controllers
         return BadRequest(err);
       }
 
+      var mergedDates = new API_ScheduledMAG { FromDateValid = exist.FromDateValid, ToDateValid = exist.ToDateValid };
+      patchAdditionalReader.CopyChangedValues(mergedDates);
+      err = ValidateDates(mergedDates);
+      if (err != null)
+      {
+        return BadRequest(err);
+      }
+
       patchAdditionalReader.Patch(exist);
       // Any accepted patch marks the entry for re-sending to the device, even if no field changed.
       exist.Status = API_ScheduledEntityStatus.PendingUpdateOnDevice;
@@ -280,14 +288,16 @@ namespace RALNONO.Server.API.Controllers
         // patch sends.
         if ((additionalReaderDTO.ScheduledSecurityGroupUID != Guid.Empty) || (!String.IsNullOrEmpty(additionalReaderDTO.SecurityGroupAPIKey)))
         {
-          if (oldEnt.ScheduledSecurityGroupUID != additionalReaderDTO.ScheduledSecurityGroupUID)
+          if ((additionalReaderDTO.ScheduledSecurityGroupUID != Guid.Empty) && (oldEnt.ScheduledSecurityGroupUID != additionalReaderDTO.ScheduledSecurityGroupUID))
             return new ErrorMessage(ErrorMessageCodes.InconsistentData, "ScheduledSecurityGroupUID");
 
-          // This lookup is by API key only, so a patch that sends just the UID, with no key, finds
-          // nothing here and fails as inconsistent.
-          var exist = _context.API_SecurityGroup.FirstOrDefault(t => t.ApiKey == additionalReaderDTO.SecurityGroupAPIKey);
-          if ((exist == null) || (exist.ApiKey != additionalReaderDTO.SecurityGroupAPIKey))
-            return new ErrorMessage(ErrorMessageCodes.InconsistentData, "SecurityGroupAPIKey");
+          // A sent API key must belong to the stored group.
+          if (!String.IsNullOrEmpty(additionalReaderDTO.SecurityGroupAPIKey))
+          {
+            var exist = _context.API_SecurityGroup.FirstOrDefault(t => t.ApiKey == additionalReaderDTO.SecurityGroupAPIKey);
+            if ((exist == null) || (exist.UID != oldEnt.ScheduledSecurityGroupUID))
+              return new ErrorMessage(ErrorMessageCodes.InconsistentData, "SecurityGroupAPIKey");
+          }
 
           
           return null;
