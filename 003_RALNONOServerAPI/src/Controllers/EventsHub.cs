@@ -15,12 +15,15 @@ namespace RALNONO.Server.API.Controllers
         {
             string name = Context.User.Claims.FirstOrDefault(d => d.Type == "name")?.Value;
 
-            if (!UserHandler.ConnectedIds.ContainsKey(name))
+            lock (UserHandler.ConnectedIds)
             {
-                UserHandler.ConnectedIds[name] = new HashSet<string>();
-            }
+                if (!UserHandler.ConnectedIds.ContainsKey(name))
+                {
+                    UserHandler.ConnectedIds[name] = new HashSet<string>();
+                }
 
-            UserHandler.ConnectedIds[name].Add(Context.ConnectionId);
+                UserHandler.ConnectedIds[name].Add(Context.ConnectionId);
+            }
 
             return base.OnConnectedAsync();
         }
@@ -28,9 +31,12 @@ namespace RALNONO.Server.API.Controllers
         public override Task OnDisconnectedAsync(Exception exception)
         {
             string name = Context.User.Claims.FirstOrDefault(d => d.Type == "name")?.Value;
-            UserHandler.ConnectedIds[name].Remove(Context.ConnectionId);
+            lock (UserHandler.ConnectedIds)
+            {
+                UserHandler.ConnectedIds[name].Remove(Context.ConnectionId);
 
-            if (UserHandler.ConnectedIds[name].Count() == 0) UserHandler.ConnectedIds.Remove(name);
+                if (UserHandler.ConnectedIds[name].Count() == 0) UserHandler.ConnectedIds.Remove(name);
+            }
             return base.OnDisconnectedAsync(exception);
         }
     }
