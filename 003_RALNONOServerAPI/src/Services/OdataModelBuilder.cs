@@ -246,6 +246,7 @@ namespace RALNONO.Server.API.Services
             builder.EntityType<API_Reader>().Function("GetReaderLastDetails")
                 .Returns<API_ReaderLastDetails>();
             builder.EntityType<API_Reader>().Collection.Action("GetReaderLastDetailsByApiKey")
+                .Returns<API_ReaderLastDetails>()
                 .Parameter<string>("apiKey");
         }
 
