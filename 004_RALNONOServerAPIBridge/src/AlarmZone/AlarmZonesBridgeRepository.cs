@@ -88,12 +88,12 @@ namespace RALNONO.Server.API.Bridge.AlarmZone
 
             // A server-reported error adds a second UnknownApiError entry. Its text is copied from
             // the first existing error message, which is null when no exception was caught.
-            // OtherInfo then points at the response object itself.
+            // OtherInfo then holds the server's response.
             if (serviceResponse != null && serviceResponse.ErrorOccurred)
             {
                 res.ErrorMessages.Add(new ErrorMessage(ErrorMessageCodes.UnknownApiError,
                     res.ErrorMessages.FirstOrDefault()?.Message));
-                res.OtherInfo = res;
+                res.OtherInfo = serviceResponse;
                 res.Success = false;
             }
 
@@ -156,7 +156,7 @@ namespace RALNONO.Server.API.Bridge.AlarmZone
             {
                 res.ErrorMessages.Add(new ErrorMessage(ErrorMessageCodes.UnknownApiError,
                     res.ErrorMessages.FirstOrDefault()?.Message));
-                res.OtherInfo = res;
+                res.OtherInfo = serviceResponse;
                 res.Success = false;
             }
 
@@ -217,7 +217,7 @@ namespace RALNONO.Server.API.Bridge.AlarmZone
             {
                 res.ErrorMessages.Add(new ErrorMessage(ErrorMessageCodes.UnknownApiError,
                     res.ErrorMessages.FirstOrDefault()?.Message));
-                res.OtherInfo = res;
+                res.OtherInfo = serviceResponse;
                 res.Success = false;
             }
 
@@ -259,7 +259,7 @@ namespace RALNONO.Server.API.Bridge.AlarmZone
             {
                 res.ErrorMessages.Add(new ErrorMessage(ErrorMessageCodes.UnknownApiError,
                     res.ErrorMessages.FirstOrDefault()?.Message));
-                res.OtherInfo = res;
+                res.OtherInfo = serviceResponse;
                 res.Success = false;
             }
 
