@@ -184,8 +184,8 @@ namespace RALNONO.Server.API.Bridge.Cardholders
             }
 
             // Mapping targets the existing personal-detail object; if the stored cardholder has
-            // none, nothing is written onto the cardholder.
-            Mapper.Map<API_CardholderPersonalDetail, CardholderPersonalDetail>(cardholderPersonalDetail, cardholderFromDB.CardholderPersonalDetail);
+            // none, a new one is created and assigned to the cardholder.
+            cardholderFromDB.CardholderPersonalDetail = Mapper.Map<API_CardholderPersonalDetail, CardholderPersonalDetail>(cardholderPersonalDetail, cardholderFromDB.CardholderPersonalDetail);
 
 
             cardholderFromDB.RelatedUIDs = new List<string>();
@@ -216,9 +216,9 @@ namespace RALNONO.Server.API.Bridge.Cardholders
                 return res;
             }
 
-            // As with personal details, the update only reaches an existing customized-field
-            // object on the loaded cardholder.
-            Mapper.Map<API_CardholderCustomizedField, CardholderCustomizedField>(cardholdercustomizedFields, cardholderFromDB.CardholderCustomizedField);
+            // As with personal details, the update reaches the existing customized-field
+            // object on the loaded cardholder, or a newly created one if there is none.
+            cardholderFromDB.CardholderCustomizedField = Mapper.Map<API_CardholderCustomizedField, CardholderCustomizedField>(cardholdercustomizedFields, cardholderFromDB.CardholderCustomizedField);
 
 
             cardholderFromDB.RelatedUIDs = new List<string>();
