@@ -61,9 +61,14 @@ namespace RALNONO.Server.API.Bridge.Diagnostic
                 // throws on null uids. Both happen inside the try, so they come back as a Generic
                 // error.
                 requestRes = await _diagnosticWebService.SendRelaysActionsFromUIDsAsync(uids.ToArray(), Enum.Parse<RelayControlType>(relayControlType), time, separateRelaysInMessage);
-                // Success means only that the call returned; the returned ServiceResponse is not
-                // inspected.
-                response.Success = true;
+                // Success means the call returned and the returned ServiceResponse reports no
+                // error.
+                response.Success = !(requestRes.ErrorOccurred || (requestRes.ErrorMessages != null && requestRes.ErrorMessages.Any()));
+                if (!response.Success)
+                {
+                    response.ErrorMessages.Add(new ErrorMessage(ErrorMessageCodes.Generic, requestRes.ErrorMessages?.FirstOrDefault()?.Message));
+                    response.OtherInfo = requestRes;
+                }
             }
             catch (EndpointNotFoundException e)
             {
@@ -95,7 +100,12 @@ namespace RALNONO.Server.API.Bridge.Diagnostic
             try
             {
                 requestRes = await _diagnosticWebService.SendFreeCommandAsync(controllerArr, command);
-                response.Success = true;
+                response.Success = !(requestRes.ErrorOccurred || (requestRes.ErrorMessages != null && requestRes.ErrorMessages.Any()));
+                if (!response.Success)
+                {
+                    response.ErrorMessages.Add(new ErrorMessage(ErrorMessageCodes.Generic, requestRes.ErrorMessages?.FirstOrDefault()?.Message));
+                    response.OtherInfo = requestRes;
+                }
             }
             catch (EndpointNotFoundException e)
             {
