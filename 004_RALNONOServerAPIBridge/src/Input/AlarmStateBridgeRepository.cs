@@ -139,8 +139,8 @@ namespace RALNONO.Server.API.Bridge.Input
             try
             {
                 ApiAuditHelper.AddUsernameToChannel(_alarmStateWebService as IClientChannel, HttpContext);
-                // The response is not inspected, so Success is true whenever the call does not
-                // throw.
+                // The server's ConfirmAll answers nothing, so Success is true whenever the call
+                // does not throw.
                 await _alarmStateWebService.ConfirmAllAsync(userUID, dateTime);
                 res.Success = true;
             }
@@ -167,9 +167,14 @@ namespace RALNONO.Server.API.Bridge.Input
             try
             {
                 ApiAuditHelper.AddUsernameToChannel(_alarmStateWebService as IClientChannel, HttpContext);
-                // As in ConfirmAllAsync, reaching the next line is the only sign of success.
-                await _alarmStateWebService.AcknowledgeAllAsync(userUID, dateTime);
-                res.Success = true;
+                // Unlike ConfirmAllAsync, this call answers a response, whose error flag decides success.
+                var serviceResponse = await _alarmStateWebService.AcknowledgeAllAsync(userUID, dateTime);
+                res.Success = !serviceResponse.ErrorOccurred;
+                if (serviceResponse.ErrorOccurred)
+                {
+                    res.ErrorMessages.Add(new ErrorMessage(ErrorMessageCodes.NotSuccess, null));
+                    res.OtherInfo = serviceResponse;
+                }
             }
             catch (EndpointNotFoundException e)
             {
