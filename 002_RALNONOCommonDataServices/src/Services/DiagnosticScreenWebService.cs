@@ -878,7 +878,7 @@ namespace RALNONO.Common.Data.Services.Services
             {
                 digitalInfo = new string(' ', 80);
             }    
-            else if (digitalInfo.Length < 16)
+            else if (digitalInfo.Length < 16 + 80)
             {
                 digitalInfo += new string(' ', 80);
             }
@@ -889,8 +889,7 @@ namespace RALNONO.Common.Data.Services.Services
                 var number = output.Number; // Starting from 1
                 var outputValue = DigitalOutputStatus.Unknown;
                 // Relay states start at offset 16 of the same string, after the input positions,
-                // so relay 1 reads index 16. A status string of 16 to 16+Number-1 characters is
-                // not padded and throws here.
+                // so relay 1 reads index 16.
                 var hardwareStateChar = digitalInfo.Substring(number - 1 + 16, 1);
                 var hardwareStateValue = hardwareStateChar[0] - 48;
                 // Only '0' and '1' map to a relay state. Anything else, including the space
