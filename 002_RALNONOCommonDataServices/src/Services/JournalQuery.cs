@@ -18,7 +18,7 @@ namespace RALNONO.Common.Data.Services.Services
             config.SetEntitySetAccessRule("*", EntitySetRights.AllRead);
             config.SetEntitySetPageSize("ExtendedUnionEvents", 100);
             config.SetServiceOperationAccessRule("*", ServiceOperationRights.AllRead);
-            config.UseVerboseErrors = true;
+            config.UseVerboseErrors = false;
         }        
 
         protected override JournalEntities CreateDataSource()
