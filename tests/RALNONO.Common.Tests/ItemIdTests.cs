@@ -1,5 +1,6 @@
-// Rules of ItemId: identity is the UID alone, and only plain ItemIds are equal.
+// Rules of ItemId: identity is the UID within one type, so a subclass never equals a plain ItemId.
 using System;
+using System.Collections.Generic;
 using RALNONO.Common.CustomTypes.Components;
 using Xunit;
 
@@ -34,6 +35,14 @@ namespace RALNONO.Common.Tests
             var clone = named.Clone();
             Assert.IsType<ItemId>(clone);
             Assert.Equal(new ItemId("x", uid), clone);
+        }
+
+        [Fact]
+        public void ItemsOfTheSameSubclassWithTheSameUidAreEqual()
+        {
+            var uid = Guid.NewGuid();
+            var outputs = new HashSet<ItemId> { new ThinOutputDetails("Lobby", uid), new ThinOutputDetails("Entrance", uid) };
+            Assert.Single(outputs);
         }
     }
 }

@@ -49,5 +49,12 @@ namespace RALNONO.Common.Tests
             var both = new LambdaEqualityComparer<Person>(p => p.Name, (x, y) => true);
             Assert.True(both.Equals(new Person { Name = "x" }, new Person { Name = "y" }));
         }
+
+        [Fact]
+        public void DistinctByKey_TakesItemsWithEmptySequenceKeysAsOne()
+        {
+            var items = new[] { new List<object>(), new List<object>() };
+            Assert.Single(items.DistinctByKey(p => p));
+        }
     }
 }

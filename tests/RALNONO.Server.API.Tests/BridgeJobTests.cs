@@ -15,7 +15,7 @@ namespace RALNONO.Server.API.Tests
     // The writes, commands and Bridge reads of the API, through its own wiring to the RALNONO server
     // stand-in: the API's answer and the call that the stand-in logged, with the data sent.
     [Collection("api")]
-    public class BridgeJobTests
+    public partial class BridgeJobTests
     {
         private const string User = " user=" + ApiFixture.UserName;
         private readonly ApiFixture _api;
@@ -57,15 +57,20 @@ namespace RALNONO.Server.API.Tests
         private API_Site Site() =>
             Seed(new API_Site { UID = Guid.NewGuid(), Name = "Site", FirstWorkDayInWeek = "Sun", DefaultCardholderDagUIDs = "", DefaultCardholderLagUIDs = "" });
 
-        // A cardholder of the root site, with its personal details and customized fields.
-        private API_Cardholder Cardholder(byte[] photo = null)
+        private void SeedRootSite()
         {
             var root = Interface.Helpers.Constants.Guids.MultiSiteRootSiteUID;
             _api.Seed((db, j) =>
             {
-                if (!db.API_Sites.Any(s => s.UID == root))
+                if (db.API_Sites.Find(root) == null)
                     db.Add(new API_Site { UID = root, Name = "Root", FirstWorkDayInWeek = "Sun", DefaultCardholderDagUIDs = "", DefaultCardholderLagUIDs = "" });
             });
+        }
+
+        // A cardholder of the root site, with its personal details and customized fields.
+        private API_Cardholder Cardholder(byte[] photo = null)
+        {
+            SeedRootSite();
             var group = Seed(new API_SecurityGroup { UID = Guid.NewGuid(), Name = "Group" });
             var type = Seed(new API_CardholderType { UID = Guid.NewGuid(), TypeName = "Staff" });
             var cardholder = new API_Cardholder { UID = Guid.NewGuid(), LastName = "Holder", SecurityGroupUID = group.UID, CardholderTypeUID = type.UID, Photo = photo };

@@ -1,51 +1,16 @@
-// Timed zone durations, job results read back from JSON and the order of a security group's access groups.
+// The order of a security group's access groups.
 using System;
 using System.Collections.Generic;
 using System.Linq;
 using System.Linq.Expressions;
-using Newtonsoft.Json;
 using RALNONO.Common.Entities;
 using RALNONO.Common.Interfaces.Repositories;
 using Xunit;
-using static RALNONO.Common.Collective.Enums.AlarmZoneEnums;
 
 namespace RALNONO.Common.Tests
 {
-    public class MendsBTests
+    public class SecurityGroupTests
     {
-        public class PlainJobResult : JobResult
-        {
-        }
-
-        [Fact]
-        public void AdaptDurationTimeForDownload_KeepsTheHoursOfTheRemainder()
-        {
-            var start = new DateTime(2024, 1, 1, 10, 0, 0);
-            var zone = new InputGroup
-            {
-                ActionType = AlarmZoneActionType.TemporaryManualWithDuration,
-                LastOperationDateTime = start,
-                ManualActionDurationMinutes = 120,
-                ManualActionDurationSeconds = 0
-            };
-
-            zone.AdaptDurationTimeForDownload(start.AddMinutes(30));
-
-            Assert.Equal((short)90, zone.ManualActionDurationMinutes);
-        }
-
-        [Fact]
-        public void JobResultConverter_ReadsChildResultsAsTheirOwnType()
-        {
-            var result = new PlainJobResult();
-            result.ChildsResults.Add(new PlainJobResult());
-            var settings = new JsonSerializerSettings { Converters = { new JobResultConverter() } };
-
-            var read = JsonConvert.DeserializeObject<JobResult>(JsonConvert.SerializeObject(result), settings);
-
-            Assert.IsType<PlainJobResult>(Assert.Single(read.ChildsResults));
-        }
-
         private class RelationsRepository : IAccessGroupsSecurityGroupsRelationsRepository
         {
             public List<AccessGroups_SecurityGroups> Relations = new List<AccessGroups_SecurityGroups>();

@@ -16,36 +16,8 @@ using Xunit;
 namespace RALNONO.Server.API.Tests
 {
     // Patches that must leave what they do not mention as stored, and write what they do.
-    [Collection("api")]
-    public class MendsTests
+    public partial class BridgeJobTests
     {
-        private readonly ApiFixture _api;
-
-        public MendsTests(ApiFixture api)
-        {
-            _api = api;
-        }
-
-        private async Task<(HttpStatusCode Status, string Body, string Log)> Send(HttpMethod method, string path, string json = null)
-        {
-            var mark = _api.Ralnono.Mark();
-            var request = new HttpRequestMessage(method, path);
-            if (json != null)
-                request.Content = new StringContent(json, Encoding.UTF8, "application/json");
-            var response = await _api.BasicClient().SendAsync(request);
-            return (response.StatusCode, await response.Content.ReadAsStringAsync(), _api.Ralnono.Since(mark));
-        }
-
-        private void SeedRootSite()
-        {
-            var root = Interface.Helpers.Constants.Guids.MultiSiteRootSiteUID;
-            _api.Seed((db, j) =>
-            {
-                if (db.API_Sites.Find(root) == null)
-                    db.Add(new API_Site { UID = root, Name = "Root", FirstWorkDayInWeek = "Sun", DefaultCardholderDagUIDs = "", DefaultCardholderLagUIDs = "" });
-            });
-        }
-
         // A patch of the first name and type keeps the door and lift access groups, also for a cardholder without
         // a security group.
         [Theory]
@@ -99,7 +71,7 @@ namespace RALNONO.Server.API.Tests
         [Theory]
         [InlineData("{{\"Description\":\"Spare\"}}")]
         [InlineData("{{\"CardCode\":\"{0}\"}}")]
-        public async Task CardPatchKeepsTheReaderFunction(string json = null)
+        public async Task CardPatchKeepsTheReaderFunction(string json)
         {
             var magnetic = API_CardReaderFunctionTypes.MagneticUID;
             var card = new API_Card { UID = Guid.NewGuid(), CardCode = Guid.NewGuid().ToString("N").Substring(0, 10), ReaderFunctionUID = magnetic };

@@ -11,7 +11,7 @@ using Xunit;
 
 namespace RALNONO.Common.Data.Services.Tests
 {
-    public class MendsBTests
+    public class CardholderWebServiceTests
     {
         [Fact]
         public void A_cardholder_task_with_a_fatal_result_ends_as_an_error_even_when_a_controller_reports_a_non_success_status()

@@ -13,7 +13,7 @@ using Xunit;
 
 namespace RALNONO.Common.Data.Services.Tests
 {
-    public class MendsCTests
+    public class WebServiceHelperTests
     {
         [Fact]
         public void A_client_cache_update_of_several_outputs_carries_the_related_sites_of_each_output()
