@@ -15,6 +15,7 @@ namespace RALNONO.Common.Data.Services.Tests
     {
         [Theory]
         [InlineData(typeof(RALNONODataEntities))]
+        [InlineData(typeof(RalnonoDatabaseContext))]
         [InlineData(typeof(Journal8Db))]
         [InlineData(typeof(JournalEntities))]
         public void Each_context_builds_its_SQL_Server_model_without_a_database(Type contextType)

@@ -82,6 +82,8 @@ namespace RALNONO.Common.Dal
             modelBuilder.Ignore<RALNONO.Common.Entities.ManualEvent>();
             modelBuilder.Ignore<RALNONO.Common.Entities.NetwokAgent>();
             modelBuilder.Ignore<RALNONO.Common.Entities.Reader>();
+            // So is the reader's biometric record: its Reader is the entity, which this model leaves out.
+            modelBuilder.Ignore<RALNONO.Common.Entities.BioDevReader>();
             // A cardholder's biometric record, customized fields and personal details share its key.
             modelBuilder.Entity<RALNONO.Common.Entities.BioDevCardholder>().HasRequired(p => p.Cardholder).WithOptional(p => p.BioDevCardholder);
             modelBuilder.Entity<CardholderCustomizedField>().HasRequired(p => p.Cardholder).WithOptional(p => p.CardholderCustomizedField);
