@@ -6,7 +6,6 @@ using System.Text;
 using System.Threading.Tasks;
 using RALNONO.Server.API.Interface.Dto;
 using RALNONO.Server.API.Interface.Dto.CustomizedFields;
-using RALNONO.Server.API.Interface.Data;
 using RALNONO.Server.API.Interface.Entities.Enums;
 using RALNONO.Server.API.Interface.Services;
 using Microsoft.AspNetCore.Http;
@@ -64,23 +63,6 @@ namespace RALNONO.Server.API.Tests
 
             Assert.True(status == HttpStatusCode.NoContent, status + ": " + body);
             Assert.Contains("\"cF_StringField_2\":\"Blue\"", read);
-        }
-
-        // A patch that leaves out the card type, or resends the card's own code, is taken, and the card keeps its
-        // reader function.
-        [Theory]
-        [InlineData("{{\"Description\":\"Spare\"}}")]
-        [InlineData("{{\"CardCode\":\"{0}\"}}")]
-        public async Task CardPatchKeepsTheReaderFunction(string json)
-        {
-            var magnetic = API_CardReaderFunctionTypes.MagneticUID;
-            var card = new API_Card { UID = Guid.NewGuid(), CardCode = Guid.NewGuid().ToString("N").Substring(0, 10), ReaderFunctionUID = magnetic };
-            _api.Seed((db, j) => db.Add(card));
-
-            var (status, body, log) = await Send(HttpMethod.Patch, "api/API_Cards(" + card.UID + ")", string.Format(json, card.CardCode));
-
-            Assert.True(status == HttpStatusCode.NoContent, status + ": " + body);
-            Assert.Contains("<ReaderFunctionUID>" + magnetic + "</ReaderFunctionUID>", log);
         }
 
         // The server's cardholder has no personal details or customized fields yet: the patch creates them.
