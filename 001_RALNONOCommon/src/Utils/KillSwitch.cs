@@ -25,7 +25,7 @@ namespace RALNONO.Common.Utils
         {
             ServicesToRun = servicesToRun;
             _logger.Debug("Listen to kill switch");
-            var localEp = new IPEndPoint(IPAddress.Any, 3434);
+            var localEp = new IPEndPoint(IPAddress.Loopback, 3434);
 
             _client = new UdpClient();
 
