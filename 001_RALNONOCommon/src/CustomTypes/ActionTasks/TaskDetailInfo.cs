@@ -44,16 +44,16 @@ public class TaskDetailInfo
 
     public void SetEntityAsReadyToDelete(Guid controllerUID)
     {
-        // An unknown UID is logged and ignored rather than thrown, so late or duplicate
-        // notifications do no harm.
-        if (Info.All(p => p.UID != controllerUID))
-        {
-            _logger.WarnFormat("NO ENTITY FOUND FOR UID {0} in TaskDetailInfo", controllerUID);
-            return;
-        }
-
         lock (_lockObject)
         {
+            // An unknown UID is logged and ignored rather than thrown, so late or duplicate
+            // notifications do no harm.
+            if (Info.All(p => p.UID != controllerUID))
+            {
+                _logger.WarnFormat("NO ENTITY FOUND FOR UID {0} in TaskDetailInfo", controllerUID);
+                return;
+            }
+
             // Only the first unit with this UID is replaced. Any duplicates keep their old flag.
             var unit = Info.First(p => p.UID == controllerUID);
 
