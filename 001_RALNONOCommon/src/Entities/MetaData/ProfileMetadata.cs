@@ -12,10 +12,9 @@ namespace RALNONO.Common.Entities.MetaData
     public class ProfileMetadata
     {
         /// <summary>
-        /// Departments is typed with Profiles_ScreensAuthorization as its child type, the same as
-        /// the property below it.
+        /// Departments holds Department children.
         /// </summary>
-        [ChildsField(typeof (Profiles_ScreensAuthorization), true)]
+        [ChildsField(typeof (Department), true)]
         public object Departments { get; set; }
 
         /// <summary>
