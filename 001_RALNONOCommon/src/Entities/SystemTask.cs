@@ -114,7 +114,7 @@ namespace RALNONO.Common.Entities
 
          /// <summary>
          /// Formats Message only when it carries at least one parameter. A message with a null or
-         /// empty parameter list yields an empty string, not its raw text. For example, a message
+         /// empty parameter list yields its raw text. For example, a message
          /// "Door {0}" with parameters ["5"] gives "Door 5".
          /// </summary>
          public string MessageText
@@ -129,7 +129,7 @@ namespace RALNONO.Common.Entities
                 if (Message.Parameters != null && Message.Parameters.Length > 0)
                     return string.Format(this.Message.Message, this.Message.Parameters);
 
-                return string.Empty;
+                return this.Message.Message ?? string.Empty;
             }
          }
      
