@@ -56,6 +56,15 @@ namespace RALNONO.Common.Tests
             Assert.Equal(ControllerTableEnums.TableFragmentationStatus.SlightlyFragmented, Analyse(1000, 840, 1).FragmentationStatus);
         }
 
+        [Theory]
+        [InlineData(9, ControllerTableEnums.TableFragmentationStatus.SlightlyFragmented)]
+        [InlineData(300, ControllerTableEnums.TableFragmentationStatus.Fragmented)]
+        public void AboveAnEightyFivePercentTop_ATableWithMoreHolesIsGradedMoreFragmented(int emptyPlaces, ControllerTableEnums.TableFragmentationStatus expected)
+        {
+            // A top at 900 of 1000 with 1% and with a third of the used span in holes.
+            Assert.Equal(expected, Analyse(1000, 900, emptyPlaces).FragmentationStatus);
+        }
+
         [Fact]
         public void OnlyTheHolesDecideWhetherCardsCanBeAdded()
         {

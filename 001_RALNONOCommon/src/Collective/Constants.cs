@@ -52,7 +52,7 @@ namespace RALNONO.Common.Collective
         public const int MaximumHolidayDays = 365;
         public const int MaximumCardGroupForWebService = 500;
 
-        /// <summary>Fragmentation thresholds of ControllerTableAnalysis (used slots per hole).</summary>
+        /// <summary>Fragmentation thresholds of ControllerTableAnalysis (holes per hundred used slots).</summary>
         public const float SlightlyFragmentedRatio = 10f;
         public const float ModeratelyFragmentedRatio = 20f;
 

@@ -122,9 +122,9 @@ namespace RALNONO.Common.CustomTypes
             }
             else
             {
-                // Used span per hole, so a lower value means more holes; 700 with 100 holes gives
-                // 7.
-                var fragmentationRatio = (float) TopIndexInUse / EmptyPlaces;
+                // Holes per hundred slots of the used span, so a higher value means more holes;
+                // 700 with 100 holes gives about 14.
+                var fragmentationRatio = (float) EmptyPlaces * 100 / TopIndexInUse;
                 // While the top slot sits below 85% of capacity the table counts as only slightly
                 // fragmented whatever the ratio, because there is still room to add cards above
                 // it.
