@@ -12,7 +12,7 @@ namespace RALNONO.Common.CustomTypes
         private CancellationTokenSource _source;
         private CancellationToken _token;
 
-        public bool IsCancelNeeded => _associatedTask != null && _associatedTask.IsCompleted != true;
+        public bool IsCancelNeeded => _source != null && !_source.IsCancellationRequested;
 
         public void Cancel()
         {
