@@ -246,8 +246,8 @@ namespace RALNONO.Common.Data.Services.Services
                 {
                     TestCardholdersWithScheduledMags(tempMags, response);
 
-                    var notTemporaryMags = entitiesList.Where(p => uids.Contains(p.UID)).ToList();
-                    entitiesList = entitiesList.Except(notTemporaryMags).ToList();
+                    var temporaryMags = entitiesList.Where(p => tempMags.Any(t => t.UID == p.UID)).ToList();
+                    entitiesList = entitiesList.Except(temporaryMags).ToList();
                 }
             }
 
