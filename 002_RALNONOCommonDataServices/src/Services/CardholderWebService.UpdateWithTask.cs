@@ -163,7 +163,7 @@ namespace RALNONO.Common.Data.Services.Services
                         isFaceDirty = cardholder.FingerprintData?.IsDirty == true;
                         if (faceUidsAddedSorted != null)
                             isFaceDirty = (isFaceDirty || !faceUidsSorted.SequenceEqual(faceUidsAddedSorted));
-                        biometricWebService.SaveBioDataForCardholder(cardholder, saveFaces: cardholder.FingerprintData?.IsDirty == true, saveFingers: faceUidsAddedSorted != null && !faceUidsSorted.SequenceEqual(faceUidsAddedSorted));
+                        biometricWebService.SaveBioDataForCardholder(cardholder, saveFingers: cardholder.FingerprintData?.IsDirty == true, saveFaces: faceUidsAddedSorted != null && !faceUidsSorted.SequenceEqual(faceUidsAddedSorted));
                     }
 
 
