@@ -277,11 +277,11 @@ namespace RALNONO.Common.Data.Services.Services
             switch (scheduleManagerTriggerData.Operation)
             {
                 case ScheduleManagerOperation.ValidTimeExpired:
-                    // The limited-reader flags are recomputed before the rows are physically
-                    // deleted.
+                    // The rows are physically deleted first, so the limited flags are recomputed
+                    // from the assignments that remain.
                     scheduledMags.ForEach(p => p.MarkAsDeleted());
-                    ManageCardholderStatusesForLimitedScheduled(scheduledMags.Select(p => p.CardholderUID).Distinct());
                     _repository.DeleteAll(scheduledMags);
+                    ManageCardholderStatusesForLimitedScheduled(scheduledMags.Select(p => p.CardholderUID).Distinct());
                     break;
                 default:
                     // ValidTimeExpired is the only operation handled. Any other operation throws.
@@ -325,7 +325,7 @@ namespace RALNONO.Common.Data.Services.Services
             {
                 allCardholders = rep.Query(p => cardholderUIDs.Contains(p.UID)).ToList();
             }
-            var limitedCardholders = allCardholders.Where(p => p.HasLimitedScheduledReader).ToList();
+            var limitedCardholders = allCardholders.Where(p => p.HasLimitedScheduledMag).ToList();
 
             // These are the cardholders that still hold an active assignment whose group has a
             // limited-badge reader. Deleted and Disabled assignments do not count.
