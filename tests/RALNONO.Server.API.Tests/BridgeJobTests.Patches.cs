@@ -47,6 +47,26 @@ namespace RALNONO.Server.API.Tests
             Assert.Contains(lift.UID + ";", read);
         }
 
+        // With IgnoreNonEditable, a patch that also names a new UID is answered 207 and sent for the stored entry, without the UID.
+        [Theory]
+        [InlineData("API_ScheduledMAGs", "IScheduledMagWebService.UpdateScheduledMagsFromApi")]
+        public async Task ScheduledPatchSkipsTheNonEditableUid(string set, string call)
+        {
+            var cardholder = Cardholder();
+            var reader = Seed(new API_Reader { UID = Guid.NewGuid(), Name = "Back door" });
+            var uid = set == "API_ScheduledMAGs"
+                ? Seed(new API_ScheduledMAG { UID = Guid.NewGuid(), CardholderUID = cardholder.UID }).UID
+                : Seed(new API_ScheduledAdditionalReader { UID = Guid.NewGuid(), CardholderUID = cardholder.UID, ReaderUID = reader.UID }).UID;
+            var other = Guid.NewGuid();
+
+            var (status, body, log) = await Send(HttpMethod.Patch, "api/" + set + "(" + uid + ")",
+                "{\"UID\":\"" + other + "\",\"FromDateValid\":\"2030-01-01T00:00:00Z\"}", "IgnoreNonEditable");
+
+            Assert.True(status == HttpStatusCode.MultiStatus, status + ": " + body);
+            AssertCalled(log, call, uid.ToString(), "<FromDateValid>2030-01-01");
+            Assert.DoesNotContain(other.ToString(), log);
+        }
+
         // A full update whose cardholder names a customized field, and no UID or customized-field object.
         [Fact]
         public async Task FullUpdateWritesTheCustomizedField()

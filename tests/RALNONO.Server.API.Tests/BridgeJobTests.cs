@@ -25,12 +25,14 @@ namespace RALNONO.Server.API.Tests
             _api = api;
         }
 
-        private async Task<(HttpStatusCode Status, string Body, string Log)> Send(HttpMethod method, string path, string json = null)
+        private async Task<(HttpStatusCode Status, string Body, string Log)> Send(HttpMethod method, string path, string json = null, string header = null)
         {
             var mark = _api.Ralnono.Mark();
             var request = new HttpRequestMessage(method, path);
             if (json != null)
                 request.Content = new StringContent(json, Encoding.UTF8, "application/json");
+            if (header != null)
+                request.Headers.Add(header, "true");
             var response = await _api.BasicClient().SendAsync(request);
             return (response.StatusCode, await response.Content.ReadAsStringAsync(), _api.Ralnono.Since(mark));
         }

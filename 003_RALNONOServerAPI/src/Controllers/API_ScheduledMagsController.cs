@@ -134,7 +134,7 @@ namespace RALNONO.Server.API.Controllers
         return BadRequest(err);
       }
 
-      patchAdditionalReader.Patch(exist);
+      patchAdditionalReader.ExcludeNonEditable().Patch(exist);
       // Any accepted patch marks the entry for re-sending to the device, even if no field changed.
       exist.Status = API_ScheduledEntityStatus.PendingUpdateOnDevice;
       try
