@@ -50,6 +50,7 @@ namespace RALNONO.Server.API.Tests
         // With IgnoreNonEditable, a patch that also names a new UID is answered 207 and sent for the stored entry, without the UID.
         [Theory]
         [InlineData("API_ScheduledMAGs", "IScheduledMagWebService.UpdateScheduledMagsFromApi")]
+        [InlineData("API_ScheduledAdditionalReaders", "IScheduledAdditionalReaderWebService.UpdateScheduledAdditionalReadersFromApi")]
         public async Task ScheduledPatchSkipsTheNonEditableUid(string set, string call)
         {
             var cardholder = Cardholder();

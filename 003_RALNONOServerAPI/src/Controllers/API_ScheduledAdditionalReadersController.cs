@@ -137,7 +137,7 @@ namespace RALNONO.Server.API.Controllers
                 return BadRequest(wpRes.Item1);
             }
 
-            patchAdditionalReader.Patch(exist);
+            patchAdditionalReader.ExcludeNonEditable().Patch(exist);
             err = this.ValidateDates(exist);
             if (err != null)
             {
