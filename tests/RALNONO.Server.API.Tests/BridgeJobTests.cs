@@ -207,13 +207,15 @@ namespace RALNONO.Server.API.Tests
         }
 
         [Theory]
-        [InlineData("ConfirmAll")]
-        [InlineData("AcknowledgeAll")]
-        public async Task AllAlarmsAreConfirmedOrAcknowledged(string action)
+        [InlineData("API_Inputs", "ConfirmAll")]
+        [InlineData("API_Inputs", "AcknowledgeAll")]
+        [InlineData("API_AlarmStates", "ConfirmAll")]
+        [InlineData("API_AlarmStates", "AcknowledgeAll")]
+        public async Task AllAlarmsAreConfirmedOrAcknowledged(string set, string action)
         {
             Seed(new API_AlarmState { UID = Guid.NewGuid(), IsAcknowledged = false });
 
-            var (status, body, log) = await Send(HttpMethod.Post, "api/API_Inputs/RALNONO.API." + action);
+            var (status, body, log) = await Send(HttpMethod.Post, "api/" + set + "/RALNONO.API." + action);
 
             Assert.True(status == HttpStatusCode.OK, status + ": " + body);
             AssertCalled(log, "IAlarmStateWebService." + action, "userUID=");

@@ -176,10 +176,10 @@ namespace RALNONO.Server.API.Services
             // An optional description lets a confirmation be sent without any text.
             confirmAlarm.Parameter<string>("description").Optional();
 
-            // Bound to the API_Input collection rather than API_AlarmState, so clients call these
-            // on the inputs set. They are declared again in DefineAPI_InputsActions.
-            builder.EntityType<API_Input>().Collection.Action("ConfirmAll");
-            builder.EntityType<API_Input>().Collection.Action("AcknowledgeAll");
+            // The alarm-state set's own ConfirmAll and AcknowledgeAll; DefineAPI_InputsActions
+            // binds the inputs set's.
+            builder.EntityType<API_AlarmState>().Collection.Action("ConfirmAll");
+            builder.EntityType<API_AlarmState>().Collection.Action("AcknowledgeAll");
         }
 
         /// <summary>
@@ -265,10 +265,8 @@ namespace RALNONO.Server.API.Services
             // "bypass" is a plain bool and not marked optional, so it must be sent. True and false
             // choose between the two bypass states.
             bypassInput.Parameter<bool>("bypass");
-            // These repeat the ConfirmAll and AcknowledgeAll bindings from
-            // DefineAPI_AlarmStateActions on the same type. If one name is changed or removed, the
-            // other registration keeps the operation in the model, so both places must change
-            // together.
+            // The inputs set's ConfirmAll and AcknowledgeAll; DefineAPI_AlarmStateActions binds the
+            // alarm-state set's.
             builder.EntityType<API_Input>().Collection.Action("ConfirmAll");
             builder.EntityType<API_Input>().Collection.Action("AcknowledgeAll");
         }
