@@ -73,7 +73,7 @@ namespace RALNONO.Server.API.Controllers
         /// <param name="key"></param>
         /// <returns></returns>
         [HttpGet]
-        [ODataRoute("API_Readers({key})")]
+        [ODataRoute("API_Readers({key})/RALNONO.API.GetReaderLastDetails()")]
         [EnableQuery]
         public IActionResult GetReaderLastDetails(Guid key)
         {
