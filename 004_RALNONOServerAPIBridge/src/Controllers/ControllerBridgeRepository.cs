@@ -1,4 +1,5 @@
 using System;
+using System.Linq;
 using System.ServiceModel;
 using System.Threading.Tasks;
 using RALNONO.Server.API.Interface.Entities;
@@ -49,10 +50,15 @@ namespace RALNONO.Server.API.Bridge.Controllers
             ApiAuditHelper.AddUsernameToChannel(_controllerWebService as IClientChannel, HttpContext);
             try
             {
-                // The server's ServiceResponse is never inspected here, so Success is true
-                // whenever the call returns without throwing.
+                // Success means the call returned and the returned ServiceResponse reports no
+                // error.
                 requestRes = await _controllerWebService.InitializeControllersByUidAsync(new[] { controllerUID }, false);
-                response.Success = true;
+                response.Success = !(requestRes.ErrorOccurred || (requestRes.ErrorMessages != null && requestRes.ErrorMessages.Any()));
+                if (!response.Success)
+                {
+                    response.ErrorMessages.Add(new ErrorMessage(ErrorMessageCodes.Generic, requestRes.ErrorMessages?.FirstOrDefault()?.Message));
+                    response.OtherInfo = requestRes;
+                }
             }
             catch (EndpointNotFoundException e)
             {
