@@ -1995,9 +1995,9 @@ namespace RALNONO.Common.Data.Services.Services
             var firstLag = firstUnitOfConflict.AccessGroup;
             var firstReader = firstUnitOfConflict.Reader;
 
-            // Only conflicts on the reader of this group's first unit are reported. Units of this
-            // group on other readers are not compared here.
-            var conflictedUnitsAtFirstReader = conflictedUnits.Where(p => p.ReaderUID == firstUnit.ReaderUID).ToList();
+            // Only the conflicts on the first conflicting unit's reader are reported, under that
+            // reader's name.
+            var conflictedUnitsAtFirstReader = conflictedUnits.Where(p => p.ReaderUID == firstUnitOfConflict.ReaderUID).ToList();
 
             if (conflictedUnitsAtFirstReader.NotAny())
             {
