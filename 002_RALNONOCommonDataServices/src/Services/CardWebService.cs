@@ -665,11 +665,13 @@ namespace RALNONO.Common.Data.Services.Services
                         continue;
                     }
 
-                    // A linked card counts as unchanged only if its reader function is the same
-                    // and its status did not move into or out of Pending; any other status change
-                    // still saves without a controller download.
+                    // A linked card counts as unchanged only if its code, technology and reader
+                    // function are the same and its status did not move into or out of Pending;
+                    // any other status change still saves without a controller download.
                     if ((originalCard.Status != (byte)CardStatusType.Pending || card.Status == originalCard.Status)
                         && (card.Status != (byte)CardStatusType.Pending || originalCard.Status == card.Status)
+                        && originalCard.CardCode == card.CardCode
+                        && originalCard.TechnologyType == card.TechnologyType
                         && originalCard.ReaderFunctionUID == card.ReaderFunctionUID)
                     {
                         unchangedLinkedCards.Add(card);
