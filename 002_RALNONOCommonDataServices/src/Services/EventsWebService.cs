@@ -206,7 +206,7 @@ namespace RALNONO.Common.Data.Services.Services
             Tuple<IEnumerable<Guid>, IEnumerable<Guid>> tuple;
             using (var rep = new JournalRepository())
             {
-                tuple = rep.PropagateAllConfirm();
+                tuple = rep.PropagateAllConfirm(alarmUIDs);
                 
                 if (tuple.Item2.Any())
                 {

@@ -101,12 +101,13 @@ namespace RALNONO.Common.Dal.Repository
         }
 
         /// <summary>
-        /// Confirms every alarm event that is not yet confirmed; returns the alarms confirmed and
-        /// the sites that own them.
+        /// Confirms every event of the given alarms that is not yet confirmed; returns the alarms
+        /// confirmed and the sites that own them.
         /// </summary>
-        public Tuple<IEnumerable<Guid>, IEnumerable<Guid>> PropagateAllConfirm()
+        public Tuple<IEnumerable<Guid>, IEnumerable<Guid>> PropagateAllConfirm(IEnumerable<Guid> alarmUIDs)
         {
-            var events = _context.AlarmEventsLogs.Where(p => p.IsConfirmed != true).ToList();
+            var alarms = alarmUIDs.ToList();
+            var events = _context.AlarmEventsLogs.Where(p => p.IsConfirmed != true && alarms.Contains(p.AlarmUID)).ToList();
             events.ForEach(p => p.IsConfirmed = true);
             _context.SaveChanges();
             return Tuple.Create<IEnumerable<Guid>, IEnumerable<Guid>>(
