@@ -250,9 +250,10 @@ namespace RALNONO.Common.Data.Services.Managers
 
             int retryCount = 0;
             bool success = false;
-            // The restore is tried up to 3 times, 1 second apart. If every attempt fails, no
-            // exception escapes; the method still goes on to reopen the database to multiple
-            // users.
+            Exception restoreError = null;
+            // The restore is tried up to 3 times, 1 second apart. If every attempt fails, the
+            // method still goes on to reopen the database to multiple users, then throws the last
+            // attempt's exception.
             while (retryCount < 3 && !success)
             {
                 try
@@ -267,12 +268,14 @@ namespace RALNONO.Common.Data.Services.Managers
                 }
                 catch (Exception ex)
                 {
+                    restoreError = ex;
                     retryCount++;
                     _logger.Warn("Exception in Restore", ex);
                     Thread.Sleep(1000);
                     _logger.WarnFormat("Retrying {0}...", retryCount);
                 }
             }
+            bool restored = success;
             retryCount = 0;
             success = false;
             // Up to 8 attempts, 1 second apart, are made to return the database to multiple users,
@@ -300,6 +303,10 @@ namespace RALNONO.Common.Data.Services.Managers
                 }
             }
             connection.Disconnect();
+            if (!restored)
+            {
+                throw restoreError;
+            }
         }
 
         public void RestoreDatabaseToMultiUser(bool isJournal)
