@@ -122,7 +122,7 @@ namespace RALNONO.Common.Data.Services.Tests
         }
 
         /// <summary>Runs the action with the given services in place of those that the server composes.</summary>
-        private static void WithServices(Action action, IBiometricWebService biometrics, ISystemWebService system)
+        internal static void WithServices(Action action, IBiometricWebService biometrics, ISystemWebService system)
         {
             var field = typeof(MefServiceLocator).GetField("_container", BindingFlags.Static | BindingFlags.NonPublic);
             var composed = field.GetValue(null);

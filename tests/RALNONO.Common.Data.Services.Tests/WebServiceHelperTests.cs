@@ -3,9 +3,12 @@ using System.Collections.Generic;
 using System.Collections.ObjectModel;
 using System.Linq;
 using System.Threading;
+using RALNONO.Common.Collective.Services;
 using RALNONO.Common.CustomTypes;
 using RALNONO.Common.Data.Services.Services;
 using RALNONO.Common.Entities;
+using RALNONO.Common.Interfaces.WebServices;
+using RALNONO.Common.Interfaces.WebServices.Biometrics;
 using RALNONO.Common.Triggers;
 using RxTriggers.SignalR.Common;
 using RxTriggers.SignalR.Common.Entities;
@@ -38,6 +41,23 @@ namespace RALNONO.Common.Data.Services.Tests
             var sent = SendAndReceive(outputs, true);
 
             Assert.True(((List<RefreshData>)sent.Data).Single(r => r.SenderUid == outputs[0].UID).ReloadAll);
+        }
+
+        [Fact]
+        public void While_a_multiple_access_group_update_runs_the_change_of_a_single_entity_is_refused()
+        {
+            // The waiting operation that the system service gives while a MAG lock is held.
+            var system = new InterfaceFake<ISystemWebService>()
+                .On("IsSystemOperationRunning", args => WaitingOperationType.None | WaitingOperationType.MagGroup).Object;
+            var response = new ServiceResponse();
+            var allowed = true;
+
+            CardholderWebServiceTests.WithServices(
+                () => allowed = WebServiceHelper.CheckEntitiesIfChangesAreAllowed(new[] { new Reader { UID = Guid.NewGuid() } }, response),
+                new InterfaceFake<IBiometricWebService>().Object, system);
+
+            Assert.False(allowed);
+            Assert.Equal("ThisOperationIsNotAllowedWhileUpdatingMultipleAccessGroup", response.ErrorMessages.Single().Message);
         }
 
         /// <summary>Sends the update and gives the trigger data that reaches the clients with the first entity.</summary>

@@ -200,7 +200,7 @@ namespace RALNONO.Common.Data.Services.Services {
 
 		/// <summary>
 		/// Returns true only when no system operation runs, or when the single-entity exception
-		/// above applies; the location-rules error is added but does not return early.
+		/// above applies; the location-rules error is added and refuses the change.
 		/// </summary>
 		public static bool CheckEntitiesIfChangesAreAllowed (IEnumerable<IEntity> entities, ServiceResponse response, bool preventEventOneEntity = false, bool changesMadeByUser = true) {
 			var systemWebService = MefServiceLocator.GetInstance<ISystemWebService> ();
@@ -213,11 +213,12 @@ namespace RALNONO.Common.Data.Services.Services {
 				// whenever an operation may be running.
 				var sampleEntity = entities.First ();
 				response.ErrorMessages.Add (new ErrorData { Message = "ThisOperationIsNotAllowedWhileUpdatingMultipleAccessGroup", ErrorType = ErrorType.Error, SenderUid = sampleEntity.GetUID (), SenderType = sampleEntity.GetType ().AssemblyQualifiedName });
+				return false;
 			}
 			if ( (waitingOperation & WaitingOperationType.UpdatingCardForms) == WaitingOperationType.UpdatingCardForms) {
 				// During a card form update a single-entity change made by a user is let through
 				// unless preventEventOneEntity is set; this overrides the result even if other
-				// operations are running.
+				// operations than a location-rules update are running.
 				if (entities.Count () == 1 && !preventEventOneEntity && changesMadeByUser) {
 					opResult = true;
 				}
