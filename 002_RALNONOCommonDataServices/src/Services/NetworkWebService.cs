@@ -833,10 +833,8 @@ namespace RALNONO.Common.Data.Services.Services
 		            var previousNetworksSite = networklist2.ToDictionary(p => p.UID);
 					var modifiedSites = new List<Network>();
 
-					// The dictionary holds only networks with a non-zero baud rate. An indexer
-					// lookup below throws KeyNotFoundException for a deep-changed network whose
-					// baud rate is 0.
-					var controllers = Repository.Query(p => p.Baudrate != 0).ToDictionary(q => q.UID, r => r.SiteUID);
+					// The stored site of each deep-changed network.
+					var controllers = Repository.Query(p => netUIDS.Contains(p.UID)).ToDictionary(q => q.UID, r => r.SiteUID);
 
 		            foreach (var uid in netUIDS)
 		            {
