@@ -1,12 +1,18 @@
 using System;
 using System.Collections.Generic;
+using System.ComponentModel.Composition;
+using System.ComponentModel.Composition.Hosting;
 using System.Linq;
 using System.Reflection;
 using System.Runtime.Serialization;
+using System.Threading;
+using RALNONO.Common.Collective.Enums;
+using RALNONO.Common.Data.Services.Composition;
 using RALNONO.Common.Data.Services.Managers;
 using RALNONO.Common.Data.Services.Services;
 using RALNONO.Common.Entities;
 using RALNONO.Common.Interfaces.Repositories;
+using RALNONO.Common.Interfaces.WebServices;
 using RALNONO.Common.Triggers;
 using RxTriggers.SignalR.Common;
 using Xunit;
@@ -54,6 +60,38 @@ namespace RALNONO.Common.Data.Services.Tests
             }
 
             Assert.Equal(new[] { edited }, cardholder.Cards);
+        }
+
+        [Fact]
+        public void A_group_delete_that_fails_in_the_background_leaves_no_system_operation_running()
+        {
+            var running = new List<Guid>();
+            var system = new InterfaceFake<ISystemWebService>()
+                .On("AddSystemOperation", args => { lock (running) { if (!running.Contains((Guid)args[1])) running.Add((Guid)args[1]); } return null; })
+                .On("RemoveSystemOperation", args => { lock (running) { running.Remove((Guid)args[1]); } return null; })
+                .Object;
+            var service = (CardWebService)FormatterServices.GetUninitializedObject(typeof(CardWebService));
+            typeof(CardWebService).GetProperty("_repository", BindingFlags.Instance | BindingFlags.NonPublic)
+                .SetValue(service, new InterfaceFake<ICardsRepository>()
+                    .On("Query", args => { throw new InvalidOperationException("The database is unreachable."); })
+                    .Object);
+            var locator = typeof(MefServiceLocator).GetField("_container", BindingFlags.Static | BindingFlags.NonPublic);
+            var composed = locator.GetValue(null);
+            var container = new CompositionContainer();
+            container.ComposeExportedValue(system);
+            locator.SetValue(null, container);
+            bool released;
+            try
+            {
+                service.DeleteGroupOfCards("00001000", 2, 8, false, ReaderEnums.ReaderFunctionType.Wiegand, true, false);
+                released = SpinWait.SpinUntil(() => { lock (running) { return running.Count == 0; } }, TimeSpan.FromSeconds(5));
+            }
+            finally
+            {
+                locator.SetValue(null, composed);
+            }
+
+            Assert.True(released);
         }
     }
 }

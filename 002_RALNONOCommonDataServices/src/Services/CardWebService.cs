@@ -409,9 +409,13 @@ namespace RALNONO.Common.Data.Services.Services
                     _serviceResponseTrigger.Fire(new TriggerData() { Data = response });
                 }
             });
-            // On failure only the error is logged, so the lock taken for this task is not released
-            // here.
-            t.ContinueWith(x => _logger.Error("ERROR in DeleteGroupOfCards", x.Exception), TaskContinuationOptions.OnlyOnFaulted);
+            // On failure the lock and the screens must still be released, or the system operation
+            // would stay locked.
+            t.ContinueWith(x =>
+            {
+                _logger.Error("ERROR in DeleteGroupOfCards", x.Exception);
+                CardWebServiceHelper.ReleaseScreensAndSystemOperation(taskUID);
+            }, TaskContinuationOptions.OnlyOnFaulted);
         }
 
         private IEnumerable<Card> GetCardNotConnectedToUser(IEnumerable<Card> cards, ServiceResponse response)
