@@ -128,7 +128,8 @@ namespace RALNONO.Common.Data.Services.Services
                 }
             }
             bool sameNetwork = true;
-            Guid oldNetworkUID = Guid.Empty;
+            // The network each controller left, by controller UID.
+            Dictionary<Guid, Guid> oldNetworkUIDs = new Dictionary<Guid, Guid>();
             foreach (var controller in controllersChecked)
             {
                 var oldC = Repository.Query(con => con.UID == controller.UID).FirstOrDefault();
@@ -141,7 +142,7 @@ namespace RALNONO.Common.Data.Services.Services
                 {
                     if (oldC.NetworkUID != controller.NetworkUID)
                     {
-                        oldNetworkUID = oldC.NetworkUID;
+                        oldNetworkUIDs[controller.UID] = oldC.NetworkUID;
                     }
                     controllersToTransfer.Add(controller);
                     entitiesChanged.Add(controller);
@@ -283,7 +284,7 @@ namespace RALNONO.Common.Data.Services.Services
 
                 // Only active controllers reach the transfer; inactive ones were already saved and
                 // removed from the list above.
-                ManageControllerTransfer(entitiesChanged, oldNetworkUID);
+                ManageControllerTransfer(entitiesChanged, oldNetworkUIDs);
 
                 if (controllersToSaveScript.Any())
                 {
@@ -336,7 +337,7 @@ namespace RALNONO.Common.Data.Services.Services
         /// Runs in the background, so the caller's response is returned before the transfer is
         /// saved or the networks reload.
         /// </summary>
-        private void ManageControllerTransfer(List<Controller> controllersToTransfer, Guid oldNetworkUID)
+        private void ManageControllerTransfer(List<Controller> controllersToTransfer, Dictionary<Guid, Guid> oldNetworkUIDs)
         {
             if (controllersToTransfer.Any())
             {
@@ -344,18 +345,24 @@ namespace RALNONO.Common.Data.Services.Services
                 {
                     Repository.UpdateAll(controllersToTransfer);
 
-                    // oldNetworkUID holds the previous network of the last controller whose
-                    // network changed, so a batch moved from several networks passes only one of
-                    // them.
-                    NetworkProxy.UpdateTransferControllersToAnotherNetwork(controllersToTransfer, oldNetworkUID);
+                    // Each network left is passed with the controllers that left it; controllers
+                    // that kept their network go with Guid.Empty.
+                    var bySource = controllersToTransfer.GroupBy(p => oldNetworkUIDs.ContainsKey(p.UID) ? oldNetworkUIDs[p.UID] : Guid.Empty).ToList();
+                    foreach (var moved in bySource)
+                    {
+                        NetworkProxy.UpdateTransferControllersToAnotherNetwork(moved.ToList(), moved.Key);
+                    }
 
                     List<Guid> bag = controllersToTransfer.Select(p => p.NetworkUID).Distinct().ToList();
 
-                    // The network the controllers left is reloaded too, so it drops them;
+                    // The networks the controllers left are reloaded too, so they drop them;
                     // Guid.Empty means no network change was seen.
-                    if (oldNetworkUID != Guid.Empty && !bag.Contains(oldNetworkUID))
+                    foreach (var moved in bySource)
                     {
-                        bag.Add(oldNetworkUID);
+                        if (moved.Key != Guid.Empty && !bag.Contains(moved.Key))
+                        {
+                            bag.Add(moved.Key);
+                        }
                     }
 
                     CheckConnection(controllersToTransfer.Select(p => p.UID).ToArray());
