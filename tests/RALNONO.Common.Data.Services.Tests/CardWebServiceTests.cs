@@ -1,13 +1,10 @@
 using System;
 using System.Collections.Generic;
-using System.ComponentModel.Composition;
-using System.ComponentModel.Composition.Hosting;
 using System.Linq;
 using System.Reflection;
 using System.Runtime.Serialization;
 using System.Threading;
 using RALNONO.Common.Collective.Enums;
-using RALNONO.Common.Data.Services.Composition;
 using RALNONO.Common.Data.Services.Managers;
 using RALNONO.Common.Data.Services.Services;
 using RALNONO.Common.Entities;
@@ -75,21 +72,12 @@ namespace RALNONO.Common.Data.Services.Tests
                 .SetValue(service, new InterfaceFake<ICardsRepository>()
                     .On("Query", args => { throw new InvalidOperationException("The database is unreachable."); })
                     .Object);
-            var locator = typeof(MefServiceLocator).GetField("_container", BindingFlags.Static | BindingFlags.NonPublic);
-            var composed = locator.GetValue(null);
-            var container = new CompositionContainer();
-            container.ComposeExportedValue(system);
-            locator.SetValue(null, container);
-            bool released;
-            try
+            var released = false;
+            CardholderWebServiceTests.WithServices(() =>
             {
                 service.DeleteGroupOfCards("00001000", 2, 8, false, ReaderEnums.ReaderFunctionType.Wiegand, true, false);
                 released = SpinWait.SpinUntil(() => { lock (running) { return running.Count == 0; } }, TimeSpan.FromSeconds(5));
-            }
-            finally
-            {
-                locator.SetValue(null, composed);
-            }
+            }, system);
 
             Assert.True(released);
         }

@@ -88,7 +88,7 @@ namespace RALNONO.Common.Data.Services.Tests
             var system = new InterfaceFake<ISystemWebService>().On("IsSystemOperationRunning", args => WaitingOperationType.None).Object;
             var service = NewService(stored, mag, updated => { });
 
-            Assert.Throws<EndOfTheRun>(() => WithServices(() => service.UpdateCardholders(new[] { cardholder }), biometrics, system));
+            Assert.Throws<EndOfTheRun>(() => WithServices(() => service.UpdateCardholders(new[] { cardholder }), system, biometrics));
 
             Assert.Equal(fingerprintsChanged, savedFingers);
             Assert.Equal(facesChanged, savedFaces);
@@ -122,12 +122,15 @@ namespace RALNONO.Common.Data.Services.Tests
         }
 
         /// <summary>Runs the action with the given services in place of those that the server composes.</summary>
-        internal static void WithServices(Action action, IBiometricWebService biometrics, ISystemWebService system)
+        internal static void WithServices(Action action, ISystemWebService system, IBiometricWebService biometrics = null)
         {
             var field = typeof(MefServiceLocator).GetField("_container", BindingFlags.Static | BindingFlags.NonPublic);
             var composed = field.GetValue(null);
             var container = new CompositionContainer();
-            container.ComposeExportedValue(biometrics);
+            if (biometrics != null)
+            {
+                container.ComposeExportedValue(biometrics);
+            }
             container.ComposeExportedValue(system);
             field.SetValue(null, container);
             try

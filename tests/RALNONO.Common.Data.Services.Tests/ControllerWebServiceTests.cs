@@ -1,14 +1,11 @@
 using System;
 using System.Collections.Concurrent;
-using System.ComponentModel.Composition;
-using System.ComponentModel.Composition.Hosting;
 using System.Linq;
 using System.Reflection;
 using System.ServiceModel;
 using System.Threading;
 using System.Threading.Tasks;
 using RALNONO.Common.Collective.Enums;
-using RALNONO.Common.Data.Services.Composition;
 using RALNONO.Common.Data.Services.Services;
 using RALNONO.Common.Entities;
 using RALNONO.Common.Interfaces.Repositories;
@@ -58,24 +55,21 @@ namespace RALNONO.Common.Data.Services.Tests
             var nm = new ServerDefinition { Name = "NM", Address = "localhost", BindingType = BindingType.NetTcp, NetTcpPort = 8765 };
             var proxies = (ConcurrentDictionary<string, object>)typeof(RalnonoServiceLocator).GetField("_cachedProxies", BindingFlags.Static | BindingFlags.NonPublic).GetValue(null);
             var key = typeof(INetworkMonitor).AssemblyQualifiedName + "|" + new EndpointAddress("net.tcp://localhost:8765/NM/INetworkMonitor").Uri;
-            var container = typeof(MefServiceLocator).GetField("_container", BindingFlags.Static | BindingFlags.NonPublic);
-            var composed = container.GetValue(null);
-            var services = new CompositionContainer();
-            services.ComposeExportedValue(new InterfaceFake<ISystemWebService>().On("IsSystemOperationRunning", args => WaitingOperationType.None).Object);
             servers.Add(nm);
             proxies[key] = networkManager;
-            container.SetValue(null, services);
             try
             {
-                service.UpdateControllers(moved, false, new string[0]);
+                CardholderWebServiceTests.WithServices(() =>
+                {
+                    service.UpdateControllers(moved, false, new string[0]);
 
-                // The transfer runs in the background after the answer; its connection attempt is
-                // awaited too, so that it meets the fake and not a proxy to nowhere.
-                SpinWait.SpinUntil(() => reloaded.Count >= 3 && connecting.IsSet, TimeSpan.FromSeconds(10));
+                    // The transfer runs in the background after the answer; its connection attempt is
+                    // awaited too, so that it meets the fake and not a proxy to nowhere.
+                    SpinWait.SpinUntil(() => reloaded.Count >= 3 && connecting.IsSet, TimeSpan.FromSeconds(10));
+                }, new InterfaceFake<ISystemWebService>().On("IsSystemOperationRunning", args => WaitingOperationType.None).Object);
             }
             finally
             {
-                container.SetValue(null, composed);
                 proxies.TryRemove(key, out _);
                 servers.Remove(nm);
             }

@@ -1,11 +1,7 @@
 using System;
 using System.Collections.Generic;
-using System.ComponentModel.Composition;
-using System.ComponentModel.Composition.Hosting;
 using System.Linq;
-using System.Reflection;
 using System.Runtime.Serialization;
-using RALNONO.Common.Data.Services.Composition;
 using RALNONO.Common.Data.Services.Services;
 using RALNONO.Common.Entities;
 using RALNONO.Common.Interfaces.Repositories;
@@ -28,19 +24,8 @@ namespace RALNONO.Common.Data.Services.Tests
                 .OnQuery<Network>(() => new[] { stored })
                 .On("UpdateAll", args => { saved = ((IEnumerable<Network>)args[0]).ToList(); throw new EndOfTheRun(); })
                 .Object;
-            var container = new CompositionContainer();
-            container.ComposeExportedValue(new InterfaceFake<ISystemWebService>().On("IsSystemOperationRunning", args => WaitingOperationType.None).Object);
-            var field = typeof(MefServiceLocator).GetField("_container", BindingFlags.Static | BindingFlags.NonPublic);
-            var composed = field.GetValue(null);
-            field.SetValue(null, container);
-            try
-            {
-                service.UpdateNetworks(new[] { edited });
-            }
-            finally
-            {
-                field.SetValue(null, composed);
-            }
+            CardholderWebServiceTests.WithServices(() => service.UpdateNetworks(new[] { edited }),
+                new InterfaceFake<ISystemWebService>().On("IsSystemOperationRunning", args => WaitingOperationType.None).Object);
 
             Assert.Equal(new Network[] { edited }, saved);
         }

@@ -8,7 +8,6 @@ using RALNONO.Common.CustomTypes;
 using RALNONO.Common.Data.Services.Services;
 using RALNONO.Common.Entities;
 using RALNONO.Common.Interfaces.WebServices;
-using RALNONO.Common.Interfaces.WebServices.Biometrics;
 using RALNONO.Common.Triggers;
 using RxTriggers.SignalR.Common;
 using RxTriggers.SignalR.Common.Entities;
@@ -53,8 +52,7 @@ namespace RALNONO.Common.Data.Services.Tests
             var allowed = true;
 
             CardholderWebServiceTests.WithServices(
-                () => allowed = WebServiceHelper.CheckEntitiesIfChangesAreAllowed(new[] { new Reader { UID = Guid.NewGuid() } }, response),
-                new InterfaceFake<IBiometricWebService>().Object, system);
+                () => allowed = WebServiceHelper.CheckEntitiesIfChangesAreAllowed(new[] { new Reader { UID = Guid.NewGuid() } }, response), system);
 
             Assert.False(allowed);
             Assert.Equal("ThisOperationIsNotAllowedWhileUpdatingMultipleAccessGroup", response.ErrorMessages.Single().Message);
