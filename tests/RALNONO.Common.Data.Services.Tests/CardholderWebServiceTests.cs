@@ -142,10 +142,5 @@ namespace RALNONO.Common.Data.Services.Tests
                 field.SetValue(null, composed);
             }
         }
-
-        [Serializable]
-        private class EndOfTheRun : Exception
-        {
-        }
     }
 }

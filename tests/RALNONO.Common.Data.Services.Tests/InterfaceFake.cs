@@ -53,4 +53,10 @@ namespace RALNONO.Common.Data.Services.Tests
             return new ReturnMessage(new NotSupportedException(typeof(T).Name + "." + call.MethodName), call);
         }
     }
+
+    /// <summary>Thrown by a fake's answer to end a run at the point that a test looks at.</summary>
+    [Serializable]
+    internal class EndOfTheRun : Exception
+    {
+    }
 }

@@ -29,10 +29,5 @@ namespace RALNONO.Common.Data.Services.Tests
 
             Assert.Equal(new Network[] { edited }, saved);
         }
-
-        [Serializable]
-        private class EndOfTheRun : Exception
-        {
-        }
     }
 }
